@@ -1,0 +1,149 @@
+using System;
+using System.Windows.Forms;
+
+namespace AsistElemBajoEscalera.Forms.UserControls
+{
+    public partial class ucTiradaPosterior : UserControl
+    {
+        public delegate void ValoresModificadoEventHandler(object sender, ValorModificadoEventArgs e);
+        public event ValoresModificadoEventHandler ValorModificado;
+        protected virtual void OnValorModificado(ValorModificadoEventArgs e)
+        {
+            ValorModificado?.Invoke(this, e);
+        }
+
+        private string _ProfundidadCostadoDerOrig;
+        private string _ProfundidadCostadoIzqOrig;
+        private int _TipoChaflanOrig;
+
+        public string ProfundidadMueble
+        {
+            get => tbProfundidadMueble.Text;
+            set => tbProfundidadMueble.Text = value;
+        }
+        public string ProfundidadCostDer
+        {
+            get => tbProfundidadCostDer.Text;
+            set => tbProfundidadCostDer.Text = value;
+        }
+        public string ProfundidadCostIzq
+        {
+            get => tbProfundidadCostIzq.Text;
+            set => tbProfundidadCostIzq.Text = value;
+        }
+        public int ProfundidadMuebleInt
+        {
+            get
+            {
+                int.TryParse(tbProfundidadMueble.Text, out int value);
+                return value;
+            }
+            set => tbProfundidadMueble.Text = value.ToString();
+        }
+        public int ProfundidadCostDerInt
+        {
+            get
+            {
+                int.TryParse(tbProfundidadCostDer.Text, out int value);
+                return value;
+            }
+            set => tbProfundidadCostDer.Text = value.ToString();
+        }
+        public int ProfundidadCostIzqInt
+        {
+            get
+            {
+                int.TryParse(tbProfundidadCostIzq.Text, out int value);
+                return value;
+            }
+            set => tbProfundidadCostIzq.Text = value.ToString();
+        }
+        public bool ChaflanEnPuertas
+        {
+            get => rbChaflanPuertas.Checked;
+            set => rbChaflanPuertas.Checked = value;
+        }
+        public bool ChaflanPosterior
+        {
+            get => rbChaflanPosterior.Checked;
+            set => rbChaflanPosterior.Checked = value;
+        }
+        public int TipoChaflan
+        {
+            get => rbChaflanPuertas.Checked ? 1002 : 1001;
+            set
+            {
+                if (value == 1002)
+                    rbChaflanPuertas.Checked = true;
+                else if (value == 1001)
+                    rbChaflanPosterior.Checked = true;
+            }
+        }
+
+
+        public ucTiradaPosterior()
+        {
+            InitializeComponent();
+        }
+
+        public ucTiradaPosterior(string profundidadDerecha, string profundidadIzquierda, int tipoChaflan)
+        {
+            InitializeComponent();
+
+            tbProfundidadCostDer.Text = profundidadDerecha;
+            tbProfundidadCostIzq.Text = profundidadIzquierda;
+            TipoChaflan = tipoChaflan;
+            ProfundidadMuebleInt = ProfundidadCostDerInt > ProfundidadCostIzqInt ? ProfundidadCostDerInt : ProfundidadCostIzqInt;
+        }
+
+        private void ucTiradaPosterior_Load(object sender, EventArgs e)
+        {
+            _ProfundidadCostadoIzqOrig = ProfundidadCostIzq;
+            _ProfundidadCostadoDerOrig = ProfundidadCostDer;
+            _TipoChaflanOrig = TipoChaflan;
+            lProfundidadMueble.Text = QuaneRix.Utilities.TranslatePlugin.TradProfundidadMueble;
+            lProfCostDerecho.Text = QuaneRix.Utilities.TranslatePlugin.TradProfundidadCostDerecho;
+            lProfCostIzquierdo.Text = QuaneRix.Utilities.TranslatePlugin.TradProfundidadCostIzquierdo;
+            lPosicionChaflan.Text = QuaneRix.Utilities.TranslatePlugin.TradPosicionChaflan;
+            rbChaflanPuertas.Text = QuaneRix.Utilities.TranslatePlugin.TradEnPuertas;
+            rbChaflanPosterior.Text = QuaneRix.Utilities.TranslatePlugin.TradPosterior;
+        }
+
+        private void tbProfundidadCostDer_Leave(object sender, EventArgs e)
+        {
+            switch (((TextBox) sender).Name)
+            {
+                case "tbProfundidadCostDer":
+                    if (ProfundidadCostDerInt > ProfundidadCostIzqInt)
+                        ProfundidadMuebleInt = ProfundidadCostDerInt;
+                    break;
+
+                case "tbProfundidadCostIzq":
+                    if (ProfundidadCostDerInt < ProfundidadCostIzqInt)
+                        ProfundidadMuebleInt = ProfundidadCostIzqInt;
+                    break;
+            }
+            if (ValorModificado != null)
+            {
+                ValorModificadoEventArgs arg = new ValorModificadoEventArgs { ProfundidadCostadoDerNuevo = ProfundidadCostDerInt, ProfundidadCostadoIzqNuevo = ProfundidadCostIzqInt , Modificaciones = (ProfundidadCostDer != _ProfundidadCostadoDerOrig || ProfundidadCostIzq != _ProfundidadCostadoIzqOrig || TipoChaflan != _TipoChaflanOrig)};
+                ValorModificado.Invoke(this, arg);
+            }
+        }
+
+        public void Invertir()
+        {
+            var intProfundidadDer = ProfundidadCostDerInt;
+            ProfundidadCostDerInt = ProfundidadCostIzqInt;
+            ProfundidadCostIzqInt = intProfundidadDer;
+        }
+
+        private void rbChaflan_CheckedChanged(object sender, EventArgs e)
+        {
+            if (ValorModificado != null)
+            {
+                ValorModificadoEventArgs arg = new ValorModificadoEventArgs { ProfundidadCostadoDerNuevo = ProfundidadCostDerInt, ProfundidadCostadoIzqNuevo = ProfundidadCostIzqInt, Modificaciones = (ProfundidadCostDer != _ProfundidadCostadoDerOrig || ProfundidadCostIzq != _ProfundidadCostadoIzqOrig || TipoChaflan != _TipoChaflanOrig) };
+                ValorModificado.Invoke(this, arg);
+            }
+        }
+    }
+}

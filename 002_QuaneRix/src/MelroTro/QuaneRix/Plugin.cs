@@ -1,0 +1,9 @@
+namespace QuaneRix
+{
+    public class Plugin
+    {
+        public Plugin()
+        {
+        }
+    }
+}

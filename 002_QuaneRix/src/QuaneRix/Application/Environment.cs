@@ -1,0 +1,157 @@
+using System;
+using System.Windows.Forms;
+using System.IO;
+using QuaneRix.Utilities;
+
+namespace QuaneRix.Application
+{
+    public class Environment
+    {
+        private IniData _SpaceIni;
+
+        #region Propiedades
+        public string CatalogsDir
+        {
+            get
+            {
+                try
+                {
+                    string catalogsNetDir = CatalogsNetDir;
+                    try
+                    {
+                        System.IO.File.WriteAllText(catalogsNetDir + @"\test.txt", "test");
+                        System.IO.File.Delete(catalogsNetDir + @"\test.txt");
+
+                        return catalogsNetDir;
+                    }
+                    catch
+                    {
+                        return CatalogsLocalDir;
+                    }
+                }
+                catch
+                {
+                    return string.Empty;
+                }
+            }
+        }
+
+        public string CatalogsLocalDir
+        {
+            get
+            {
+                try
+                {
+                    return _SpaceIni["VelleRel"]["CatalogsDir"] + "\\";
+                }
+                catch
+                {
+                    return string.Empty;
+                }
+            }
+        }
+
+        public string CatalogsNetDir
+        {
+            get
+            {
+                try
+                {
+                    return _SpaceIni["Remote"]["CatalogsDir"] + "\\";
+                }
+                catch
+                {
+                    return string.Empty;
+                }
+            }
+        }
+
+        public static string Location
+        {
+            get
+            {
+                string result = string.Empty;
+                result = Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath) + "\\";
+                return result;
+            }
+        }
+
+        public static string PluginLocation
+        {
+            get
+            {
+                string PathBase = Location;
+                return PathBase + @"Plugins\";
+            }
+        }
+
+        public static string KDDllLocation
+        {
+            get
+            {
+                string pluginLocation = PluginLocation;
+                return pluginLocation + @"KDDll\";
+            }
+        }
+
+        public static string LangLocation
+        {
+            get
+            {
+                string pluginLocation = PluginLocation;
+                return pluginLocation + @"lang\";
+            }
+        }
+
+        #endregion
+
+        #region Constructores
+        public Environment()
+        {
+            _Ctor("Space.ini");
+        }
+
+        public Environment(string rutaSpaceIni)
+        {
+            _Ctor(rutaSpaceIni);
+        }
+
+        private void _Ctor(string rutaSpaceIni)
+        {
+            string _BasePath = Location;
+            _SpaceIni = new IniData(_BasePath + rutaSpaceIni);
+        }
+        #endregion
+
+        public static bool IsInstalledInProgramFiles()
+        {
+            string appPath = System.Windows.Forms.Application.ExecutablePath;
+            string appLower = appPath.ToLowerInvariant().TrimEnd(System.IO.Path.DirectorySeparatorChar);
+
+            // 32-bit apps en 64-bit: ProgramW6432 apunta a la ruta real de 64-bit
+            string programW6432 = System.Environment.GetEnvironmentVariable("ProgramW6432");
+            string programW6432Lower = programW6432?.ToLowerInvariant().TrimEnd(System.IO.Path.DirectorySeparatorChar);
+
+            // "Program Files (x86)" en el proceso de 32-bit apunta a la carpeta 32-bit
+            string progFilesX86 = System.Environment.GetEnvironmentVariable("ProgramFiles(x86)");
+            if (string.IsNullOrEmpty(progFilesX86))
+            {
+                progFilesX86 = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ProgramFiles);
+            }
+            string progFilesX86Lower = progFilesX86?.ToLowerInvariant().TrimEnd(System.IO.Path.DirectorySeparatorChar);
+
+            string progFiles64 = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ProgramFiles);
+            string progFiles64Lower = progFiles64?.ToLowerInvariant().TrimEnd(System.IO.Path.DirectorySeparatorChar);
+
+            // Verificar si la app está en Program Files (incluyendo Program Files (x86))
+            if ((programW6432Lower != null && appLower.StartsWith(programW6432Lower)) ||
+                (progFilesX86Lower != null && appLower.StartsWith(progFilesX86Lower)) ||
+                (progFiles64Lower != null && appLower.StartsWith(progFiles64Lower)))
+            {
+                return true;
+            }
+
+            return false;
+        }
+    }
+}
