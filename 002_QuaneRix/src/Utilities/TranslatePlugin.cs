@@ -291,7 +291,7 @@ namespace QuaneRix.Utilities
         {
             get
             {
-                return TextoTraducir(TRAD_KEY_QUANTITY);
+                return TextoTraducir(TRAD_KEY_ERROR);
             }
         }
 

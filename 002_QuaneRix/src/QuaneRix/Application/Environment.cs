@@ -19,8 +19,8 @@ namespace QuaneRix.Application
                     string catalogsNetDir = CatalogsNetDir;
                     try
                     {
-                        System.IO.File.WriteAllText(catalogsNetDir + @"\test.txt", "test");
-                        System.IO.File.Delete(catalogsNetDir + @"\test.txt");
+                        System.IO.File.WriteAllText(catalogsNetDir + Path.DirectorySeparatorChar + "test.txt", "test");
+                        System.IO.File.Delete(catalogsNetDir + Path.DirectorySeparatorChar + "test.txt");
 
                         return catalogsNetDir;
                     }
@@ -42,7 +42,7 @@ namespace QuaneRix.Application
             {
                 try
                 {
-                    return _SpaceIni["VelleRel"]["CatalogsDir"] + "\\";
+                    return _SpaceIni["VelleRel"]["CatalogsDir"] + Path.DirectorySeparatorChar;
                 }
                 catch
                 {
@@ -57,7 +57,7 @@ namespace QuaneRix.Application
             {
                 try
                 {
-                    return _SpaceIni["Remote"]["CatalogsDir"] + "\\";
+                    return _SpaceIni["Remote"]["CatalogsDir"] + Path.DirectorySeparatorChar;
                 }
                 catch
                 {
@@ -71,7 +71,7 @@ namespace QuaneRix.Application
             get
             {
                 string result = string.Empty;
-                result = Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath) + "\\";
+                result = Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath) + Path.DirectorySeparatorChar;
                 return result;
             }
         }
@@ -81,7 +81,7 @@ namespace QuaneRix.Application
             get
             {
                 string PathBase = Location;
-                return PathBase + @"Plugins\";
+                return Path.Combine(PathBase, "Plugins") + Path.DirectorySeparatorChar;
             }
         }
 
@@ -90,7 +90,7 @@ namespace QuaneRix.Application
             get
             {
                 string pluginLocation = PluginLocation;
-                return pluginLocation + @"KDDll\";
+                return Path.Combine(pluginLocation, "KDDll") + Path.DirectorySeparatorChar;
             }
         }
 
@@ -99,7 +99,7 @@ namespace QuaneRix.Application
             get
             {
                 string pluginLocation = PluginLocation;
-                return pluginLocation + @"lang\";
+                return Path.Combine(pluginLocation, "lang") + Path.DirectorySeparatorChar;
             }
         }
 
@@ -145,8 +145,8 @@ namespace QuaneRix.Application
 
             // Verificar si la app está en Program Files (incluyendo Program Files (x86))
             if ((programW6432Lower != null && appLower.StartsWith(programW6432Lower)) ||
-                (progFilesX86Lower != null && appLower.StartsWith(progFilesX86Lower)) ||
-                (progFiles64Lower != null && appLower.StartsWith(progFiles64Lower)))
+                (!string.IsNullOrEmpty(progFilesX86Lower) && appLower.StartsWith(progFilesX86Lower)) ||
+                (!string.IsNullOrEmpty(progFiles64Lower) && appLower.StartsWith(progFiles64Lower)))
             {
                 return true;
             }

@@ -71,7 +71,7 @@ namespace QuaneRix.Application
                     bool findSection = false;
                     foreach (string line in auxData)
                     {
-                        if (line.Trim() == "section") {
+                        if (line.Trim() == "[" + section + "]") {
                             findSection = true; 
                         }
                         if (findSection)
@@ -81,7 +81,7 @@ namespace QuaneRix.Application
                             {
                                 if (s[0].Trim() == valueConfig)
                                 {
-                                    retorno = s[1];
+                                    retorno = s[1].Trim();
                                     break;
                                 }
                             }

@@ -19,7 +19,7 @@ namespace QuaneRix.Utilities.DynamicDllCalls
                 {
                     try
                     {
-                        _Scene = new Scene(Application.Environment.PluginLocation + "KDDll\\kd.sdk.dll",
+                        _Scene = new Scene(System.IO.Path.Combine(Application.Environment.PluginLocation, "KDDll", "kd.sdk.dll"),
                                                         "KD.SDK.Scene", null, true,this);
                         //Si falla la inicialización al haber cambios en el sdk de KD ( kd.sdk )
                         // probamos con la del directorio del programa, si falla, el error es total

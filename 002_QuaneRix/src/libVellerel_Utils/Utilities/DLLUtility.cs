@@ -15,7 +15,7 @@ namespace QuaneRix.Utilities
 
         #region properties
         private string _DllFile;
-        public bool OKProcess { get { return File.Exists(_DllFile) && _DllFile.Contains(":") | _DllFile.StartsWith("\\\\"); } }
+        public bool OKProcess { get { return File.Exists(_DllFile) && Path.IsPathRooted(_DllFile); } }
 
         #endregion
 
@@ -32,11 +32,11 @@ namespace QuaneRix.Utilities
                 catch
                 {
                     //Caso kd.sdk
-                    if (_DllFile.Contains(@"Plugins\KDDll\kd.sdk.dll"))
+                    if (_DllFile.Contains(Path.Combine("Plugins", "KDDll", "kd.sdk.dll")))
                     {
-                        int i = _DllFile.IndexOf(@"\Plugins");
+                        int i = _DllFile.IndexOf(Path.DirectorySeparatorChar + "Plugins");
                         _DllFile = _DllFile.Substring(0, i);
-                        _DllFile += @"\kd.sdk.dll";
+                        _DllFile += Path.DirectorySeparatorChar + "kd.sdk.dll";
                         this._Assembly = Assembly.LoadFile(this._DllFile);
                         _TypeName = type;
                     }

@@ -231,7 +231,7 @@ namespace QuaneRix.Utilities
                     try
                     {
                         // If not have KDDll installations in Pkugins => legacy  version
-                        test = new DynamicDllCalls.Appli(QuaneRix.Application.Environment.PluginLocation + "KDDll\\kd.sdk.dll", "KD.SDK.Appli", null, true);
+                        test = new DynamicDllCalls.Appli(Path.Combine(QuaneRix.Application.Environment.PluginLocation, "KDDll", "kd.sdk.dll"), "KD.SDK.Appli", null, true);
                         if (!test.OKProcess)
                         {
                             test = null;
@@ -449,7 +449,7 @@ namespace QuaneRix.Utilities
             _Cliente.DireccionEntrega.Direccion2 = ValorDeNodoPorNombreEnEscena("DeliveryAddress2");
             _Cliente.DireccionEntrega.Direccion3 = ValorDeNodoPorNombreEnEscena("DeliveryAddress3");
             _Cliente.DireccionEntrega.Ciudad = ValorDeNodoPorNombreEnEscena("DeliveryCity");
-            _Cliente.DireccionEntrega.CodigoPostal = ValorDeNodoPorNombreEnEscena("DeliveryCity");
+            _Cliente.DireccionEntrega.CodigoPostal = ValorDeNodoPorNombreEnEscena("DeliveryZipCode");
 
         }
 
