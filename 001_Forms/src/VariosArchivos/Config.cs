@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using KD.SDK;
 using System.Xml.Serialization;
-using KDSDK;
 
 namespace AsistElemBajoEscalera.Utils
 {

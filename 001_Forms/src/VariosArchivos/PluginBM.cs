@@ -117,7 +117,7 @@ namespace AsistElemBajoEscalera
                 Classes.AsistScene asist_detect2 = new Classes.AsistScene(CurrentAppli);
                 Boolean insert_menu = false;
 
-                if (asist_detect2.EsCatalogoNorvirio)
+                if (asist_detect2.EsCatalogoAele)
                 {
                     if (asist_detect2.EsElementoAsistente || asist_detect2.DetectarElementoBajoEscalera() || asist_detect2.DetectarElementoConEncastre())
                     {
@@ -226,6 +226,7 @@ namespace AsistElemBajoEscalera
             {
                 LoadCatalog(_Appli);
                 MelbeRo.MobiScriptHelper.TablaSecciones seccs = new MelbeRo.MobiScriptHelper.TablaSecciones(_Appli, Utils.Config.CatalogFile, Utils.Config.CatalogPass);
+                seccs.Carga();
                 if (seccs.Count > 0)
                 {
                     if (CheckErrCongigForm(_Appli, force, seccs))
@@ -267,7 +268,7 @@ namespace AsistElemBajoEscalera
             String currentOSAppMode = CurrentAppli.GetCallParamsInfoDirect(iCallParamsBlock, KD.SDK.AppliEnum.CallParamId.OSAppMode);
 
             int menu1 = 2401;
-            int.TryParse(KDSDK.Appli.ObjectMenuItemsId.Object3DMenuDrillingBlocMultipleSquare.ToString(), out menu1);
+            int.TryParse(KD.SDK.Appli.ObjectMenuItemsId.Object3DMenuDrillingBlocMultipleSquare.ToString(), out menu1);
 
             CurrentAppli.ActiveObjectInsertContextualMenuItemFromId(itemText,
                     KD.SDK.AppliEnum.ControlKey.ControlKeyMaskAlt

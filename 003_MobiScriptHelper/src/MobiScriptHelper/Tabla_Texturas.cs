@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using KD.SDK;
 using static KD.SDK.CatalogEnum;
-using static KD.SDK.GenericEnum;
 using static MelbeRo.Utils.Extensions;
 
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using KD.SDK;
-using Seed;
 using MelbeRo;
 
 namespace MelbeRo.MobiScriptHelper
@@ -126,15 +125,15 @@ namespace MelbeRo.MobiScriptHelper
             int contadorArticulos = 0;
             Bloque bloque = null;
             string blocks = _Appli.CatalogGetBlocksList(_FicheroCatalogo, rank, true, "@c;@n;@de;@r;@s##");
-            string[] bloques = SplitForDataList(blocks, "##");
+            string[] bloques = MobiScriptTableItem.SplitForDataList(blocks, "##");
             int numeroBloques = bloques.Count() - 1;
             for(int lineabloque = 0; lineabloque < numeroBloques; lineabloque++)
             {
                 string lineaBloque = bloques[lineabloque];
-                string[] bloqueItem = SplitForDataList(lineaBloque, ";");
+                string[] bloqueItem = MobiScriptTableItem.SplitForDataList(lineaBloque, ";");
                 string articulos = _Appli.CatalogGetArticlesList(_FicheroCatalogo, rankArticulos + lineabloque, true, "@n;@w;@d;@h;@ht##");
                 bloque = new Bloque(this, _FicheroCatalogo, _ClaveCatalogo);
-                bloque.NBloques = SplitForDataList(articulos, "##").Count() -1;
+                bloque.NBloques = MobiScriptTableItem.SplitForDataList(articulos, "##").Count() -1;
                 bloque.RankArticulos = rankArticulos + (contadorArticulos);
                 contadorArticulos += bloque.NBloques;
                 bloque.Codigo = bloqueItem[0];
@@ -191,11 +190,11 @@ namespace MelbeRo.MobiScriptHelper
         {
             int productScript =0;
             string secciones = ParentSeccion.Parent.CurrentAppli.CatalogGetSectionsList(_FicheroCatalogo, true, "@n;");
-            string[] seccion = SplitForDataList(secciones, ";");
+            string[] seccion = MobiScriptTableItem.SplitForDataList(secciones, ";");
             for (int i = 0; i < rankCapitulo; i++)
             {
                     string bloques = ParentSeccion.Parent.CurrentAppli.CatalogGetBlocksList(_FicheroCatalogo, i, true, "@c;");
-                    string[] bloquesSecc = SplitForDataList(bloques, ";");
+                    string[] bloquesSecc = MobiScriptTableItem.SplitForDataList(bloques, ";");
                     productScript += bloquesSecc.Count() -1;
             }
             return productScript;

@@ -1,5 +1,4 @@
 using KD.SDK;
-using Seed;
 using System;
 using System.Collections.Generic;
 using System.Linq;

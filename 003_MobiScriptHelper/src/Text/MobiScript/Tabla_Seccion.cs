@@ -4,10 +4,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Linq;
 using static KD.SDK.CatalogEnum;
-using static KD.SDK.GenericEnum;
-using static KD.SDK.JournalEnum;
-using static KD.SDK.AlgorithmEnum;
-using static MelbeRo.Utils.Utils;
 using static MelbeRo.Utils.Extensions;
 using MelbeRo.Utils;
 

@@ -427,7 +427,7 @@ namespace MelbeRo.MobiScriptHelper
 
         public new int Delete(int rank = -1, int line = -1)
         {
-            return base.Delete(rank, line);
+            return base.DeleteLine(rank, line);
         }
 
     }

@@ -186,7 +186,7 @@ namespace AsistElemBajoEscalera.Forms.UserControls
 			// Enviamos el evento con los datos modificados
 			if (ValorModificado != null) {
 				var eventArgs = new ValorModificadoEventArgs();
-				eventArgs.AlturaCostadoIzqNuevo = AlturaCostadoDerInt;
+				eventArgs.AlturaCostadoDerNuevo = AlturaCostadoDerInt;
 				eventArgs.AlturaCostadoIzqNuevo = AlturaCostadoIzqInt;
 				eventArgs.Modificaciones = AlturaCostadoDer != _AlturaCostadoDerOrig || AlturaCostadoIzq != _AlturaCostadoIzqOrig;
 				ValorModificado(this, eventArgs);
@@ -211,7 +211,7 @@ namespace AsistElemBajoEscalera.Forms.UserControls
 		private void rbChaflan_CheckedChanged(object sender, EventArgs e) {
 			if (ValorModificado != null) {
 				var eventArgs = new ValorModificadoEventArgs();
-				eventArgs.AlturaCostadoIzqNuevo = AlturaCostadoDerInt;
+				eventArgs.AlturaCostadoDerNuevo = AlturaCostadoDerInt;
 				eventArgs.AlturaCostadoIzqNuevo = AlturaCostadoIzqInt;
 				eventArgs.Modificaciones = AlturaCostadoDer != _AlturaCostadoDerOrig || AlturaCostadoIzq != _AlturaCostadoIzqOrig;
 				ValorModificado(this, eventArgs);

@@ -92,7 +92,7 @@ namespace AsistElemBajoEscalera.Forms
         {
             InitializeComponent();
 
-            this._VersionInfo = FileVersionInfo.GetVersionInfo(Config.PathPlugin + @"\AsistElemBajoEscalera.dll");
+            this._VersionInfo = FileVersionInfo.GetVersionInfo(Path.Combine(Config.PathPlugin, "AsistElemBajoEscalera.dll"));
 
             this.lAcercaDe.Text = this.Titulo + Environment.NewLine
                 + "Versión: " + this._VersionInfo.FileVersion + Environment.NewLine

@@ -1,10 +1,6 @@
 using KD.SDK;
-using KD.SDK.CatalogEnum;
-using KD.SDK.ElementoEscalera;
-using KD.SDK.Objeto3d;
-using KD.SDK.ProgEvent;
-using KD.SDK.SceneEnum;
-using KD.SDK.TypesAux;
+using static KD.SDK.CatalogEnum;
+using static KD.SDK.SceneEnum;
 using System;
 using System.Windows.Forms;
 

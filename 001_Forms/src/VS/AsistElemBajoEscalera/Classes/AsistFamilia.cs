@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using KD.SDK;
 using System.Windows.Forms;
-using MelbeRo.InstanceFinder;
 using System.Data;
 using System.Drawing;
 

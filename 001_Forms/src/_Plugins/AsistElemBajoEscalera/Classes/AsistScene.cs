@@ -826,9 +826,9 @@ namespace AsistElemBajoEscalera.Classes
             ObjectId = _Scene.EditPlaceObject(CatalogFileName, 
                                               ArticleRef, 
                                               HandingType, 
-                                              SetMedidaInt(Width, _Appli.Scene, _Appli.Catalog),
-                                              SetMedidaInt(Depth, _Appli.Scene, _Appli.Catalog), 
-                                              SetMedidaInt(Height, _Appli.Scene, _Appli.Catalog),
+                                              Utils.Extensions.SetMedidaInt(Width, _Appli.Scene, _Appli.Catalog),
+                                              Utils.Extensions.SetMedidaInt(Depth, _Appli.Scene, _Appli.Catalog), 
+                                              Utils.Extensions.SetMedidaInt(Height, _Appli.Scene, _Appli.Catalog),
                                               X, 
                                               Y, 
                                               Altitude, 
@@ -870,7 +870,7 @@ namespace AsistElemBajoEscalera.Classes
             }
             if (valido)
             {
-                var padre = RecuperarVariable(_Scene, objectId, CUSTOM_INFO_PADRE);
+                var padre = Utils.Extensions.RecuperarVariable(_Scene, objectId, CUSTOM_INFO_PADRE);
                 valido = !string.IsNullOrEmpty(padre);
                 if(valido)
                 {
@@ -887,7 +887,7 @@ namespace AsistElemBajoEscalera.Classes
             for (int i = 0; i <= _Scene.SceneGetObjectsNb(); i++)
             {
                 var guid = _Scene.SceneGetObjectId(i);
-                var altura = Extensions.RecuperarVariable(_Scene, guid, CUSTOM_INFO_PADRE);
+                var altura = Utils.Extensions.RecuperarVariable(_Scene, guid, CUSTOM_INFO_PADRE);
                 if(_CurrentObjScene.ToString() == altura)
                 {
                     if (string.IsNullOrEmpty(borrarObjetosStr))
@@ -1086,7 +1086,7 @@ namespace AsistElemBajoEscalera.Classes
 
             if (idPadre > 0)
             {
-                Extensions.GuardarVariable(_Scene, _CurrentObjScene, idPadre.ToString(), CUSTOM_INFO_PADRE);
+                Utils.Extensions.GuardarVariable(_Scene, _CurrentObjScene, idPadre.ToString(), CUSTOM_INFO_PADRE);
             }
 
             return existeCodigo >= 0;
@@ -1167,7 +1167,7 @@ namespace AsistElemBajoEscalera.Classes
                 _HelperBajoEscalera.EstablecerScriptGuardarCustomsTiradaPosterior(script, profundidadDerecha, profundidadIzquierda, tipoChaflan);
                 if (idPadre > 0)
                 {
-                    Extensions.GuardarVariable(_Scene, _CurrentObjScene, idPadre.ToString(), CUSTOM_INFO_PADRE);
+                    Utils.Extensions.GuardarVariable(_Scene, _CurrentObjScene, idPadre.ToString(), CUSTOM_INFO_PADRE);
                 }
                 _Scene.ObjectSetInfo(idObjeto, anchuraIndic.ToString(), KD.SDK.SceneEnum.ObjectInfo.OI_SIZEY);
             }
@@ -1222,7 +1222,7 @@ namespace AsistElemBajoEscalera.Classes
             _HelperBajoEscalera.EstablecerScriptGuardarCustomsTiradaHorizontal(script, altura, alturaTrasera);
             if(idPadre > 0)
             {
-                Extensions.GuardarVariable(_Scene, _CurrentObjScene, idPadre.ToString(), CUSTOM_INFO_PADRE);
+                Utils.Extensions.GuardarVariable(_Scene, _CurrentObjScene, idPadre.ToString(), CUSTOM_INFO_PADRE);
             }
 
             return script;
@@ -1548,11 +1548,11 @@ namespace AsistElemBajoEscalera.Classes
         {
             try
             {
-                var aperturaInt = Extensions.RecuperarVariableInt(_Scene, _CurrentObjScene, CUSTOM_INFO_APERTURA);
+                var aperturaInt = Utils.Extensions.RecuperarVariableInt(_Scene, _CurrentObjScene, CUSTOM_INFO_APERTURA);
                 apertura = aperturaInt == null ? -1 : (int)aperturaInt;
-                acabado1 = (int)Extensions.RecuperarVariableInt(_Scene, _CurrentObjScene, CUSTOM_INFO_ACABADO1);
-                acabado2 = (int)Extensions.RecuperarVariableInt(_Scene, _CurrentObjScene, CUSTOM_INFO_ACABADO2);
-                puertaSel = (int)Extensions.RecuperarVariableInt(_Scene, _CurrentObjScene, CUSTOM_INFO_PUERTASEL);
+                acabado1 = (int)Utils.Extensions.RecuperarVariableInt(_Scene, _CurrentObjScene, CUSTOM_INFO_ACABADO1);
+                acabado2 = (int)Utils.Extensions.RecuperarVariableInt(_Scene, _CurrentObjScene, CUSTOM_INFO_ACABADO2);
+                puertaSel = (int)Utils.Extensions.RecuperarVariableInt(_Scene, _CurrentObjScene, CUSTOM_INFO_PUERTASEL);
             }
             catch
             {

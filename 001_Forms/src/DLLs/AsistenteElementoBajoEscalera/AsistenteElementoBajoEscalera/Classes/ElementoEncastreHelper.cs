@@ -5,8 +5,6 @@ using QuaneRix;
 using System.Windows.Forms;
 using AsistElemBajoEscalera.Utils;
 using System.Drawing.Imaging;
-using AsistElemBajoEscalera.Dialogs;
-using MScriptNET;
 using QuaneRix.Utilities;
 
 namespace AsistElemBajoEscalera.Classes
@@ -540,15 +538,15 @@ namespace AsistElemBajoEscalera.Classes
 
             if (anchura == 0)
                 anchura = 1200;
-            anchura = Extensions.SetMedidaInt(anchura, scene, _Appli.Catalog);
+            anchura = Utils.Extensions.SetMedidaInt(anchura, scene, _Appli.Catalog);
 
             if (profundidad == 0)
                 profundidad = 600;
-            profundidad = Extensions.SetMedidaInt(profundidad, scene, _Appli.Catalog);
+            profundidad = Utils.Extensions.SetMedidaInt(profundidad, scene, _Appli.Catalog);
 
             if (altura == 0)
                 altura = 2500;
-            altura = Extensions.SetMedidaInt(altura, scene, _Appli.Catalog);
+            altura = Utils.Extensions.SetMedidaInt(altura, scene, _Appli.Catalog);
 
             scene.FileExportCatalogImageFromScript(Config.CatalogFile, script, 0, anchura, profundidad, altura, false, KD.SDK.SceneEnum.ViewMode.REALISTIC, rutaImagen, 640, 640, "", false, 75, 1);
             return rutaImagen;

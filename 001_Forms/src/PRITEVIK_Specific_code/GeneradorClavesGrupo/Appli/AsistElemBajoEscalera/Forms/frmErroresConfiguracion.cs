@@ -6,7 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 
-using MelbeRo;
+using MobiScriptHelper = MelbeRo.MobiScriptHelper;
 using KD.SDK;
 
 namespace AsistElemBajoEscalera.Forms

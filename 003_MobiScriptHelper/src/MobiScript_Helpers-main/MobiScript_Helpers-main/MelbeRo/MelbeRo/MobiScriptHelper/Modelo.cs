@@ -87,6 +87,7 @@ namespace MelbeRo.MobiScriptHelper
                 Entidad2D nuevaEntidad = new Entidad2D(_Entidades2D);
 
                 nuevaEntidad.Read(rank, i);
+                _Entidades2D.Add(nuevaEntidad);
             }
         }
 
