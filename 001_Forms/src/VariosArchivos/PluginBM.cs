@@ -252,7 +252,7 @@ namespace AsistElemBajoEscalera
                 bool comprobacion_rapida2 = appli.Catalog.TableGetLineRankFromCode(KD.SDK.CatalogEnum.TableId.TableSQLAssistant, -1, 0, "005", false) > 0;
                 bool comprobacion_rapida3 = appli.Catalog.TableGetLineRankFromCode(KD.SDK.CatalogEnum.TableId.TableSQLAssistant, -1, 0, "999", false) > 0;
 
-                return !appli.Catalog.IsLoaded() || (comprobacion_rapida && comprobacion_rapida2 && comprobacion_rapida3);
+                return !appli.Catalog.IsLoaded() || !(comprobacion_rapida && comprobacion_rapida2 && comprobacion_rapida3);
             }
         }
         private static bool CheckErrCongigFormOld(bool force, MelbeRo.MobiScriptHelper.TablaSecciones seccs)

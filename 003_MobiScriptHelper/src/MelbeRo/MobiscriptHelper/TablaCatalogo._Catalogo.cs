@@ -42,7 +42,7 @@ namespace MelbeRo.MobiScriptHelper
                 int ncap = 0;
                 if (_Appli != null)
                 {
-                    ncap = _Appli.Catalog.TableGetLinesNb(KD.SDK.CatalogEnum.TableId.TABLE_ARTICLE, -1);
+                    ncap = _Appli.Catalog.TableGetLinesNb(KD.SDK.CatalogEnum.TableId.TABLE_SECTION, -1);
                 }
                 return ncap;
             }

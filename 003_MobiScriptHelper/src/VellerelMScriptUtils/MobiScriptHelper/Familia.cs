@@ -171,7 +171,7 @@ namespace MelbeRo.MobiScriptHelper
 
                     FamiliaTipoAcabado tipoAc = new FamiliaTipoAcabado(_TiposAcabado);
                     tipoAc.Read(rank, line);
-                    tipoAc.CargaAcabados(rank, line, Nb);
+                    tipoAc.CargaAcabados(rank, line, tipoAc.Nb);
                     _TiposAcabado.Add(tipoAc);
                 }
             }

@@ -57,7 +57,7 @@ namespace MelbeRo.MobiScriptHelper
 				this.Clear();
 			}
 				
-			if(parent != null && parent.Codigo != null)
+			if(parent != null)
 			{
 				_Parent = parent;
 			}

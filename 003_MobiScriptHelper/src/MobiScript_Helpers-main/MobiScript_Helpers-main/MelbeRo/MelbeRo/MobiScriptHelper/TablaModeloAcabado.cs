@@ -54,7 +54,7 @@ namespace MelbeRo.MobiScriptHelper
             {
                 ModeloAcabado a = new ModeloAcabado(this);
 
-                a.Read(0, i);
+                a.Read(-1, i);
                 if (i > 0)
                     a.Rank = _Catalog.TableGetClusterRankFromLineRank(CatalogEnum.TableId.ARTICLESLIE_1, i);
                 else

@@ -1,0 +1,28 @@
+using System;
+using System.IO;
+using KD.SDK;
+using Xunit;
+
+namespace AsistElemBajoEscalera.Tests.MobiScriptHelper
+{
+    /// <summary>
+    /// Escribe un catálogo pequeño en el formato del stand-in y lo carga en la sesión.
+    /// </summary>
+    public abstract class CatalogoPrueba : IDisposable
+    {
+        protected readonly string _Temp = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+
+        public void Dispose()
+        {
+            Directory.Delete(_Temp, true);
+        }
+
+        protected string Carga(params string[] lineas)
+        {
+            string fichero = Path.Combine(_Temp, "Prueba.cat");
+            File.WriteAllText(fichero, "PASSWORD=\nMM=1\n" + string.Join("\n", lineas) + "\n");
+            Assert.True(new Appli().Catalog.FileLoad(fichero, ""));
+            return fichero;
+        }
+    }
+}

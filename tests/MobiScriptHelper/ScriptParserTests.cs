@@ -1,0 +1,31 @@
+using MelbeRo.Utils;
+using Xunit;
+
+namespace AsistElemBajoEscalera.Tests.MobiScriptHelper
+{
+    public class ScriptParserTests
+    {
+        private const string SCRIPT = "@VAR(\"ANCHO\"=600,T=\"Ancho\") CAJA(LMIN=300,LMAX=900)";
+
+        [Fact]
+        public void Parser_ReadsVariablesAndParametersAndSetsThem()
+        {
+            ScriptParser parser = new ScriptParser(SCRIPT);
+
+            Assert.True(parser.HaveVars);
+            Assert.Equal("600", parser.Variables["ANCHO"].VarValue);
+            Assert.Equal("Ancho", parser.Variables["ANCHO"].VarText);
+            Assert.Equal("CAJA(LMIN=300,LMAX=900)", parser.Principal);
+            Assert.Equal("900", parser.RecuperaValorParametroDePrincipal("LMAX"));
+            Assert.Equal(300, parser.LMINint);
+            Assert.Equal(-1, parser.HMINint);
+
+            Assert.Equal("600", parser.RecuperarValorVariable(SCRIPT, "ANCHO"));
+            string cambiado = parser.EstablecerValorVariable(SCRIPT, "ANCHO", "750");
+            Assert.Equal("@VAR(\"ANCHO\"=750,T=\"Ancho\") CAJA(LMIN=300,LMAX=900)", cambiado);
+
+            parser.EstableceValorParametroDePrincipal("LMAX", "800");
+            Assert.Equal("@VAR(\"ANCHO\"=600,T=\"Ancho\") CAJA(LMIN=300,LMAX=800)", parser.ModifiedScript);
+        }
+    }
+}
