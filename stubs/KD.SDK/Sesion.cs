@@ -62,6 +62,15 @@ namespace KD.SDK
         }
 
         /// <summary>
+        /// Informaciones con nombre de un objeto, para que el anfitrión las muestre; vacías si no existe.
+        /// </summary>
+        public static IDictionary<string, string> InformacionesConNombre(int idObjeto)
+        {
+            ObjetoEscena objeto = Objeto(idObjeto);
+            return objeto != null ? objeto.CustomInfos : new Dictionary<string, string>();
+        }
+
+        /// <summary>
         /// Vuelve a la sesión recién abierta: sin catálogo, escena vacía, idioma "ESP", sin menús ni bloques.
         /// </summary>
         public static void Reiniciar()
