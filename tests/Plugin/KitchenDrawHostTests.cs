@@ -1,6 +1,10 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using AsistElemBajoEscalera.Forms.UserControls;
 using AsistElemBajoEscalera.Utils;
 using KD.SDK;
 using Xunit;
@@ -13,43 +17,131 @@ namespace AsistElemBajoEscalera.Tests.Plugin
         [Fact]
         public void Arranque_ElMenuDelCascoAbreElAsistenteQueReescribeSuScript()
         {
+            // Cierra cada ventana: el asistente de la colocación sin cambios, el del menú tras aplicar 1800 al costado izquierdo
+            List<string> ventanas = Arrancar((form, numero) =>
+            {
+                if (numero == 2)
+                {
+                    form.Controls.Find("tbAlturaCostadoIzq", true)[0].Text = "1800";
+                    ((Button)form.Controls.Find("bAplicar", true)[0]).PerformClick();
+                }
+            }, "AELE_Muestra.txt", "VESTIDOR INTERIOR 1000 V");
+
+            Scene escena = new Appli().Scene;
+            int casco = escena.SceneGetObjectId(0);
+            Assert.Equal("AsistElemBajoEscalera", Sesion.ElementosMenu.Single().Metodo);
+            Assert.Equal(2, ventanas.Count);
+            Assert.Contains("@VAR(\"Caida Izquierda\"=600)", escena.ObjectGetScript(casco));
+            Assert.Equal("1800", escena.ObjectGetInfo(casco, SceneEnum.ObjectInfo.OI_SIZEZ));
+            Assert.EndsWith("Altura Cost. derecho: 240 cm; Altura Cost. izquierdo: 180 cm",
+                escena.ObjectGetInfo(escena.ObjectGetChildId(casco, 0, false), SceneEnum.ObjectInfo.OI_NAME_FORMULA));
+        }
+
+        [Fact]
+        public void Cajeado_ElMenuAbreElAsistenteDeEncastresQuePoneElScriptCentralConSusMedidas()
+        {
+            // Cierra el asistente de la colocación; en el del menú elige la imagen central, pasa al paso 2, pone las medidas y acepta
+            List<string> ventanas = Arrancar((form, numero) =>
+            {
+                if (numero == 2)
+                {
+                    Control central = form.Controls.Find("ucImagenEncastre", true).Cast<ucImagenEncastre>().Single(x => x.Tipo == "CENTRAL");
+                    Pulsar(central.Controls["pbImagen"], "OnClick");
+                    ((Button)form.Controls.Find("bGuardarCambios", true)[0]).PerformClick();
+                    form.Controls.Find("tbLongLadoIzquierdo", true)[0].Text = "200";
+                    form.Controls.Find("tbLongEncastre", true)[0].Text = "500";
+                    form.Controls.Find("tbLongLadoDerecho", true)[0].Text = "300";
+                    form.Controls.Find("tbFondoEncastre", true)[0].Text = "250";
+                    ((Button)form.Controls.Find("bGuardarCambios", true)[0]).PerformClick();
+                }
+            }, "AELE_Muestra.txt", "INTERIOR CAJEADO 1000");
+
+            Scene escena = new Appli().Scene;
+            int casco = escena.SceneGetObjectId(0);
+            Assert.Equal("AsistenteEncastres", Sesion.ElementosMenu.Single().Metodo);
+            Assert.Equal(new[] { "frmAsistenteEncastre", "frmAsistenteEncastre" }, ventanas);
+            // La plantilla MECCOL del capítulo 999 con las medidas dadas, más el cajeado central
+            Assert.Equal("@VAR(\"LDER\"=300) @VAR(\"LAGU\"=500) @VAR(\"PAGU\"=250) @VAR(\"LIZQ\"=200) &BALDA-EC(L=LAGU,P=PAGU) &CVC_CJ",
+                escena.ObjectGetScript(casco));
+            Assert.Equal("CVC_CJ", escena.ObjectGetInfo(escena.ObjectGetChildId(casco, 1, false), SceneEnum.ObjectInfo.OI_REF));
+        }
+
+        [Fact]
+        public void Configuracion_SinCodigos004005999ElUsuarioLosAsignaYElCatalogoSeGuarda()
+        {
+            string carpeta = Path.Combine(Path.GetTempPath(), "AELE_" + Guid.NewGuid().ToString("N"));
+            string catalogo = Path.Combine(carpeta, "AELE_SinCodigos.txt");
+            Directory.CreateDirectory(carpeta);
+            File.WriteAllText(catalogo, File.ReadAllText(Path.Combine(Config.PathPlugin, "AELE_Muestra.txt"))
+                .Replace("0\t004\t", "0\t040\t").Replace("0\t005\t", "0\t050\t").Replace("0\t999\t", "0\t990\t"));
+            try
+            {
+                // En el formulario de configuración, doble clic en cada capítulo: el primero toma 999, el segundo 004, el tercero 005
+                List<string> ventanas = Arrancar((form, numero) =>
+                {
+                    if (numero == 1)
+                    {
+                        DataGridView secciones = (DataGridView)form.Controls.Find("dgvSecciones", true)[0];
+                        foreach (string seccion in new[] { "@SCRIPTS ENCASTRE", ">>>>>FRENTES ABATIBLES", ">>>>>FRENTES CORREDEROS" })
+                        {
+                            secciones.CurrentCell = secciones.Rows.Cast<DataGridViewRow>().Single(x => (string)x.Cells["Referencia"].Value == seccion).Cells[0];
+                            Pulsar(secciones, "OnDoubleClick");
+                        }
+                        ((Button)form.Controls.Find("bGuardarCambios", true)[0]).PerformClick();
+                    }
+                }, catalogo, "VESTIDOR INTERIOR 1000 V", "0");
+
+                Assert.Equal(new[] { "frmErroresConfiguracion", "frmColocacionBajoEscalera" }, ventanas);
+                string guardado = File.ReadAllText(catalogo);
+                Assert.Contains("0\t999\t@SCRIPTS ENCASTRE", guardado);
+                Assert.Contains("0\t004\t>>>>>FRENTES ABATIBLES", guardado);
+                Assert.Contains("0\t005\t>>>>>FRENTES CORREDEROS", guardado);
+            }
+            finally
+            {
+                Directory.Delete(carpeta, true);
+            }
+        }
+
+        /// <summary>
+        /// Arranca el anfitrión con un temporizador que pasa cada ventana que se abre (con su número, desde 1) a <paramref name="usar"/>
+        /// y la cierra; devuelve los tipos de las ventanas abiertas. Deja PluginConfig.ini como estaba.
+        /// </summary>
+        private static List<string> Arrancar(Action<Form, int> usar, params string[] args)
+        {
             Sesion.Reiniciar();
             string ini = Path.Combine(Config.PathPlugin, "PluginConfig.ini");
             string original = File.ReadAllText(ini);
-            int abiertos = 0;
-            // Cierra cada ventana: el asistente de la colocación sin cambios, el del menú tras aplicar 1800 al costado izquierdo
+            List<string> ventanas = new List<string>();
             Timer temporizador = new Timer { Interval = 200 };
             temporizador.Tick += (sender, e) =>
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    if (++abiertos == 2)
-                    {
-                        form.Controls.Find("tbAlturaCostadoIzq", true)[0].Text = "1800";
-                        ((Button)form.Controls.Find("bAplicar", true)[0]).PerformClick();
-                    }
+                    ventanas.Add(form.GetType().Name);
+                    usar(form, ventanas.Count);
                     form.Close();
                 }
             };
             try
             {
                 temporizador.Start();
-                Assert.Equal(0, KitchenDrawHost.Program.Main(new[] { "AELE_Muestra.txt", "VESTIDOR INTERIOR 1000 V" }));
+                Assert.Equal(0, KitchenDrawHost.Program.Main(args));
             }
             finally
             {
                 temporizador.Dispose();
                 File.WriteAllText(ini, original);
             }
+            return ventanas;
+        }
 
-            Scene escena = new Appli().Scene;
-            int casco = escena.SceneGetObjectId(0);
-            Assert.Equal("AsistElemBajoEscalera", Sesion.ElementosMenu.Single().Metodo);
-            Assert.Equal(2, abiertos);
-            Assert.Contains("@VAR(\"Caida Izquierda\"=600)", escena.ObjectGetScript(casco));
-            Assert.Equal("1800", escena.ObjectGetInfo(casco, SceneEnum.ObjectInfo.OI_SIZEZ));
-            Assert.EndsWith("Altura Cost. derecho: 240 cm; Altura Cost. izquierdo: 180 cm",
-                escena.ObjectGetInfo(escena.ObjectGetChildId(casco, 0, false), SceneEnum.ObjectInfo.OI_NAME_FORMULA));
+        /// <summary>
+        /// Lanza un evento de ratón de un control (OnClick, OnDoubleClick) como si el usuario lo hiciera.
+        /// </summary>
+        private static void Pulsar(Control control, string evento)
+        {
+            typeof(Control).GetMethod(evento, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
         }
     }
 }
