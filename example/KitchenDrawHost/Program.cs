@@ -11,7 +11,8 @@ using KD.SDK;
 namespace KitchenDrawHost
 {
     /// <summary>
-    /// Anfitrión de ejemplo en lugar de KitchenDraw: KitchenDrawHost.exe &lt;catálogo&gt; &lt;referencia&gt; [nº de elemento de menú].
+    /// Anfitrión de ejemplo en lugar de KitchenDraw: KitchenDrawHost.exe &lt;catálogo&gt; &lt;referencia&gt;
+    /// [nº de elemento de menú | método del plug-in [INFO=valor ...]].
     /// </summary>
     public static class Program
     {
@@ -31,15 +32,17 @@ namespace KitchenDrawHost
         #region Arranque
 
         /// <summary>
-        /// Arranca la sesión, coloca el artículo, abre su menú contextual y llama al elemento elegido (el primero si no se da otro).
+        /// Arranca la sesión, coloca el artículo, abre su menú contextual y llama al elemento elegido (el primero si no se da otro)
+        /// o al método del plug-in dado, tras poner en el objeto las informaciones que le siguen.
         /// </summary>
         [STAThread]
         public static int Main(string[] args)
         {
             int elegido = 1;
-            if (args.Length < 2 || (args.Length > 2 && !int.TryParse(args[2], out elegido)))
+            string metodo = args.Length > 2 && !int.TryParse(args[2], out elegido) ? args[2] : null;
+            if (args.Length < 2)
             {
-                Console.WriteLine("Uso: KitchenDrawHost.exe <catálogo> <referencia> [nº de elemento de menú]");
+                Console.WriteLine("Uso: KitchenDrawHost.exe <catálogo> <referencia> [nº de elemento de menú | método [INFO=valor ...]]");
                 return 1;
             }
             _Plugins = new Dictionary<string, object>();
@@ -78,7 +81,17 @@ namespace KitchenDrawHost
                 ElementoMenuContextual elemento = Sesion.ElementosMenu[i];
                 Console.WriteLine("  {0}. {1}  ({2} {3}.{4})", i + 1, elemento.Texto, elemento.Dll, elemento.Clase, elemento.Metodo);
             }
-            if (elegido >= 1 && elegido <= Sesion.ElementosMenu.Count)
+            if (metodo != null)
+            {
+                // Como el diálogo de atributos de KitchenDraw: las informaciones dadas, y después el método
+                for (int i = 3; i < args.Length; i++)
+                {
+                    string[] info = args[i].Split(new[] { '=' }, 2);
+                    appli.Scene.ObjectSetInfo(id, info[1], (SceneEnum.ObjectInfo)Enum.Parse(typeof(SceneEnum.ObjectInfo), info[0]));
+                }
+                Llamar(DLL_PLUGIN, CLASE_PLUGIN, metodo, bloque);
+            }
+            else if (elegido >= 1 && elegido <= Sesion.ElementosMenu.Count)
             {
                 ElementoMenuContextual elemento = Sesion.ElementosMenu[elegido - 1];
                 Llamar(elemento.Dll, elemento.Clase, elemento.Metodo, bloque);

@@ -4,6 +4,8 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using AsistElemBajoEscalera.Classes;
+using AsistElemBajoEscalera.Forms;
 using AsistElemBajoEscalera.Forms.UserControls;
 using AsistElemBajoEscalera.Utils;
 using KD.SDK;
@@ -101,6 +103,65 @@ namespace AsistElemBajoEscalera.Tests.Plugin
             {
                 Directory.Delete(carpeta, true);
             }
+        }
+
+        [Fact]
+        public void Atributos_ElUser5DeUnaBaldaEnRinconPasaAHesqYHesq2()
+        {
+            Arrancar((form, numero) => { }, "AELE_Muestra.txt", "BALDA RINCON IZQUIERDA", "OnObjectAttributsAfter", "User5=2100");
+
+            Scene escena = new Appli().Scene;
+            string script = escena.ObjectGetScript(escena.SceneGetObjectId(0));
+            Assert.Contains("@VAR(\"HESQ\"=2100)", script);
+            Assert.Contains("@VAR(\"HESQ2\"=2100)", script);
+        }
+
+        [Fact]
+        public void Descripcion_EditDescriptionMuestraLaDelObjetoYGuardaLaAceptada()
+        {
+            Scene escena = new Appli().Scene;
+            string mostrada = null, actual = null;
+            List<string> ventanas = Arrancar((form, numero) =>
+            {
+                if (form is frmTestSetDescription)
+                {
+                    TextBox descripcion = (TextBox)form.Controls.Find("tbDescripcion", true)[0];
+                    mostrada = descripcion.Text;
+                    actual = escena.ObjectGetInfo(escena.SceneGetObjectId(0), SceneEnum.ObjectInfo.OI_NAME_FORMULA);
+                    descripcion.Text = "Vestidor del pasillo";
+                    ((Button)form.Controls.Find("bAceptar", true)[0]).PerformClick();
+                }
+            }, "AELE_Muestra.txt", "VESTIDOR INTERIOR 1000 V", "EditDescription");
+
+            Assert.Equal(new[] { "frmColocacionBajoEscalera", "frmTestSetDescription" }, ventanas);
+            Assert.False(string.IsNullOrEmpty(mostrada));
+            Assert.Equal(actual, mostrada);
+            Assert.Equal("Vestidor del pasillo", escena.ObjectGetInfo(escena.SceneGetObjectId(0), SceneEnum.ObjectInfo.OI_NAME_FORMULA));
+        }
+
+        [Fact]
+        public void Puertas_ColocarPuertasPoneLasDelBloqueElegidoConSuAcabadoYEtiquetadasAlCasco()
+        {
+            // En el asistente de la colocación: bloque PLISA (capítulo 004), dos puertas, segundo acabado y "Colocar puertas"
+            Arrancar((form, numero) =>
+            {
+                if (numero == 1)
+                {
+                    ListBox puertas = (ListBox)form.Controls.Find("lbPuertasDisponibles", true)[0];
+                    puertas.SelectedItem = puertas.Items.Cast<AsistBloque>().Single(x => x.Codigo == "PLISA");
+                    ((RadioButton)form.Controls.Find("rbDosPuertas", true)[0]).Checked = true;
+                    ((ComboBox)form.Controls.Find("cbAcabadosPuerta", true)[0]).SelectedIndex = 1;
+                    ((Button)form.Controls.Find("bColocar", true)[0]).PerformClick();
+                }
+            }, "AELE_Muestra.txt", "VESTIDOR INTERIOR 1000 V", "0");
+
+            Scene escena = new Appli().Scene;
+            int casco = escena.SceneGetObjectId(0);
+            List<int> colocadas = Enumerable.Range(0, escena.SceneGetObjectsNb()).Select(escena.SceneGetObjectId)
+                .Where(x => Extensions.RecuperarVariable(escena, x, AsistScene.CUSTOM_INFO_PADRE) == casco.ToString()).ToList();
+            Assert.Equal(new[] { "PLISA 500 I", "PLISA 500 D" }, colocadas.Select(x => escena.ObjectGetInfo(x, SceneEnum.ObjectInfo.OI_REF)));
+            Assert.All(colocadas, x => Assert.NotEqual(casco, escena.ObjectGetParentId(x)));
+            Assert.All(colocadas, x => Assert.Equal("1", escena.ObjectGetFinishesConfig(x).Split(new[] { ";;" }, StringSplitOptions.None)[1].Split(',')[0]));
         }
 
         /// <summary>
