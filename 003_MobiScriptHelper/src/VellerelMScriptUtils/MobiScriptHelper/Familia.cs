@@ -170,8 +170,8 @@ namespace MelbeRo.MobiScriptHelper
                         _TiposAcabado = new TablaFamiliaTiposAcabado(_Parent.CurrentAppli, _Parent.FicheroCatalogo, _Parent.ClaveCatalogo);
 
                     FamiliaTipoAcabado tipoAc = new FamiliaTipoAcabado(_TiposAcabado);
-                    tipoAc.Read(rank, line);
-                    tipoAc.CargaAcabados(rank, line, tipoAc.Nb);
+                    tipoAc.Read(rank, line + i);
+                    tipoAc.CargaAcabados(rank, line + i, tipoAc.Nb);
                     _TiposAcabado.Add(tipoAc);
                 }
             }
