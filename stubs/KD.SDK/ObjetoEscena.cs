@@ -190,42 +190,32 @@ namespace KD.SDK
         }
 
         /// <summary>
-        /// Pone el script y pone al día los hijos: uno por llamada &amp;REF, conservando los que ya había con esa referencia.
+        /// Pone el script y rehace los hijos, como KitchenDraw: los anteriores dejan la escena y cada llamada &amp;REF
+        /// da un hijo nuevo, relleno desde el catálogo como al colocarlo.
         /// </summary>
         public void EstablecerScript(string script, DatosCatalogo datos)
         {
             _Script = script ?? string.Empty;
-            List<ObjetoEscena> anteriores = new List<ObjetoEscena>(_Hijos);
-            List<ObjetoEscena> nuevos = new List<ObjetoEscena>();
+            foreach (ObjetoEscena anterior in _Hijos.ToList())
+            {
+                anterior.Borrar();
+            }
             foreach (Match llamada in _Llamada.Matches(_Script))
             {
                 string referencia = llamada.Groups[1].Value;
-                ObjetoEscena hijo = anteriores.FirstOrDefault(x => x.Info(SceneEnum.ObjectInfo.OI_REF) == referencia);
-                if (hijo != null)
+                ObjetoEscena hijo = new ObjetoEscena(Sesion.NuevoId(), this);
+                Sesion.Objetos.Add(hijo);
+                hijo.CopiarPosicion(this);
+                if (!EsAncestro(referencia))
                 {
-                    anteriores.Remove(hijo);
+                    hijo.RellenarDesdeCatalogo(datos, referencia);
                 }
                 else
                 {
-                    hijo = new ObjetoEscena(Sesion.NuevoId(), this);
-                    Sesion.Objetos.Add(hijo);
-                    hijo.CopiarPosicion(this);
-                    if (!EsAncestro(referencia))
-                    {
-                        hijo.RellenarDesdeCatalogo(datos, referencia);
-                    }
-                    else
-                    {
-                        hijo._Infos[SceneEnum.ObjectInfo.OI_REF] = referencia;
-                    }
+                    hijo._Infos[SceneEnum.ObjectInfo.OI_REF] = referencia;
                 }
-                nuevos.Add(hijo);
+                _Hijos.Add(hijo);
             }
-            foreach (ObjetoEscena quitado in anteriores)
-            {
-                quitado.Borrar();
-            }
-            _Hijos = nuevos;
         }
 
         /// <summary>

@@ -40,12 +40,12 @@ namespace AsistElemBajoEscalera.Tests.Plugin
         }
 
         [Fact]
-        public void Cajeado_ElMenuAbreElAsistenteDeEncastresQuePoneElScriptCentralConSusMedidas()
+        public void Cajeado_LosAsistentesDeEncastresPonenElScriptCentralYElCajeadoConSusMedidas()
         {
-            // Cierra el asistente de la colocación; en el del menú elige la imagen central, pasa al paso 2, pone las medidas y acepta
+            // En el asistente de la colocación: imagen central, paso 2, las medidas y aceptar; en el del menú (solo paso 2), otro fondo
             List<string> ventanas = Arrancar((form, numero) =>
             {
-                if (numero == 2)
+                if (numero == 1)
                 {
                     Control central = form.Controls.Find("ucImagenEncastre", true).Cast<ucImagenEncastre>().Single(x => x.Tipo == "CENTRAL");
                     Pulsar(central.Controls["pbImagen"], "OnClick");
@@ -53,9 +53,9 @@ namespace AsistElemBajoEscalera.Tests.Plugin
                     form.Controls.Find("tbLongLadoIzquierdo", true)[0].Text = "200";
                     form.Controls.Find("tbLongEncastre", true)[0].Text = "500";
                     form.Controls.Find("tbLongLadoDerecho", true)[0].Text = "300";
-                    form.Controls.Find("tbFondoEncastre", true)[0].Text = "250";
-                    ((Button)form.Controls.Find("bGuardarCambios", true)[0]).PerformClick();
                 }
+                form.Controls.Find("tbFondoEncastre", true)[0].Text = numero == 1 ? "200" : "250";
+                ((Button)form.Controls.Find("bGuardarCambios", true)[0]).PerformClick();
             }, "AELE_Muestra.txt", "INTERIOR CAJEADO 1000");
 
             Scene escena = new Appli().Scene;
@@ -66,6 +66,9 @@ namespace AsistElemBajoEscalera.Tests.Plugin
             Assert.Equal("@VAR(\"LDER\"=300) @VAR(\"LAGU\"=500) @VAR(\"PAGU\"=250) @VAR(\"LIZQ\"=200) &BALDA-EC(L=LAGU,P=PAGU) &CVC_CJ",
                 escena.ObjectGetScript(casco));
             Assert.Equal("CVC_CJ", escena.ObjectGetInfo(escena.ObjectGetChildId(casco, 1, false), SceneEnum.ObjectInfo.OI_REF));
+            // Las medidas una sola vez: el cajeado es un hijo nuevo del script, con la descripción del catálogo
+            Assert.Equal(string.Join(Environment.NewLine, "Cajeado central", " - Ancho: 500", " - Fondo: 250", " - Lado izquierdo: 200", " - Lado derecho: 300"),
+                escena.ObjectGetInfo(escena.ObjectGetChildId(casco, 1, false), SceneEnum.ObjectInfo.OI_NAME_FORMULA));
         }
 
         [Fact]
