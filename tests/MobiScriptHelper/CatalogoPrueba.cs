@@ -3,6 +3,9 @@ using System.IO;
 using KD.SDK;
 using Xunit;
 
+// libgdiplus no admite fuentes desde varios hilos a la vez: las colecciones de pruebas se ejecutan una a una.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace AsistElemBajoEscalera.Tests.MobiScriptHelper
 {
     /// <summary>
