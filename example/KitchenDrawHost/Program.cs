@@ -87,7 +87,13 @@ namespace KitchenDrawHost
                 for (int i = 3; i < args.Length; i++)
                 {
                     string[] info = args[i].Split(new[] { '=' }, 2);
-                    appli.Scene.ObjectSetInfo(id, info[1], (SceneEnum.ObjectInfo)Enum.Parse(typeof(SceneEnum.ObjectInfo), info[0]));
+                    SceneEnum.ObjectInfo clave;
+                    if (info.Length < 2 || !Enum.TryParse(info[0], out clave))
+                    {
+                        Console.WriteLine("Información no válida: " + args[i] + " (se espera INFO=valor)");
+                        return 1;
+                    }
+                    appli.Scene.ObjectSetInfo(id, info[1], clave);
                 }
                 Llamar(DLL_PLUGIN, CLASE_PLUGIN, metodo, bloque);
             }
@@ -127,7 +133,13 @@ namespace KitchenDrawHost
             }
             try
             {
-                bool resultado = (bool)plugin.GetType().GetMethod(metodo).Invoke(plugin, new object[] { bloque });
+                MethodInfo llamada = plugin.GetType().GetMethod(metodo);
+                if (llamada == null)
+                {
+                    Console.WriteLine("{0}.{1}: el plug-in no tiene ese método", clase, metodo);
+                    return false;
+                }
+                bool resultado = (bool)llamada.Invoke(plugin, new object[] { bloque });
                 Console.WriteLine("{0}.{1}({2}) = {3}", clase, metodo, bloque, resultado);
                 return resultado;
             }
