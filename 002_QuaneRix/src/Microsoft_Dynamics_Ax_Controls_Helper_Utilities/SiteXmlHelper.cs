@@ -45,8 +45,6 @@ namespace QuaneRix.Utilities
 
         ~SiteXmlHelper()
         {
-            if (_Almacenes != null) _Almacenes.Clear();
-            if (_Vendedores != null) _Vendedores.Clear();
             _Almacenes = null;
             _Vendedores = null;
         }

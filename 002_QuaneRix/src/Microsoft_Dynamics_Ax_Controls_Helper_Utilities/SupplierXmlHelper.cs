@@ -33,7 +33,6 @@ namespace QuaneRix.Utilities
 
         ~SupplierXmlHelper()
         {
-            if (_Proveedores != null) _Proveedores.Clear();
             _Proveedores = null;
         }
 

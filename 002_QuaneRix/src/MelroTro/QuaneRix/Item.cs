@@ -181,12 +181,6 @@ namespace QuaneRix
 
         ~Item()
         {
-            if (_Acabados != null)
-                _Acabados.Clear();
-            if (_SubItems != null)
-                _SubItems.Clear();
-            if (_TiposCristal != null)
-                _TiposCristal.Clear();
             _Modelo = null;
             _Acabados = null;
             _SubItems = null;
@@ -268,7 +262,7 @@ namespace QuaneRix
                         {
                             auxAcbado = String.Format("{0} : {1} ({2})", acabado.Titulo, acabado.Nombre, acabado.Codigo);
                             if (!_return.Contains(auxAcbado))
-                                if (!_Heading.Acabados.Where(x => x.Codigo == acabado.Codigo && x.Nombre == acabado.Nombre && x.Titulo == acabado.Titulo).Any())
+                                if (_Heading == null || !_Heading.Acabados.Where(x => x.Codigo == acabado.Codigo && x.Nombre == acabado.Nombre && x.Titulo == acabado.Titulo).Any())
                                     _return += Environment.NewLine + auxAcbado;
 
                             //Si lo añadido existe en el parent lo elimnamos
@@ -451,8 +445,8 @@ namespace QuaneRix
 
         public double CantidadPerdida
         {
-            get { return _Cantidad; }
-            set {_Cantidad = value; }
+            get { return _CantidadPerdida; }
+            set {_CantidadPerdida = value; }
         }
 
         public double Puntos
@@ -856,7 +850,9 @@ namespace QuaneRix
             item._Topic = _Topic;
             item._Layer = _Layer;
             item._CatalogName = _CatalogName;
+            item._CatalogFileName = _CatalogFileName;
             item._CatalogCode = _CatalogCode;
+            item._CatalogGenId = _CatalogGenId;
             item._BlockCode = _BlockCode;
             item._SupplierId = _SupplierId;
             item._SupplierCode = _SupplierCode;
@@ -865,11 +861,16 @@ namespace QuaneRix
             item._EcoMobCode = _EcoMobCode;
 
             //Completamos las "listas"
+            item._Modelo = Modelo.Clonar();
             item._Acabados = new List<FinishModel>();
             item._Acabados.AddRange(Acabados);
             item._SubItems = new List<Item>();
             foreach (var subItem in SubItems)
-                item._SubItems.Add((Item)subItem.Clone());
+            {
+                Item subItemClon = (Item)subItem.Clone();
+                subItemClon._Parent = item;
+                item._SubItems.Add(subItemClon);
+            }
 
             return item;
         }
@@ -907,7 +908,9 @@ namespace QuaneRix
             _Topic = item._Topic;
             _Layer = item._Layer;
             _CatalogName = item._CatalogName;
+            _CatalogFileName = item._CatalogFileName;
             _CatalogCode = item._CatalogCode;
+            _CatalogGenId = item._CatalogGenId;
             _BlockCode = item._BlockCode;
             _SupplierId = item._SupplierId;
             _SupplierCode = item._SupplierCode;
@@ -923,6 +926,7 @@ namespace QuaneRix
             {
                 Item itemSub = new Item(subItem._Heading, subItem._Parent);
                 itemSub.FromItem(subItem);
+                itemSub._Parent = this;
                 _SubItems.Add(itemSub);
             }
         }
@@ -936,7 +940,7 @@ namespace QuaneRix
                 string[] separators = { Environment.NewLine, "\r\n", "\n\r", "\n", "\r" };
                 string[] words = _return.Split(separators,StringSplitOptions.RemoveEmptyEntries);
                 _return = words[0];
-                int numLineas = _return.Count();
+                int numLineas = words.Count();
                 if (numLineas > 1)
                 {
                     _return += string.Format(" ({0})", Ancho.ToString());

@@ -48,9 +48,6 @@ namespace QuaneRix
 
         ~Heading()
         {
-            if (_Articulos != null) _Articulos.Clear();
-            if (_Acabados != null) _Acabados.Clear();
-
             _Articulos = null;
             _Acabados = null;
         }

@@ -114,7 +114,7 @@ namespace QuaneRix
                     _Comment = _Ficheros.EscenaXml.Comment;
                     _CreationDate = _Ficheros.EscenaXml.CreationDate;
                     _HeadingsBySupplier = _Ficheros.EscenaXml.HeadingsBySupplier;
-                    if (_HeadingsBySupplier != null && (_ProveedorGeneral == null || string.IsNullOrEmpty(_ProveedorGeneral.Nombre)))
+                    if (_HeadingsBySupplier != null && _HeadingsBySupplier.Any() && (_ProveedorGeneral == null || string.IsNullOrEmpty(_ProveedorGeneral.Nombre)))
                     {
                         _ProveedorGeneral = _Ficheros.EscenaXml.RecuperarProveedorGeneral(_ProveedoresEnEscena, _SceneHeader != null && _SceneHeader.SelectedHeading != null ? _SceneHeader.SelectedHeading : _HeadingsBySupplier.First());
                     }
@@ -157,20 +157,6 @@ namespace QuaneRix
             _Contorno = null;
             _Perfiles = null;
             _ColoridoCajon = null;
-            if (_Tiradores != null)
-                _Tiradores.Clear();
-            if (_Vendedores != null)
-                _Vendedores.Clear();
-            if (_Headings != null)
-                _Headings.Clear();
-            if (_Proveedores != null)
-                _Proveedores.Clear();
-            if (_ProveedoresEnEscena != null)
-                _ProveedoresEnEscena.Clear();
-            if (_Articulos != null)
-                _Articulos.Clear();
-            if (_TiposCristal != null)
-                _TiposCristal.Clear();
             _Tiradores = null;
             _TiposCristal = null;
             _Vendedores = null;
@@ -371,10 +357,13 @@ namespace QuaneRix
                     List<Item> _MueblesParaDesagrupar = _Muebles.Where(x => x.Cantidad > 1).ToList();
                     for (int i = 0; i < _MueblesParaDesagrupar.Count; i++)
                     {
-                        for (int j = 0; j < _MueblesParaDesagrupar[i].Cantidad; j++)
+                        Item _Original = _MueblesParaDesagrupar[i];
+                        _MueblesParaDesagrupar[i] = _Original.CloneItem(); //Se trabaja con una copia: la escena no se modifica
+                        _Muebles[_Muebles.IndexOf(_Original)] = _MueblesParaDesagrupar[i];
+                        for (int j = 1; j < _Original.Cantidad; j++)
                         {
                             Item _MueblesParaIncorporar = _MueblesParaDesagrupar[i].CloneItemForUngroup();
-                            _MueblesParaDesagrupar[i].Cantidad = 1; //Se modifica el objeto original a 1
+                            _MueblesParaDesagrupar[i].Cantidad = 1; //Se modifica la copia del original a 1
                             _Muebles.Add(_MueblesParaIncorporar); //Y se agrega los clones
                         }
                     }
@@ -1089,9 +1078,7 @@ namespace QuaneRix
                         arts.Add(a);
                 }
             }
-            if (_Articulos != null) _Articulos.Clear();
-            _Articulos.AddRange(arts);
-            return _Articulos;
+            return arts;
         }
         public List<Item> ArticulosPorProveedorYPorTopic(string proveedor, string topic)
         {
@@ -1101,13 +1088,11 @@ namespace QuaneRix
             {
                 foreach (var a in h.Articulos)
                 {
-                    if (a.Proveedor == proveedor && a.Topic == h.TopicCode)
+                    if (a.Proveedor == proveedor && a.Topic == topic)
                         arts.Add(a);
                 }
             }
-            if (_Articulos != null) _Articulos.Clear();
-            _Articulos.AddRange(arts);
-            return _Articulos;
+            return arts;
         }
         #region IDisposable Support
         private bool disposedValue = false;

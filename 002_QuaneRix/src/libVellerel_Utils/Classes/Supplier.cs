@@ -7,7 +7,6 @@ namespace QuaneRix
         #region constructor/destructor
         ~Supplier()
         {
-                if (_Catalogos != null) _Catalogos.Clear();
                 _Catalogos = null;
                 _Direccion = null;
         }

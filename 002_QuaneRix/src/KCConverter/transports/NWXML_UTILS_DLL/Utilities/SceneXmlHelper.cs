@@ -101,20 +101,6 @@ namespace QuaneRix.Utilities
         ~SceneXmlHelper()
         {
             _Cliente = null;
-            if (_Headings != null)
-            {
-                if (_Headings.Count > 0)
-                {
-                    _Headings.Clear();
-                }
-            }
-            if (_Articulos != null)
-            {
-                if (_Articulos.Count > 0)
-                {
-                    _Articulos.Clear();
-                }
-            }
             _Headings = null;
             _Articulos = null;
         }
@@ -604,7 +590,7 @@ namespace QuaneRix.Utilities
             it.CatalogName = ValorDeNodoPorNombreEnElement("CatalogName", element);
             if (heading != null)
             {
-                if (it.CatalogCode == heading.CatalogCode)
+                if (ValorDeNodoPorNombreEnElement("CatalogCode", element) == heading.CatalogCode)
                     it.CatalogFileName = heading.FicheroCatalogo;
             }
             it.CatalogCode = ValorDeNodoPorNombreEnElement("CatalogCode", element);
@@ -725,8 +711,8 @@ namespace QuaneRix.Utilities
             it.Modelo.Descripcion = ValorDeNodoPorNombreEnElement("Description", ObtenerNodosPorNombreEnElement("Model", element).FirstOrDefault());
             if (padre != null)
             {
-                if(_Heading!=null)
-                    if (padre.Modelo.Codigo != it.Modelo.Codigo || it.Modelo.Codigo != _Heading.Modelo.Codigo)
+                if(heading!=null)
+                    if (padre.Modelo.Codigo != it.Modelo.Codigo || it.Modelo.Codigo != heading.Modelo.Codigo)
                         it.ModeloDistintoDelPadre = true;
             }
 
