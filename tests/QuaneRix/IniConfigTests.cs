@@ -41,6 +41,15 @@ namespace AsistElemBajoEscalera.Tests.QuaneRix
         }
 
         [Fact]
+        public void GetConfigValue_KeyMissingInItsSection_IsNotTakenFromALaterSection()
+        {
+            string fichero = Path.Combine(_Temp, "Secciones.ini");
+            File.WriteAllLines(fichero, new[] { "[Config]", "Ruta=a", "[Otra]", "Clave=dos" });
+
+            Assert.Equal(string.Empty, new IniConfig(fichero).GetConfigValue("Clave"));
+        }
+
+        [Fact]
         public void MissingFile_GivesEmptyValueAndFailedSet()
         {
             IniConfig config = new IniConfig(Path.Combine(_Temp, "NoExiste.ini"));

@@ -13,6 +13,7 @@ namespace AsistElemBajoEscalera.Tests.QuaneRix
         [Theory]
         [InlineData("es-ES", "1234567.5", "1.234.567,5")]
         [InlineData("es-ES", "123", "123")]
+        [InlineData("es-ES", "-123456.5", "-123.456,5")]
         public void CultureNumberFormat_WritesKitchenDrawNumberInCurrentCulture(string cultura, string valor, string esperado)
         {
             CultureInfo anterior = Thread.CurrentThread.CurrentCulture;
@@ -43,6 +44,10 @@ namespace AsistElemBajoEscalera.Tests.QuaneRix
                 Assert.Equal(Encoding.UTF8.WebName, fichero.GetEncoding().WebName);
                 File.WriteAllText(fichero, "<a/>", Encoding.ASCII);
                 Assert.Equal("iso-8859-1", fichero.GetEncoding().WebName);
+                File.WriteAllText(fichero, "Hola", Encoding.Unicode);
+                Assert.Equal(Encoding.Unicode, fichero.GetTypeEncoding());
+                File.WriteAllText(fichero, "Café", Encoding.GetEncoding("ISO-8859-1"));
+                Assert.Equal(Encoding.Default, fichero.GetTypeEncoding());
             }
             finally
             {

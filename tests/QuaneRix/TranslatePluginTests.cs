@@ -61,7 +61,20 @@ namespace AsistElemBajoEscalera.Tests.QuaneRix
                 Assert.Equal("Help", form.Text);
                 Assert.Equal("Exit", boton.Text);
                 Assert.Equal("Otro", grupo.Text);
+
+                Assert.False(form.FormTraduce("QRZ"));
+                Assert.False(boton.SingleControlTraduce(Path.Combine(Entorno.LangLocation, "QRZ.ini")));
             }
+        }
+
+        [Theory]
+        [InlineData(true, false, false, false, "Exit.")]
+        [InlineData(false, true, false, false, "Exit!")]
+        [InlineData(false, false, true, false, "Exit?")]
+        [InlineData(false, false, false, true, "Exit...")]
+        public void TraduceTextFormated_EndsWithTheMarkAskedFor(bool punto, bool exclamacion, bool interrogacion, bool puntosSuspensivos, string esperado)
+        {
+            Assert.Equal(esperado, new TraduceDataList(_Fichero).TraduceTextFormated("Salir", punto, exclamacion, interrogacion, puntosSuspensivos));
         }
     }
 }

@@ -77,10 +77,9 @@ namespace QuaneRix.Utilities
         {
             text = TraduceText(text);
             if (dotted) text += ".";
-            if (exclamation) text += ".";
-            if (interrogation) text += ".";
-            if (threeDotted) text += ".";
-            if (dotted) text += ".";
+            if (exclamation) text += "!";
+            if (interrogation) text += "?";
+            if (threeDotted) text += "...";
             return text;
         }
         #endregion

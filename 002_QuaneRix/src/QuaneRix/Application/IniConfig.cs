@@ -71,8 +71,8 @@ namespace QuaneRix.Application
                     bool findSection = false;
                     foreach (string line in auxData)
                     {
-                        if (line.Trim() == "[" + section + "]") {
-                            findSection = true; 
+                        if (line.Trim().StartsWith("[")) {
+                            findSection = line.Trim() == "[" + section + "]";
                         }
                         if (findSection)
                         {

@@ -28,6 +28,7 @@ namespace QuaneRix.Utilities
                     fileTraduce = QuaneRix.Application.Environment.LangLocation + fileTraduce;
             }
 
+            if (!File.Exists(fileTraduce)) return false;
             string[]  strings= File.ReadAllLines(fileTraduce);
             List<Control> lcLabel = GetAllControlsTraduce(frm);
 
@@ -63,6 +64,7 @@ namespace QuaneRix.Utilities
 
         public static bool SingleControlTraduce(this Control frm, string fileTraduce)
         {
+            if (!File.Exists(fileTraduce)) return false;
             string[] strings = File.ReadAllLines(fileTraduce);
             frm.Text = TraduceSingle(frm, strings);
             return File.Exists(fileTraduce);

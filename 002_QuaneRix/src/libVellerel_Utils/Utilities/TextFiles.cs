@@ -94,7 +94,7 @@ namespace QuaneRix.Utilities
                         ctMil++;
                         if (ctMil == 3)
                         {
-                            if (!string.IsNullOrEmpty(miles))
+                            if (!string.IsNullOrEmpty(miles) && valor.Substring(0, i) != "-")
                             {
                                 strRev = miles + strRev;
                             }
@@ -227,11 +227,11 @@ namespace QuaneRix.Utilities
             {
                 reVal = Encoding.UTF8;
             }
-            else if (bData[0] == 0xfe && bData[1] == 0xff && bData[2] == 0x00)
+            else if (bData[0] == 0xfe && bData[1] == 0xff)
             {
                 reVal = Encoding.BigEndianUnicode;
             }
-            else if (bData[0] == 0xff && bData[1] == 0xfe && bData[2] == 0x41)
+            else if (bData[0] == 0xff && bData[1] == 0xfe)
             {
 
                 reVal = Encoding.Unicode;
@@ -279,7 +279,7 @@ namespace QuaneRix.Utilities
             }
             if (charByteCounter > 1)
             {
-                throw new Exception("Error byte format");
+                return false;
             }
             return true;
         }
