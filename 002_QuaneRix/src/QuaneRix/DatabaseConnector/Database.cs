@@ -61,6 +61,7 @@ namespace QuaneRix.DatabaseConnector
 
         public Database(int provider)
         {
+            _DatabaseConnection = DatabaseConnection.CreateConnection(provider, null);
             Provider = provider;
         }
 
@@ -89,7 +90,9 @@ namespace QuaneRix.DatabaseConnector
                 }
             }
             catch(Exception)
-            {}
+            {
+                throw;
+            }
             return _Result;
         }
 

@@ -67,6 +67,8 @@ namespace QuaneRix.DatabaseConnector.Access
             set
             {
                 _Password = value;
+                if (_ConnectionString == null)
+                    return;
                 
                 if(_ConnectionString.Contains("Jet OLEDB:Database Password="))
                     _ConnectionString = _ConnectionString.Replace("Jet OLEDB:Database Password=", "Jet OLEDB:Database Password=" + _Password);
@@ -142,17 +144,16 @@ namespace QuaneRix.DatabaseConnector.Access
                 try
                 {
                     if (string.IsNullOrEmpty(_Password))
-                        Connect(_DataSource);
+                        _Return = Connect(_DataSource);
                     else
-                        Connect(_DataSource, _Password);
+                        _Return = Connect(_DataSource, _Password);
                 }
                 catch
                 {
-
+                    _Return= false;
+                    _Connection.Close();
+                    _LastError = ex.Message;
                 }
-                _Return= false;
-                _Connection.Close();
-                _LastError = ex.Message;
             }
             return _Return;
         }
