@@ -180,7 +180,13 @@ namespace QuaneRix.Utilities
                 return TextoTraducir(TRAD_KEY_VALUE);
             }
         }
-        public static string TradVistaPrevia { get; set; }
+        public static string TradVistaPrevia
+        {
+            get
+            {
+                return TextoTraducir(TRAD_KEY_PREVIEW);
+            }
+        }
 
         public static string TradAbierto
         {

@@ -31,6 +31,7 @@ namespace QuaneRix.Utilities
             {
                 MessageBox.Show("Error de configuración. No se han podido cargar los datos de escena, almacén o proveedor. Por favor, revisa la configuración.",
                                 "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                throw;
             }
         }
         public virtual string Ruta

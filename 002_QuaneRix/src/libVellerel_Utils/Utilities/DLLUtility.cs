@@ -40,6 +40,8 @@ namespace QuaneRix.Utilities
                         this._Assembly = Assembly.LoadFile(this._DllFile);
                         _TypeName = type;
                     }
+                    else
+                        throw;
                 }
 
                 if (!string.IsNullOrEmpty(_TypeName))
