@@ -103,6 +103,7 @@ namespace AsistElemBajoEscalera.Forms.UserControls {
             this.rbChaflanPuertas.TabStop = true;
             this.rbChaflanPuertas.Text = "En puertas";
             this.rbChaflanPuertas.UseVisualStyleBackColor = true;
+            this.rbChaflanPuertas.CheckedChanged += new System.EventHandler(this.rbChaflan_CheckedChanged);
             // 
             // rbChaflanPosterior
             // 
@@ -116,6 +117,7 @@ namespace AsistElemBajoEscalera.Forms.UserControls {
             this.rbChaflanPosterior.TabStop = true;
             this.rbChaflanPosterior.Text = "Posterior";
             this.rbChaflanPosterior.UseVisualStyleBackColor = true;
+            this.rbChaflanPosterior.CheckedChanged += new System.EventHandler(this.rbChaflan_CheckedChanged);
             // 
             // lPosicionChaflan
             // 

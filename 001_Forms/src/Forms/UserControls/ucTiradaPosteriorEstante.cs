@@ -117,11 +117,15 @@ namespace AsistElemBajoEscalera.Forms.UserControls {
                 case "tbProfundidadCostDer":
                     if (ProfundidadCostDerInt > ProfundidadCostIzqInt) {
                         ProfundidadMuebleInt = ProfundidadCostDerInt;
+                    } else {
+                        ProfundidadMuebleInt = ProfundidadCostIzqInt;
                     }
                     break;
                 case "tbProfundidadCostIzq":
                     if (ProfundidadCostDerInt < ProfundidadCostIzqInt) {
                         ProfundidadMuebleInt = ProfundidadCostIzqInt;
+                    } else {
+                        ProfundidadMuebleInt = ProfundidadCostDerInt;
                     }
                     break;
             }

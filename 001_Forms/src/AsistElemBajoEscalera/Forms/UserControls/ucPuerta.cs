@@ -143,7 +143,7 @@ namespace AsistElemBajoEscalera.Forms.UserControls
             int.TryParse(tbAlturaMueble.Text, out intAlturaMueble);
             int intDesfase = Math.Abs(AlturaCostadoDerInt - AlturaCostadoIzqInt);
 
-                if (intCddNueva > intCdiNueva)
+                if (intCddNueva >= intCdiNueva)
                 {
                     tbAlturaMueble.Text = intCddNueva.ToString();
                 }

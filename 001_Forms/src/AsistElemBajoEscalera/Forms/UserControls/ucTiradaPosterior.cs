@@ -116,11 +116,15 @@ namespace AsistElemBajoEscalera.Forms.UserControls
                 case "tbProfundidadCostDer":
                     if (ProfundidadCostDerInt > ProfundidadCostIzqInt)
                         ProfundidadMuebleInt = ProfundidadCostDerInt;
+                    else
+                        ProfundidadMuebleInt = ProfundidadCostIzqInt;
                     break;
 
                 case "tbProfundidadCostIzq":
                     if (ProfundidadCostDerInt < ProfundidadCostIzqInt)
                         ProfundidadMuebleInt = ProfundidadCostIzqInt;
+                    else
+                        ProfundidadMuebleInt = ProfundidadCostDerInt;
                     break;
             }
             if (ValorModificado != null)

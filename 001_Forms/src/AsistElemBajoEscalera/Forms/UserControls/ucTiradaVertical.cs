@@ -160,7 +160,7 @@ namespace AsistElemBajoEscalera.Forms.UserControls
 			int.TryParse(tbDiferenciaAltura.Text, out valor);
 
 			// Si ha cambiado la diferencia de altura cambia la altura del costado correspondiente
-			if (valor > 0) {
+			if (valor >= 0) {
 				if (cbFijarDcho.Checked) {
 					int.TryParse(tbAlturaCostadoDer.Text, out deMayor);
 					tbAlturaCostadoIzq.Text = (deMayor - valor).ToString();
@@ -175,7 +175,7 @@ namespace AsistElemBajoEscalera.Forms.UserControls
 			int.TryParse(tbAlturaCostadoDer.Text, out deMayor);
 			int.TryParse(tbAlturaCostadoIzq.Text, out izMayor);
 			valor = Math.Abs(deMayor - izMayor);
-			if (deMayor > izMayor) {
+			if (deMayor >= izMayor) {
 				tbAlturaMueble.Text = deMayor.ToString();
 			}
 			if (izMayor > deMayor) {

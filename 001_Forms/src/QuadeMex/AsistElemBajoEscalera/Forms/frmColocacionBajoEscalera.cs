@@ -233,6 +233,8 @@ namespace AsistElemBajoEscalera.Forms
                     }
                     _UCPuerta.DiferenciaAltura = ((anchoInt - anchoMuebleInt > 0) ? anchoInt - anchoMuebleInt : anchoMuebleInt - anchoInt).ToString();
                 }
+                //Los valores que se acaban de poner en los controles no son cambios del usuario
+                _CambiosPendientes = false;
                 Plugin.GuardaPluginCompatible(_Appli);
                 return;
             }
@@ -730,8 +732,7 @@ namespace AsistElemBajoEscalera.Forms
                 e.SuppressKeyPress = true;
                 SelectNextControl(ActiveControl, true, true, true, true);
             }
-
-            if (e.KeyCode == Keys.Tab)
+            else if (e.KeyCode == Keys.Tab)
             {
                 if (e.Modifiers == Keys.Shift)
                     ProcessTabKey(false);
