@@ -442,7 +442,7 @@ namespace AsistElemBajoEscalera.Classes
             var variablesVARFULL = script.Split(new string[] { variable }, StringSplitOptions.RemoveEmptyEntries);
 
             var resultado = string.Empty;
-            int posEncontrada = 0;
+            int posEncontrada = -1;
             var actualizacionValor = string.Empty;
 
             for (int i = 0; i < variablesVARFULL.Count(); i++)
@@ -493,7 +493,8 @@ namespace AsistElemBajoEscalera.Classes
 
         public string ColocaValorVariable(string textoValor, string valorSustitucion)
         {
-            var pos = 0;
+            textoValor = textoValor.TrimStart();
+            var pos = textoValor.Length;
 
             for (int i = 0; i < textoValor.Length; i++)
             {
@@ -507,7 +508,8 @@ namespace AsistElemBajoEscalera.Classes
         }
         public string RecuperaValor(string textoValor)
         {
-            var pos = 0;
+            textoValor = textoValor.TrimStart();
+            var pos = textoValor.Length;
 
             for (int i = 0; i < textoValor.Length; i++)
             {
@@ -531,7 +533,7 @@ namespace AsistElemBajoEscalera.Classes
         public bool EstablecerScriptGuardarCustoms(string scriptModif, string alturaMueble, string alturaModif, string alturaCostadoDerecho, string alturaCostadoIzquierdo)
         {
             EstablecerScript(scriptModif);
-            return GuardarScriptCustom(scriptModif) && GuardarCustomOrig(_ScriptOrig, alturaMueble, alturaModif, alturaCostadoDerecho, alturaCostadoIzquierdo);
+            return GuardarScriptCustom(scriptModif) && GuardarCustomOrig(string.IsNullOrEmpty(_ScriptOrig) ? _ScriptInicial : _ScriptOrig, alturaMueble, alturaModif, alturaCostadoDerecho, alturaCostadoIzquierdo);
         }
         #endregion
 
@@ -540,7 +542,7 @@ namespace AsistElemBajoEscalera.Classes
         public bool EstablecerScriptGuardarCustomsTiradaPosterior(string scriptModif, string profundidadDerecha, string profundidadIzquierda, int tipoChaflan)
         {
             EstablecerScript(scriptModif);
-            return GuardarScriptCustom(scriptModif) && GuardarCustomOrig(_ScriptOrig, profDerecha: profundidadDerecha, profIzquierda: profundidadIzquierda, posicionChaflan: tipoChaflan);
+            return GuardarScriptCustom(scriptModif) && GuardarCustomOrig(string.IsNullOrEmpty(_ScriptOrig) ? _ScriptInicial : _ScriptOrig, profDerecha: profundidadDerecha, profIzquierda: profundidadIzquierda, posicionChaflan: tipoChaflan);
         }
 
         #endregion
@@ -548,7 +550,7 @@ namespace AsistElemBajoEscalera.Classes
         public bool EstablecerScriptGuardarCustomsTiradaHorizontal(string scriptModif, string alturaOrig, string alturaTrasera)
         {
             EstablecerScript(scriptModif);
-            return GuardarScriptCustom(scriptModif) && GuardarCustomOrig(_ScriptOrig, alturaOrig, alturaTrasera: alturaTrasera);
+            return GuardarScriptCustom(scriptModif) && GuardarCustomOrig(string.IsNullOrEmpty(_ScriptOrig) ? _ScriptInicial : _ScriptOrig, alturaOrig, alturaTrasera: alturaTrasera);
         }
         public void EstablecerScript(string script)
         {
