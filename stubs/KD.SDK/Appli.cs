@@ -107,7 +107,7 @@ namespace KD.SDK
         public bool ActiveObjectInsertContextualMenuItemFromId(string text, AppliEnum.ControlKey controlKey, AppliEnum.VirtualKeyCode virtualKey,
             string helpText, bool enabled, int afterItemId, string dllName, string className, string methodName)
         {
-            Sesion.ElementosMenu.Add(new ElementoMenuContextual(text, dllName, className, methodName));
+            Sesion.ElementosMenu.Add(new ElementoMenuContextual(text, dllName, className, methodName, afterItemId));
             return true;
         }
 

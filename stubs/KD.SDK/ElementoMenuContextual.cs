@@ -13,20 +13,22 @@ namespace KD.SDK
         private string _Dll;
         private string _Clase;
         private string _Metodo;
+        private int _DespuesDe;
 
         #endregion
 
         #region Constructores
 
         /// <summary>
-        /// Elemento con su texto, dll, clase y método.
+        /// Elemento con su texto, dll, clase y método, tras el elemento de menú con id <paramref name="despuesDe"/>.
         /// </summary>
-        public ElementoMenuContextual(string texto, string dll, string clase, string metodo)
+        public ElementoMenuContextual(string texto, string dll, string clase, string metodo, int despuesDe)
         {
             _Texto = texto;
             _Dll = dll;
             _Clase = clase;
             _Metodo = metodo;
+            _DespuesDe = despuesDe;
         }
 
         #endregion
@@ -63,6 +65,14 @@ namespace KD.SDK
         public string Metodo
         {
             get { return _Metodo; }
+        }
+
+        /// <summary>
+        /// Id del elemento de menú tras el que se inserta.
+        /// </summary>
+        public int DespuesDe
+        {
+            get { return _DespuesDe; }
         }
 
         #endregion

@@ -32,6 +32,7 @@ namespace AsistElemBajoEscalera.Tests.Plugin
             Scene escena = new Appli().Scene;
             int casco = escena.SceneGetObjectId(0);
             Assert.Equal("AsistElemBajoEscalera", Sesion.ElementosMenu.Single().Metodo);
+            Assert.Equal(2401, Sesion.ElementosMenu.Single().DespuesDe);
             Assert.Equal(2, ventanas.Count);
             Assert.Contains("@VAR(\"Caida Izquierda\"=600)", escena.ObjectGetScript(casco));
             Assert.Equal("1800", escena.ObjectGetInfo(casco, SceneEnum.ObjectInfo.OI_SIZEZ));
@@ -69,6 +70,63 @@ namespace AsistElemBajoEscalera.Tests.Plugin
             // Las medidas una sola vez: el cajeado es un hijo nuevo del script, con la descripción del catálogo
             Assert.Equal(string.Join(Environment.NewLine, "Cajeado central", " - Ancho: 500", " - Fondo: 250", " - Lado izquierdo: 200", " - Lado derecho: 300"),
                 escena.ObjectGetInfo(escena.ObjectGetChildId(casco, 1, false), SceneEnum.ObjectInfo.OI_NAME_FORMULA));
+        }
+
+        [Fact]
+        public void Cajeado_MedidasQueNoSumanLaAnchuraSeAvisanSinCerrarNiGuardarse()
+        {
+            // En el asistente de la colocación: imagen central, paso 2, solo el encastre (500 de 1000) y aceptar; otro temporizador cierra el aviso
+            List<string> avisos = new List<string>();
+            bool abierta = false;
+            Arrancar((form, numero) =>
+            {
+                if (numero == 1)
+                {
+                    Control central = form.Controls.Find("ucImagenEncastre", true).Cast<ucImagenEncastre>().Single(x => x.Tipo == "CENTRAL");
+                    Pulsar(central.Controls["pbImagen"], "OnClick");
+                    ((Button)form.Controls.Find("bGuardarCambios", true)[0]).PerformClick();
+                    form.Controls.Find("tbLongEncastre", true)[0].Text = "500";
+                    form.Controls.Find("tbFondoEncastre", true)[0].Text = "200";
+                    using (Timer aviso = new Timer { Interval = 100 })
+                    {
+                        aviso.Tick += (sender, e) => Application.OpenForms.Cast<Form>().Where(x => x != form).ToList().ForEach(x => { avisos.Add(x.Text); x.Close(); });
+                        aviso.Start();
+                        ((Button)form.Controls.Find("bGuardarCambios", true)[0]).PerformClick();
+                    }
+                    abierta = form.Visible;
+                }
+            }, "AELE_Muestra.txt", "INTERIOR CAJEADO 1000", "0");
+
+            Scene escena = new Appli().Scene;
+            Assert.Single(avisos);
+            Assert.True(abierta);
+            Assert.Equal("", escena.ObjectGetCustomInfo(escena.SceneGetObjectId(0), "BlockCodeEncastre"));
+        }
+
+        [Fact]
+        public void Cajeado_UnaBaldaEnRinconSinBloqueDeEncastreSeReconoceYTomaLasMedidas()
+        {
+            // Durante el asistente de la colocación, con escenas nuevas de la balda, que es de encastre solo por su script
+            bool lAbierta = false;
+            string script = null;
+            Exception error = null;
+            Arrancar((form, numero) =>
+            {
+                if (numero == 1)
+                {
+                    int balda = new Appli().Scene.SceneGetObjectId(0);
+                    error = Record.Exception(() =>
+                    {
+                        lAbierta = new AsistScene(new Appli(), balda).EncastreLAbierta;
+                        new AsistScene(new Appli(), balda).ColocarMedidasEncastreEnFondo(1, 300, 250, 450, 300);
+                        script = new Appli().Scene.ObjectGetScript(balda);
+                    });
+                }
+            }, "AELE_Muestra.txt", "BALDA RINCON IZQUIERDA", "0");
+
+            Assert.Null(error);
+            Assert.True(lAbierta);
+            Assert.Contains("@VAR(\"LAGU\"=250)", script);
         }
 
         [Fact]
@@ -165,6 +223,25 @@ namespace AsistElemBajoEscalera.Tests.Plugin
             Assert.Equal(new[] { "PLISA 500 I", "PLISA 500 D" }, colocadas.Select(x => escena.ObjectGetInfo(x, SceneEnum.ObjectInfo.OI_REF)));
             Assert.All(colocadas, x => Assert.NotEqual(casco, escena.ObjectGetParentId(x)));
             Assert.All(colocadas, x => Assert.Equal("1", escena.ObjectGetFinishesConfig(x).Split(new[] { ";;" }, StringSplitOptions.None)[1].Split(',')[0]));
+        }
+
+        [Fact]
+        public void Puertas_SinPuertasIzquierdasEnElBloqueLasEspecialesAvisanDelError()
+        {
+            // Durante el asistente de la colocación: el bloque PVIDRIO sin sus puertas izquierdas y una puerta izquierda
+            Exception error = null;
+            Arrancar((form, numero) =>
+            {
+                if (numero == 1)
+                {
+                    AsistScene asist = new AsistScene(new Appli(), new Appli().Scene.SceneGetObjectId(0));
+                    AsistBloque vidrio = asist.ListaPuertasTiradaVertical().Single(x => x.Codigo == "PVIDRIO");
+                    vidrio.ListaArticulos.RemoveAll(x => x.Apertura == "I");
+                    error = Record.Exception(() => asist.ColocarPuertasEspeciales(vidrio, 1000, 500, -1, -1, "1"));
+                }
+            }, "AELE_Muestra.txt", "VESTIDOR INTERIOR 1000 V", "0");
+
+            Assert.IsType<ColocacionPuertaException>(error);
         }
 
         /// <summary>

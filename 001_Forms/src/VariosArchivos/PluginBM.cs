@@ -268,7 +268,7 @@ namespace AsistElemBajoEscalera
             String currentOSAppMode = CurrentAppli.GetCallParamsInfoDirect(iCallParamsBlock, KD.SDK.AppliEnum.CallParamId.OSAppMode);
 
             int menu1 = 2401;
-            int.TryParse(KD.SDK.Appli.ObjectMenuItemsId.Object3DMenuDrillingBlocMultipleSquare.ToString(), out menu1);
+            int.TryParse(KD.SDK.Appli.ObjectMenuItemsId.Object3DMenuDrillingBlocMultipleSquare.ToString("D"), out menu1);
 
             CurrentAppli.ActiveObjectInsertContextualMenuItemFromId(itemText,
                     KD.SDK.AppliEnum.ControlKey.ControlKeyMaskAlt

@@ -17,6 +17,10 @@ namespace AsistElemBajoEscalera.Forms.UserControls
             {
                 components.Dispose();
             }
+            if (disposing && (pbImagen.Image != null))
+            {
+                pbImagen.Image.Dispose();
+            }
             base.Dispose(disposing);
         }
 

@@ -234,12 +234,15 @@ namespace AsistElemBajoEscalera.Forms
                 return;
             }
 
-            ColocarObjeto();
+            if (!ColocarObjeto())
+            {
+                return;
+            }
 
             Close();
         }
 
-        private void ColocarObjeto()
+        private bool ColocarObjeto()
         {
             var strError = string.Empty;
             var tipo = _AsistScene.TipoEncastre;
@@ -396,6 +399,14 @@ namespace AsistElemBajoEscalera.Forms
                 }
             }
 
+            //Sin medidas válidas no se coloca nada: se avisa y no se guardan las "customData"
+            if (string.IsNullOrEmpty(medidaPasillo))
+            {
+                MessageBox.Show(string.IsNullOrEmpty(strError) ? TranslatePlugin.TradIntroduceMedidas : strError, TranslatePlugin.TradAtencion, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+
+                return false;
+            }
+
             //Guardamos las "customData"
             _AsistScene.HelperEncastre.GuardarCustomOrigEncastre(
                 tipo.ToString(),
@@ -404,6 +415,8 @@ namespace AsistElemBajoEscalera.Forms
                 medidaDerecha,
                 medidaPasillo,
                 _AsistScene.BlockCodeEncastre);
+
+            return true;
         }
 
         private void tcPasosColocacionEncastre_SelectedIndexChanged(object sender, EventArgs e)

@@ -110,7 +110,10 @@ namespace AsistElemBajoEscalera.Forms
             if (File.Exists(Config.PathImagenesResources + "ImagenAcercaDe.PNG"))
             {
                 pictureBox1.Image = Image.FromFile(Config.PathImagenesResources + "ImagenAcercaDe.PNG");
-                this.Icon = new System.Drawing.Icon(Config.PathImagenesResources + "logoin.ico");
+                if (File.Exists(Config.PathImagenesResources + "logoin.ico"))
+                {
+                    this.Icon = new System.Drawing.Icon(Config.PathImagenesResources + "logoin.ico");
+                }
             }
         }
         #endregion

@@ -137,7 +137,7 @@ namespace AsistElemBajoEscalera.Classes
 
                 string FrontColorHtm = valores.Count() > 1 ? valores[1] : "";
 
-                this.Add(familia, acabado, codigo, posicion1, colorType == "0" || colorType == "" ? "" :  FrontColorHtm );
+                this.Add(codigo, acabado, familia, posicion1, colorType == "0" || colorType == "" ? "" :  FrontColorHtm );
             }
         }
     }

@@ -220,7 +220,7 @@ namespace AsistElemBajoEscalera.Classes
         {
             get
             {
-                return _HelperEncastre.BlockCodeEncastre == BLOCK_CODE_ENCASTRE_INTERIOR || 
+                return HelperEncastre.BlockCodeEncastre == BLOCK_CODE_ENCASTRE_INTERIOR || 
                        _HelperEncastre.BlockCodeEncastre == BLOCK_CODE_ENCASTRE_INTERIOR_PREMIUM ||
                        _HelperEncastre.BlockCodeEncastre == BLOCK_CODE_ENCASTRE_INTERIOR_CORREDERA || 
                        _HelperEncastre.BlockCodeEncastre == BLOCK_CODE_ENCASTRE_INTERIOR_PREMIUM_CORREDERA ||
@@ -231,7 +231,7 @@ namespace AsistElemBajoEscalera.Classes
         {
             get
             {
-                return _HelperEncastre.BlockCodeEncastre == BLOCK_CODE_ENCASTRE_LABIERTA ||
+                return HelperEncastre.BlockCodeEncastre == BLOCK_CODE_ENCASTRE_LABIERTA ||
                        _HelperEncastre.BlockCodeEncastre == BLOCK_CODE_ENCASTRE_LABIERTA_PREMIUM ||
                        _HelperEncastre.BlockCodeEncastre == BLOCK_CODE_ENCASTRE_LABIERTA_CORREDERA || 
                        _HelperEncastre.BlockCodeEncastre == BLOCK_CODE_ENCASTRE_LABIERTA_PREMIUM_CORREDERA || 
@@ -520,11 +520,11 @@ namespace AsistElemBajoEscalera.Classes
             if (apertura == APERTURA_IZQ.ToString() || apertura == APERTURA_DER.ToString())
             {
                 AsistArticulo r = apertura == APERTURA_DER.ToString() ? puertaDer : puertaIzq;
-                colocado = ColocarPuerta(r, apertura, finish1, finish2, apertura);
+                colocado = r != null && ColocarPuerta(r, apertura, finish1, finish2, apertura);
             }
             if (apertura == APERTURA_2P.ToString() || !colocado)
             {
-                colocado = ColocarPuerta(puertaDer, APERTURA_DER.ToString(), finish1, finish2, apertura);
+                colocado = puertaDer != null && puertaIzq != null && ColocarPuerta(puertaDer, APERTURA_DER.ToString(), finish1, finish2, apertura);
                 if (colocado)
                 {
                     ColocarPuerta(puertaIzq, APERTURA_IZQ.ToString(), finish1, finish2, apertura);
@@ -532,7 +532,7 @@ namespace AsistElemBajoEscalera.Classes
                 else
                 {
                     int anchura;
-                    int.TryParse(puertaDer.Anchura, out anchura);
+                    int.TryParse(puertaDer?.Anchura, out anchura);
                     throw new ColocacionPuertaException(anchura, "El tipo de apertura seleccionado no es correcto. Elige apertura izquierda o derecha.");
                 }
             }
@@ -884,7 +884,7 @@ namespace AsistElemBajoEscalera.Classes
         {
             var guardarSeleccion = _Scene.SelectionGetList();
             var borrarObjetosStr = string.Empty;
-            for (int i = 0; i <= _Scene.SceneGetObjectsNb(); i++)
+            for (int i = 0; i < _Scene.SceneGetObjectsNb(); i++)
             {
                 var guid = _Scene.SceneGetObjectId(i);
                 var altura = Utils.Extensions.RecuperarVariable(_Scene, guid, CUSTOM_INFO_PADRE);
@@ -1394,7 +1394,7 @@ namespace AsistElemBajoEscalera.Classes
             int LDER, int LENC, int LIZQ, int PENC, string recolocarScript = "", string tipoMueble = "")
         {
             int objectIdPadre = -1;
-            objectIdPadre = _HelperEncastre.ColocarMedidasEncastreEnFondo(tipoEncastre, LDER, LENC, LIZQ, PENC, recolocarScript, tipoMueble);
+            objectIdPadre = HelperEncastre.ColocarMedidasEncastreEnFondo(tipoEncastre, LDER, LENC, LIZQ, PENC, recolocarScript, tipoMueble);
             ColocarDescripcionEncastre(objectIdPadre, LDER, LENC, LIZQ, PENC);
             _HelperEncastre.ColocarScriptEstantePremium();
             return true;
@@ -1404,7 +1404,7 @@ namespace AsistElemBajoEscalera.Classes
             int LDER, int LENC, int LIZQ, int PENC, string recolocarScript = "", string tipoMueble = "", int apertura = 0)
         {
             int objectIdPadre = -1;
-            objectIdPadre = _HelperEncastre.ColocarMedidasEncastreEnFondo(tipoEncastre, LDER, LENC, LIZQ, PENC, recolocarScript, tipoMueble);
+            objectIdPadre = HelperEncastre.ColocarMedidasEncastreEnFondo(tipoEncastre, LDER, LENC, LIZQ, PENC, recolocarScript, tipoMueble);
             ColocarDescripcionEncastre(objectIdPadre, LDER, LENC, LIZQ, PENC);
             ColocarApertura(_CurrentObjScene, apertura);
             _HelperEncastre.ColocarScriptEstantePremium();

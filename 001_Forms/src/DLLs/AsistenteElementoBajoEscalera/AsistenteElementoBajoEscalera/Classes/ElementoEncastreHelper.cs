@@ -261,7 +261,7 @@ namespace AsistElemBajoEscalera.Classes
                             {
                                 //Encastre Collection Izquierdo Corredera
                                 numScriptCargado += 1;
-                                if (EsEncastreCorredera)
+                                if (EsEncastreCorredera && (item.Codigo == "MEICOLCOR" || this._ScriptImagenEncastreIzquierdo == null))
                                 {
                                     this._ScriptImagenEncastreIzquierdo = script;
                                 }
@@ -275,7 +275,7 @@ namespace AsistElemBajoEscalera.Classes
                             {
                                 //Encastre Collection Derecho Corredera
                                 numScriptCargado += 1;
-                                if (EsEncastreCorredera)
+                                if (EsEncastreCorredera && (item.Codigo == "MEDCOLCOR" || this._ScriptImagenEncastreDerecho == null))
                                 {
                                     this._ScriptImagenEncastreDerecho = script;
                                 }
@@ -320,7 +320,7 @@ namespace AsistElemBajoEscalera.Classes
                                     if (item.Codigo == "MELAICOL" || item.Codigo == "MELAICOLCO")
                                     {
                                         numScriptCargado += 1;
-                                        if (EsEncastreCorredera)
+                                        if (EsEncastreCorredera && (item.Codigo == "MELAICOLCO" || this._ScriptImagenEncastreIzquierdoLAbierta == null))
                                         {
                                             this._ScriptImagenEncastreIzquierdoLAbierta = scriptAux;
                                             this._ScriptImagenEncastreCentralLAbiertaImagen = script;
@@ -353,7 +353,7 @@ namespace AsistElemBajoEscalera.Classes
                                     {
 
                                         numScriptCargado += 1;
-                                        if (EsEncastreCorredera)
+                                        if (EsEncastreCorredera && (item.Codigo == "MELADCOLCO" || this._ScriptImagenEncastreDerechoLAbierta == null))
                                         {
                                             this._ScriptImagenEncastreDerechoLAbierta = scriptAux;
                                             this._ScriptImagenEncastreDerechoLAbiertaImagen = scriptAux.Replace("OZ=0","OZ=270");
@@ -410,7 +410,7 @@ namespace AsistElemBajoEscalera.Classes
                                 {
                                     //Encastre Premium Izquierdo Corredera
                                     numScriptCargado += 1;
-                                    if (EsEncastreCorredera)
+                                    if (EsEncastreCorredera && (item.Codigo == "MEIPREMCOR" || this._ScriptImagenEncastreIzquierdoPremium == null))
                                     {
                                         this._ScriptImagenEncastreIzquierdoPremium = script;
                                     }
@@ -424,7 +424,7 @@ namespace AsistElemBajoEscalera.Classes
                                 {
                                     //Encastre Premium Derecho Corredera
                                     numScriptCargado += 1;
-                                    if (EsEncastreCorredera)
+                                    if (EsEncastreCorredera && (item.Codigo == "MEDPREMCOR" || this._ScriptImagenEncastreDerechoPremium == null))
                                     {
                                         this._ScriptImagenEncastreDerechoPremium = script;
                                     }

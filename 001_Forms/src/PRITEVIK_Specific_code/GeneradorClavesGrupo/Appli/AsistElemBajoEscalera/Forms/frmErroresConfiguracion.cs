@@ -267,7 +267,7 @@ namespace AsistElemBajoEscalera.Forms
                                 bool actualizado005 = _AppliSave.Catalog.TableSetLineInfo(CatalogEnum.TableId.MainTitle, -1, ind, 0, "005");
                                 if (ind >= 0)
                                 {
-                                    update = actualizado005;
+                                    update |= actualizado005;
                                 }
                             }
 
@@ -277,7 +277,7 @@ namespace AsistElemBajoEscalera.Forms
                                 bool actualizado999 = _AppliSave.Catalog.TableSetLineInfo(CatalogEnum.TableId.MainTitle, -1, ind, 0, "999");
                                 if (ind >= 0)
                                 {
-                                    update = actualizado999;
+                                    update |= actualizado999;
                                 }
                             }
 
