@@ -27,5 +27,17 @@ namespace AsistElemBajoEscalera.Tests.MobiScriptHelper
             parser.EstableceValorParametroDePrincipal("LMAX", "800");
             Assert.Equal("@VAR(\"ANCHO\"=600,T=\"Ancho\") CAJA(LMIN=300,LMAX=800)", parser.ModifiedScript);
         }
+
+        [Fact]
+        public void Parser_VariableAusenteOValorAlFinalYCorchetesConservanElScript()
+        {
+            ScriptParser parser = new ScriptParser("CAJA(LMIN=300) PATA[2]");
+
+            // Sin la variable el script no cambia; con su valor al final se lee y se sustituye entero
+            Assert.Equal(SCRIPT, parser.EstablecerValorVariable(SCRIPT, "ALTO", "700"));
+            Assert.Equal("600", parser.RecuperaValor("\"=600"));
+            Assert.Equal("\"=750", parser.ColocaValorVariable("\"=600", "750"));
+            Assert.Equal("CAJA(LMIN=300) PATA[2]", parser.ModifiedScript);
+        }
     }
 }

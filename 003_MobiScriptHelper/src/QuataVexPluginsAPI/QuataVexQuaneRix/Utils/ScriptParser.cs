@@ -420,7 +420,7 @@ namespace MelbeRo.Utils
 				
 				if(elem.Contains("["))
 				{
-					result += elem;
+					result += elem + " ";
 				}
 				else
 				{
@@ -443,7 +443,7 @@ namespace MelbeRo.Utils
 		{
 			string [] two = script.Split(new string[] { variable }, StringSplitOptions.RemoveEmptyEntries);
 			string result = string.Empty;
-			int pos = 0;
+			int pos = -1;
 			string trozo = string.Empty;
 			
 			for (int i = 0; i < two.Count(); i++) 
@@ -500,7 +500,7 @@ namespace MelbeRo.Utils
 		
 		public string ColocaValorVariable(string textoValor, string valorSustitucion)
 		{
-			int pos = 0;
+			int pos = textoValor.Length;
 			for (int i = 0; i < textoValor.Length; i++) 
 			{			
 				if(textoValor[i] == ',' || textoValor[i] == ' ' || textoValor[i] == ')' )
@@ -563,7 +563,7 @@ namespace MelbeRo.Utils
 		/// <returns>Valor que contiene la cadena</returns>
 		public string RecuperaValor(string textoValor)
 		{
-			int pos = 0;
+			int pos = textoValor.Length;
 			for (int i = 0; i < textoValor.Length; i++) 
 			{			
 				if(textoValor[i] == ',' || textoValor[i] == ' ' || textoValor[i] == ')' )
