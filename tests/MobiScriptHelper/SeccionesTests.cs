@@ -33,6 +33,22 @@ namespace AsistElemBajoEscalera.Tests.MobiScriptHelper
         }
 
         [Fact]
+        public void Secciones_SeCarganPorNombreYSeReescribenPorReferenciaEnSuLinea()
+        {
+            // Con artículos en el catálogo: sin ellos cada tabla de bloques nueva lo vuelve a cargar del fichero
+            string fichero = Carga("[SECTION]", "0\t004\tBajos\t0", "0\t005\tAltos\t0", "[Articulo]", "0\tB1-40\tI");
+            TablaSecciones secciones = new TablaSecciones(new Appli(), fichero, "");
+            secciones.LoadSeccionPorNombre("Altos");
+            Assert.Equal("005", secciones.Single().Codigo);
+
+            secciones.AddWrite("014", "Bajos", 2);
+            secciones.AddWrite("015", "Altos", 1);
+            Catalog catalog = new Appli().Catalog;
+            Assert.Equal(new[] { "014\tBajos\t2", "015\tAltos\t1" },
+                Enumerable.Range(0, catalog.TableGetLinesNb(CatalogEnum.TableId.SECTION, -1)).Select(x => catalog.TableGetLine(CatalogEnum.TableId.SECTION, -1, x)));
+        }
+
+        [Fact]
         public void Bloques_CarganSusArticulosEnCadaSeccion()
         {
             string fichero = Carga("[SECTION]", "0\t004\tBajos\t2", "0\t005\tAltos\t1",
@@ -56,6 +72,31 @@ namespace AsistElemBajoEscalera.Tests.MobiScriptHelper
             Assert.Equal(1400, alto.AlturaInstal);
             Assert.Equal("A1-60", alto.Articulos.Single().Referencia);
             Assert.Same(secciones[1], secciones.RecuperaSeccionPorReferencia("A1-60"));
+        }
+
+        [Fact]
+        public void Bloques_SinSeccionCarganTodosLosCapitulosConSusArticulos()
+        {
+            string fichero = Carga("[SECTION]", "0\t004\tBajos\t2", "0\t005\tAltos\t1",
+                "[Block]", "0\tB1\t&CAJA\tBajo 1 puerta\t2", "0\tB2\t&CAJA\tBajo 2 puertas\t1", "1\tA1\t&ALTO\tAlto\t1",
+                "[Articulo]", "0\tB1-40\tI", "0\tB1-60\tD", "1\tB2-80\tPL", "2\tA1-60\tI");
+            TablaBloques bloques = new TablaBloques(new Appli(), fichero, "");
+            bloques.Carga();
+
+            Assert.Equal(new[] { "B1", "B2", "A1" }, bloques.Select(x => x.Codigo));
+            Assert.Equal(new[] { "B1-40", "B1-60", "B2-80", "A1-60" }, bloques.ListadoArticulos.Select(x => x.Referencia));
+        }
+
+        [Fact]
+        public void Bloque_DuplicadoConservaSuTipoDeInstalacionYSuTarificacion()
+        {
+            string fichero = Carga("[SECTION]", "0\t004\tBajos\t1", "[Block]", "0\tB1\t&CAJA\tBajo\t0\tdebajo\t0\t38\tF1\tBajo de una puerta");
+            TablaSecciones secciones = new TablaSecciones(new Appli(), fichero, "");
+            secciones.Carga();
+            secciones[0].Bloques[0].Duplicar(0, 1);
+
+            Catalog catalog = new Appli().Catalog;
+            Assert.Equal(catalog.TableGetLine(CatalogEnum.TableId.Block, 0, 0), catalog.TableGetLine(CatalogEnum.TableId.Block, 0, 1));
         }
     }
 }

@@ -407,6 +407,8 @@ namespace MelbeRo.MobiScriptHelper
                     this.Line = line;
                 }
             }
+            else
+                line = this.Parent.Rank;
 
             return Write(rank, line, false);
         }
@@ -440,6 +442,7 @@ namespace MelbeRo.MobiScriptHelper
                 this.WriteScript(rank, line) &&
                 this.WriteReference(rank, line) &&
                 this.WriteNBloqs(rank, line) &&
+                this.WriteColumn(this._TipoInstalacion, rank, line, 4) &&
                 this.WriteAlturaInstal(rank, line) &&
                 this.WriteTarifacion(rank, line) &&
                 this.WriteFamilia(rank, line) &&
@@ -580,6 +583,8 @@ namespace MelbeRo.MobiScriptHelper
             artCopia._Precios.AddRange(this._Precios);
             artCopia.Script = this.Script;
             artCopia.TipoInstalacionInt = this.TipoInstalacionInt;
+            artCopia._TipoInstalacion = this._TipoInstalacion;
+            artCopia._Tarificacion = this._Tarificacion;
             artCopia.Parent = this.Parent;
             return artCopia;
         }

@@ -77,6 +77,7 @@ namespace MelbeRo.MobiScriptHelper
         public void Carga()
         {
             _QuantityBlocks = 0; //reiniciamos el contador para que vaya de 0 hasta al fina de el numero de bloques en este caso en concreto
+            this.Clear();
             int capitulos = _Catalog.TableGetLinesNb(CatalogEnum.TableId.Section, -1);
             for (int i = 0; i < capitulos; i++)
             {
@@ -86,7 +87,8 @@ namespace MelbeRo.MobiScriptHelper
 
         /// <summary>
         /// Carga todos los datos de bloques existentes para un capitulo y sus articulos. En este caso toda la tabla sobreescribe cualquier contenido para en este caso
-        /// inicializar la lista con todos los datos y todos y cada uno de los articulos asociados a cada bloque.
+        /// inicializar la lista con todos los datos y todos y cada uno de los articulos asociados a cada bloque
+        /// (salvo en el bucle de <see cref="Carga"/>, que va añadiendo los capitulos).
         /// </summary>
         /// <param name="rank">capitulo</param>
         public void LoadByRank(int rank, bool loadPrices = false, bool enBucle = false, bool loadCatalog = true)
@@ -99,7 +101,8 @@ namespace MelbeRo.MobiScriptHelper
 
         private void LoadByRankCatalog(int rank, bool loadPrices, bool enBucle)
         {
-            this.Clear();
+            if (!enBucle)
+                this.Clear();
             Rank = rank;
             int blocks = _Appli.Catalog.TableGetLinesNb(CatalogEnum.TableId.Block, rank);
             int rankArticulos = RankArticulos(rank, enBucle);
@@ -143,7 +146,7 @@ namespace MelbeRo.MobiScriptHelper
                 int.TryParse(bloqueItem[3],out rankLinea);
                 Rank = rankLinea;
                 bloque.Script = bloqueItem[4];
-                bloque.LoadArticulos(loadPrices, _Parent.Parent.LoadCatalog, articulos);
+                bloque.LoadArticulos(loadPrices, _Parent == null || _Parent.Parent.LoadCatalog, articulos);
                 this.Add(bloque);
             }
         }
@@ -156,15 +159,20 @@ namespace MelbeRo.MobiScriptHelper
         private int RankArticulos(int rankCapitulo, bool enBucle = false)
         {
             int productScript = 0;
-            if (enBucle && ParentSeccion.Parent.LoadCatalog)
+            if (enBucle && (ParentSeccion == null || ParentSeccion.Parent.LoadCatalog))
             {
-                _QuantityBlocks += _Appli.Catalog.TableGetLinesNb(CatalogEnum.TableId.Block, rankCapitulo); //lista que se actualizara en cada iteracion de este metodo  ...pero...
-                productScript = _QuantityBlocks;//añadimos la cuenta de los bloques que ya han sido precesados para fijar la cantidad de la suma de los productTemp
-
+                productScript = _QuantityBlocks;//añadimos la cuenta de los articulos de los bloques que ya han sido precesados para fijar la cantidad de la suma de los productTemp
+                int bloquesCapitulo = _Appli.Catalog.TableGetLinesNb(CatalogEnum.TableId.Block, rankCapitulo); //lista que se actualizara en cada iteracion de este metodo  ...pero...
+                for (int j = 0; j < bloquesCapitulo; j++)
+                {
+                    int maxPro;
+                    int.TryParse(_Appli.Catalog.TableGetLineInfo(CatalogEnum.TableId.Block, rankCapitulo, j, 3), out maxPro);
+                    _QuantityBlocks += maxPro;
+                }
             }
             else  //usado solo para leer un capitulo atendiendo solo al rank y no al bucle iterativo que lo atiende todo. Tambien si en la carga hemos optado por ir por la ruta de el seed pasamos por aquí tambien
             {
-                if (ParentSeccion.Parent.LoadCatalog)
+                if (ParentSeccion == null || ParentSeccion.Parent.LoadCatalog)
                 {
                     for (int i = 0; i < rankCapitulo; i++)
                     {
@@ -235,7 +243,7 @@ namespace MelbeRo.MobiScriptHelper
 
         public void AddWrite(Bloque bloque, int rank, int line, ref int rankArticulos, bool insert = false)
         {
-            Add(bloque.Codigo, bloque.Script, bloque.DescripcionCorta, bloque.NBloques, "", bloque.AlturaInstal, bloque.Tarificacion, bloque.Familia, bloque.Descripcion);
+            Add(bloque.Codigo, bloque.Script, bloque.DescripcionCorta, bloque.NBloques, bloque.TipoInstalacionInt.ToString(), bloque.AlturaInstal, bloque.Tarificacion, bloque.Familia, bloque.Descripcion);
             Bloque newobj = this.Last();
             newobj.Write(rank, line, insert);
             int iArticulo = -1;

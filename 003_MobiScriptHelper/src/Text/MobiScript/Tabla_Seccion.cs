@@ -336,7 +336,7 @@ namespace MelbeRo.MobiScriptHelper
 			if(_Parent.Rank <= 0)
 			{
 				// Comprobar existe
-				var existe = ReadColumnString(_Parent.Rank, line, 0);
+				var existe = ReadColumnString(rank, _Parent.Rank, 1);
 				if(existe != Referencia)
 				{
 					_Parent.Rank = InsertLine(rank, line);
@@ -344,7 +344,7 @@ namespace MelbeRo.MobiScriptHelper
 				}
 			}
 			
-			return Write(_Parent.Rank, line, insert);
+			return Write(rank, _Parent.Rank, insert);
 		}
 		
 		public bool WriteByCodigo(int rank, int line) {
@@ -353,14 +353,14 @@ namespace MelbeRo.MobiScriptHelper
 			if(_Parent.Rank <= 0)
 			{
 				// Comprobar existe
-				var existe = ReadColumnString(_Parent.Rank, line, 0);
+				var existe = ReadColumnString(rank, _Parent.Rank, 0);
 				if(existe != Codigo)
 				{
 					_Parent.Rank = InsertLine(rank, line);
 					Rank = _Parent.Rank;
 				}
 			}
-			return Write(_Parent.Rank, line);
+			return Write(rank, _Parent.Rank);
 		}
 		
 		public bool Write(int rank, int line, bool insert = false) {

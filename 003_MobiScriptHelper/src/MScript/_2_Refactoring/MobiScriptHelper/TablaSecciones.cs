@@ -313,7 +313,8 @@ namespace MelbeRo.MobiScriptHelper
 
             for (int line = 0; line < nSecciones; line++)
             {
-                LoadByRank(line, loadPrices, loadOcultos);
+                if (_Catalog.TableGetLineInfo(CatalogEnum.TableId.GROUPALLS, -1, line, 1) == nombre)
+                    LoadByRank(line, loadPrices, loadOcultos);
             }
         }
 
