@@ -36,6 +36,35 @@ namespace AsistElemBajoEscalera.Tests.MobiScriptHelper
         }
 
         [Fact]
+        public void Articulos_SeEscribenConPreciosSinCargarlosYSinArticulosNoTienenBloque()
+        {
+            string fichero = Carga("[SECTION]", "0\t004\tBajos\t1", "[Block]", "0\tB1\t&CAJA\tBajo 1 puerta\t1", "[Articulo]", "0\tB1-40\tI\t400");
+            Appli appli = new Appli();
+            TablaSecciones secciones = new TablaSecciones(appli, fichero, "");
+            secciones.LoadByRank(0);
+            Articulo articulo = secciones[0].Bloques[0].Articulos.Single();
+            articulo.Ancho = 450;
+
+            Assert.True(articulo.Write(-1, 0, true));
+            Assert.Equal("450", appli.Catalog.TableGetLineInfo(CatalogEnum.TableId.Articulo, -1, 0, 2));
+            Assert.Null(new TablaArticulos(appli, fichero, "", null).BloquePadre);
+        }
+
+        [Fact]
+        public void Precio_SeReescribePorReferenciaEnSuLinea()
+        {
+            string fichero = Carga("[Precio]", "0\tB1-40\tI\t100", "0\tB2-80\tPL\t150");
+            Catalog catalog = new Appli().Catalog;
+            PrecioTableItem precio = new PrecioTableItem(new TablaPrecios(new Appli(), fichero, "", null));
+            precio.ReadByName("B2-80");
+            precio.Precio = "160";
+
+            Assert.True(precio.WriteByReferencia(-1, 0));
+            Assert.Equal(new[] { "B1-40\tI\t100", "B2-80\tPL\t160" },
+                Enumerable.Range(0, catalog.TableGetLinesNb(CatalogEnum.TableId.Precio, -1)).Select(x => catalog.TableGetLine(CatalogEnum.TableId.Precio, -1, x)));
+        }
+
+        [Fact]
         public void ListaPrecios_OrdenaPorGrupoYSinGruposUsaLaColumnaPrecio()
         {
             ListaArticuloPrecioGrupo lista = new ListaArticuloPrecioGrupo();

@@ -76,11 +76,11 @@ namespace MelbeRo.MobiScriptHelper
             int ln = LineRank(_Referencia, rank, line, true, false);
             if (ln <= 0)
             {
-                string x = ReadColumnString(ln, line, 0);
+                string x = ReadColumnString(rank, ln, 0);
                 if (x != Referencia)
                     ln = InsertLine(rank, line);
             }
-            return Write(ln, line);
+            return Write(rank, ln);
         }
 
         public bool Write(int rank, int line)

@@ -393,8 +393,8 @@ namespace MelbeRo.MobiScriptHelper
             valString = WriteCodigo(rank, linea);
             retVal = !valString ? valString : retVal;
 
-            if (writePrices)
-                _PrecioItem.WritePrecios("", rank, linea);
+            if (writePrices && PrecioItem != null)
+                PrecioItem.WritePrecios("", rank, linea);
 
             return retVal;
         }

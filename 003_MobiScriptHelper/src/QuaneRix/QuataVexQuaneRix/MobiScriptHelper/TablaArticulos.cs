@@ -99,7 +99,7 @@ namespace MelbeRo.MobiScriptHelper
 			{
 				if(_Parent == null)
 				{	
-					if(_LoadCatalog)
+					if(_LoadCatalog && this.Count > 0)
 					{
     					if(_TablaBloques == null)
     						_TablaBloques = new TablaBloques(_Appli, _FicheroCatalogo, _ClaveCatalogo, null, true);
@@ -109,7 +109,7 @@ namespace MelbeRo.MobiScriptHelper
     					int ranArt = _Catalog.TableGetLineRankFromName(CatalogEnum.TableId.ITEM_TABLE, -1, 0, art.Referencia, false);
     					_Parent.LoadFromArticleRank(ranArt);
 					}
-					else
+					else if(!_LoadCatalog)
 					{
 						if(!string.IsNullOrEmpty(CurrentAppli.Scene.SceneGetInfo(SceneEnum.SceneInfo.INSERTION_PATH)))
 						{
