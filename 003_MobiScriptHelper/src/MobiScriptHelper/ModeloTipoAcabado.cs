@@ -119,11 +119,11 @@ namespace MelbeRo.MobiScriptHelper
             int ln = LineRank(Referencia, rank, line, true, false);
             if (ln <= 0)
             {
-                string x = ReadColumnString(ln, line, 0);
+                string x = ReadColumnString(rank, ln, 1);
                 if (x != Referencia)
                     ln = InsertLine(rank, line);
             }
-            return Write(ln, line);
+            return Write(rank, ln);
         }
         public bool Write(int rankN = -1, int lineN = -1)
         {

@@ -238,7 +238,7 @@ namespace MelbeRo.MobiScriptHelper
             {
                 outLine = DeleteLine(line > 0 ? line : Line);
             }
-            else if(!lineRank && rank < 0)
+            else if(!lineRank && rank < 0 && (Rank >= 0 || Line >= 0))
             {
                 outLine = DeleteLine();
             }
@@ -310,6 +310,8 @@ namespace MelbeRo.MobiScriptHelper
                         rank = maxlines - 1;
                     r = this.InsertLines(rank, line, 1)>0;
                 }
+                else
+                    r = false;
             }
             return CurrentCatalog == null ? false:
                 ((this.CurrentCatalog.TableSetLineInfo(this._IdTabla, rank, line, column, value)) | r);

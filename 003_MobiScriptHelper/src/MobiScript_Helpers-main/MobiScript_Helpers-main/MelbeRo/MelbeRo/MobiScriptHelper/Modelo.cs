@@ -26,7 +26,7 @@ namespace MelbeRo.MobiScriptHelper
             {
                 int rank = CurrentCatalog.TableGetLineRankFromCode(IdTabla, 0, -1, _Codigo, false);
 
-                if (rank > 0)
+                if (rank >= 0)
                 {
                     return _Parent.AcabadosModelo(_Codigo);
                 }
@@ -145,13 +145,13 @@ namespace MelbeRo.MobiScriptHelper
             int r = LineRank(Referencia, rank, line, true, false);
             if (r <= 0)
             {
-                // Comprueba si existe otro modelo con el mismo código                
-                string referencia = ReadColumnString(r, line, 0);
+                // Comprueba si existe otro modelo con la misma referencia
+                string referencia = ReadColumnString(rank, r, 2);
                 if (referencia != Referencia)
                     r = InsertLine(rank, line);
             }
 
-            return Write(r, line);
+            return Write(rank, r);
         }
 
         /// <summary>
@@ -166,7 +166,7 @@ namespace MelbeRo.MobiScriptHelper
 
             if (_Parent.Rank <= 0)
             {
-                string referencia = ReadColumnString(_Parent.Rank, line, 0);
+                string referencia = ReadColumnString(rank, _Parent.Rank, 0);
                 if (referencia != _Codigo)
                 {
                     _Parent.Rank = InsertLine(rank, line);
@@ -174,7 +174,7 @@ namespace MelbeRo.MobiScriptHelper
                 }
             }
 
-            return Write(_Parent.Rank, line);
+            return Write(rank, _Parent.Rank);
         }
 
         public bool Write(int rank, int line)

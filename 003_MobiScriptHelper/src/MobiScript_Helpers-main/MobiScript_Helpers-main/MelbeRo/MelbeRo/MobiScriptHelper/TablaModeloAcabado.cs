@@ -225,12 +225,12 @@ namespace MelbeRo.MobiScriptHelper
             int r = LineRank(Referencia, rank, line, true, false);
             if (r <= 0)
             {                
-                string referencia = ReadColumnString(r, line, 0);
+                string referencia = ReadColumnString(rank, r, 1);
                 if (referencia != Referencia)
                     r = InsertLine(rank, line);
             }
 
-            return Write(r, line);
+            return Write(rank, r);
         }
 
         public bool Write(int rankN = -1, int lineN = -1)
@@ -264,7 +264,7 @@ namespace MelbeRo.MobiScriptHelper
 
 
         public bool WriteCodigo(string value, int rank, int line) { return WriteColumn(value, rank, line, 2, false, false); }        
-        public bool WriteReferencia(string value, int rank, int line) { return WriteColumn(value, rank, line, 3, false, false); }       
+        public bool WriteReferencia(string value, int rank, int line) { return WriteColumn(value, rank, line, 1, false, false); }       
         public bool WriteColorido1(int value, int rank, int line) { WriteColumnWithOutError(value.ToString(), rank, line, 4, false, false); return true; }
         public bool WriteColorido2(int value, int rank, int line) { WriteColumnWithOutError(value.ToString(), rank, line, 5, false, false); return true; }
         public bool WriteColorido3(int value, int rank, int line) { WriteColumnWithOutError(value.ToString(), rank, line, 6, false, false); return true; }

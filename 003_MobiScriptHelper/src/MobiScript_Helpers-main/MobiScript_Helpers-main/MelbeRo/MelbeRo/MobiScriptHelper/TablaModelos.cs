@@ -101,7 +101,7 @@ namespace MelbeRo.MobiScriptHelper
         public void AddWrite(string codigo, int grupo, string referencia, string script, string descripcion, int nb, string useModelPrices, int rank, int line )
         {
             Modelo modelo = new Modelo(codigo, grupo, referencia, script, descripcion, nb, useModelPrices, this);
-            modelo.Write(Rank, line);
+            modelo.Write(rank, line);
             this.Add(modelo);
         }
 
