@@ -273,11 +273,11 @@ namespace MelbeRo.MobiScriptHelper
             int pos = LineRank(_Referencia, rank, line, true, false);
             if (pos <= 0)
             {
-                var refe = ReadColumnString(pos, line, 0);
+                var refe = ReadColumnString(rank, pos, 1);
                 if (refe != Referencia)
                     pos = InsertLine(rank, line);
             }
-            return Write(pos, line);
+            return Write(rank, pos);
         }
 
         public bool WriteByCodigo(int rank, int line)
@@ -286,7 +286,7 @@ namespace MelbeRo.MobiScriptHelper
             _Parent.Rank = LineRank(_Codigo, rank, line, false, false);
             if (_Parent.Rank <= 0)
             {
-                var codigo = ReadColumnString(_Parent.Rank, line, 0);
+                var codigo = ReadColumnString(rank, _Parent.Rank, 0);
 
                 if (codigo != _Codigo)
                 {
@@ -296,7 +296,7 @@ namespace MelbeRo.MobiScriptHelper
                 }
             }
 
-            return insertado ? Write(rank, line) : Write(_Parent.Rank, line);
+            return insertado ? Write(rank, line) : Write(rank, _Parent.Rank);
         }
 
         public bool Write(int rank, int line)

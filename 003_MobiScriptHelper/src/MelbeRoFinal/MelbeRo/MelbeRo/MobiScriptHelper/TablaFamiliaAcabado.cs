@@ -216,11 +216,11 @@ namespace MelbeRo.MobiScriptHelper
             int r = LineRank(_Referencia, rank, line);
             if (r <= 0)
             {
-                string existRef = ReadColumnString(r, line, 0);
+                string existRef = ReadColumnString(rank, r, 3);
                 if (existRef != _Referencia)
                     r = InsertLine(rank, line);
             }
-            return Write(r, line);
+            return Write(rank, r);
         }
         /// <summary>
         /// Escribe la linea localizandola por código
@@ -234,14 +234,14 @@ namespace MelbeRo.MobiScriptHelper
             _Parent.Rank = LineRank(_Codigo, rank, line, false);
             if (_Parent.Rank <= 0)
             {
-                string existCode = ReadColumnString(_Parent.Rank, line, 0);
+                string existCode = ReadColumnString(rank, _Parent.Rank, 0);
                 if (existCode != _Codigo)
                 {
                     _Parent.Rank = InsertLine(rank, line);
                     line = _Parent.Rank;
                 }
             }
-            return this.Write(rank, line);
+            return this.Write(rank, _Parent.Rank);
         }
         public bool Write(int rank, int line)
         {
@@ -359,19 +359,19 @@ namespace MelbeRo.MobiScriptHelper
         }
         public bool WriteHilo(int value, int rank, int line)
         {
-            return this.WriteColumnInt(value, rank, line, 20);
+            return this.WriteColumnInt(value, rank, line, 19);
         }
         public bool WriteTipoAcabado1(int value, int rank, int line)
         {
-            return this.WriteColumnInt(value, rank, line, 21);
+            return this.WriteColumnInt(value, rank, line, 20);
         }
         public bool WriteTipoAcabado2(int value, int rank, int line)
         {
-            return this.WriteColumnInt(value, rank, line, 22);
+            return this.WriteColumnInt(value, rank, line, 21);
         }
         public bool WriteTipoAcabado3(int value, int rank, int line)
         {
-            return this.WriteColumnInt(value, rank, line, 23);
+            return this.WriteColumnInt(value, rank, line, 22);
         }
 
         public new bool WriteColumn(string value, int rank, int line, int column, bool insert = false, bool esLlamada3d = false)

@@ -89,7 +89,7 @@ namespace MelbeRo.MobiScriptHelper
                 if(rank >0)
                     xRank = CurrentCatalog.TableGetFirstLineRankFromClusterRank(CatalogEnum.TableId.ArticleTable, rank);
                 else
-                    xRank = CurrentCatalog.TableGetClusterRankFromLineRank(CatalogEnum.TableId.ArticleTable, line);
+                    xRank = CurrentCatalog.TableGetClusterRankFromLineRank(CatalogEnum.TableId.ArticleTable, line + f);
                 ta.CargaAcabados(xRank, 0, ta.Nb);
             }
         }
