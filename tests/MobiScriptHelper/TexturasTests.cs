@@ -26,5 +26,19 @@ namespace AsistElemBajoEscalera.Tests.MobiScriptHelper
             Assert.Equal("nogal.jpg", nogal.Fichero);
             Assert.Equal("0,40", nogal.CoefEspecular);
         }
+
+        [Fact]
+        public void Texturas_SeReescribenPorReferenciaYPorCodigoEnSuLinea()
+        {
+            string fichero = Carga("[TEXTURE]", "0\tT01\tGris\t\tgris.jpg", "0\tT02\tNogal\t\tnogal.jpg");
+            TablaTexturas texturas = new TablaTexturas(new Appli(), fichero, "");
+            texturas.AddWriteByReferencia("T11", "Gris", "gris2.jpg");
+            texturas.AddWriteByReferencia("T12", "Nogal", "nogal2.jpg");
+            texturas.AddWriteByCodigo("T11", "Gris claro", "gris3.jpg");
+            Assert.True(texturas.Last().Save());
+
+            Assert.Equal(new[] { "T11 Gris claro gris3.jpg", "T12 Nogal nogal2.jpg" },
+                new TablaTexturas(new Appli(), fichero, "", true).Select(x => x.Codigo + " " + x.Referencia + " " + x.Fichero));
+        }
     }
 }

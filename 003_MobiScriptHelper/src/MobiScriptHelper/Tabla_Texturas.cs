@@ -49,7 +49,7 @@ namespace MelbeRo.MobiScriptHelper
 			if(string.IsNullOrEmpty(_FicheroCatalogo))
 				_FicheroCatalogo = _Catalog.GetInfo(InfoId.CURRENT_TARIFF_FILE);
 			
-			_Appli.Catalog.FileLoad(ficheroCatalogo, claveCatalogo);
+			_Appli.Catalog.FileLoad(_FicheroCatalogo, claveCatalogo);
 			
 			if(Texturas > 0 & cargar) {
 				Carga();
@@ -324,11 +324,11 @@ namespace MelbeRo.MobiScriptHelper
 			if(r <= 0)
 			{
 				// Comprobar existe
-				var existereferencia = ReadColumnString(r, line, 0);
+				var existereferencia = ReadColumnString(rank, r, 1);
 				if(existereferencia != Referencia)
 					r = InsertLine(rank, line);
 			}
-			return Write(r, line);
+			return Write(rank, r);
 		}
 		
 		public bool WriteByCodigo(int rank, int line) {
@@ -341,7 +341,7 @@ namespace MelbeRo.MobiScriptHelper
 				line--;
 				insertar = true;
 			} else {
-				if(r < 0) rank = -1; else rank = r;
+				if(r < 0) rank = -1; else line = r;
 				if(line < 0) line = overLine;
 			}
 			
