@@ -26,5 +26,20 @@ namespace AsistElemBajoEscalera.Tests.MobiScriptHelper
             Assert.Equal("POMO", puerta.Primitivas3D[1].Textura);
             Assert.Equal(50, puerta.Primitivas3D[1].Intensidad);
         }
+
+        [Fact]
+        public void Primitiva3D_LeidaSeReescribeConSuCodigoYSuSentidoTransmitido()
+        {
+            string fichero = Carga("[Entidades3D]", "0\t_3DPRIMCODES", "0\tPUERTA",
+                "[_3DPRIMCODES]", "0\tLL3D", "1\tP2\tPUERTA\t1\tROBLE\t80\t0\t1\tI\tD");
+            Catalog catalog = new Appli().Catalog;
+            Primitiva3D p2 = new Primitiva3D(new TablaPrimitivas3D(catalog, fichero, ""));
+            p2.Read(1, 0);
+            p2.SentidoTransmitido = "I";
+
+            Assert.True(p2.Write(1, 0));
+            Assert.Equal("P2", catalog.TableGetLineInfo(CatalogEnum.TableId._3DPRIMCODES, 1, 0, 0));
+            Assert.Equal("I", catalog.TableGetLineInfo(CatalogEnum.TableId._3DPRIMCODES, 1, 0, 8));
+        }
     }
 }

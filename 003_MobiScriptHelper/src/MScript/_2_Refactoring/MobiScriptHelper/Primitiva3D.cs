@@ -327,6 +327,9 @@ namespace MelbeRo.MobiScriptHelper
             currentIsOK = WriteSentido(rank, line);
             isOK = isOK ? currentIsOK : isOK;
 
+            currentIsOK = WriteSentidoTransmitido(rank, line);
+            isOK = isOK ? currentIsOK : isOK;
+
             currentIsOK = WriteAbiertoCerrado(rank, line);
             isOK = isOK ? currentIsOK : isOK;
 
@@ -426,9 +429,9 @@ namespace MelbeRo.MobiScriptHelper
         {
             string primitiveCode = "";
             int ent3DLlamadasRank = CurrentCatalog.TableGetLineRankFromName(CatalogEnum.TableId._3DPRIMENT, -1, 0, ENTIDAD_LLAMADAS_3D, false);
-            if (ent3DLlamadasRank >= 0)
+            int index;
+            if (ent3DLlamadasRank >= 0 && codigo != null && _ValoresIndiceEntidades3DProp.TryGetValue(codigo, out index))
             {
-                int index = _ValoresIndiceEntidades3DProp[codigo];
                 primitiveCode = CurrentCatalog.TableGetLineInfo(KD.SDK.CatalogEnum.TableId._3DPRIMCODES, ent3DLlamadasRank, index, 0);
             }
             return WriteColumn(primitiveCode != "" ? primitiveCode : codigo, rank, line, 0, false, false);
