@@ -500,6 +500,7 @@ namespace MelbeRo.Utils
 		
 		public string ColocaValorVariable(string textoValor, string valorSustitucion)
 		{
+			textoValor = textoValor.TrimStart();
 			int pos = textoValor.Length;
 			for (int i = 0; i < textoValor.Length; i++) 
 			{			
@@ -563,6 +564,7 @@ namespace MelbeRo.Utils
 		/// <returns>Valor que contiene la cadena</returns>
 		public string RecuperaValor(string textoValor)
 		{
+			textoValor = textoValor.TrimStart();
 			int pos = textoValor.Length;
 			for (int i = 0; i < textoValor.Length; i++) 
 			{			
