@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using KD.SDK;
 using Xunit;
 
@@ -26,6 +28,15 @@ namespace AsistElemBajoEscalera.Tests.MobiScriptHelper
             File.WriteAllText(fichero, "PASSWORD=\nMM=1\n" + string.Join("\n", lineas) + "\n");
             Assert.True(new Appli().Catalog.FileLoad(fichero, ""));
             return fichero;
+        }
+
+        /// <summary>
+        /// Las líneas de una tabla del catálogo cargado, en orden.
+        /// </summary>
+        protected static IEnumerable<string> Lineas(CatalogEnum.TableId tabla)
+        {
+            Catalog catalog = new Appli().Catalog;
+            return Enumerable.Range(0, catalog.TableGetLinesNb(tabla, -1)).Select(x => catalog.TableGetLine(tabla, -1, x)).ToList();
         }
     }
 }

@@ -35,9 +35,8 @@ namespace AsistElemBajoEscalera.Tests.MobiScriptHelper
             familias.AddWriteByReferencia("F11", "Roble", 1);
             familias.AddWriteByReferencia("F12", "Laca", 2);
 
-            Catalog catalog = new Appli().Catalog;
             Assert.Equal(new[] { "F11\tRoble\t0\t0\t0\t0\t0\t0\t0\t1", "F12\tLaca\t0\t0\t0\t0\t0\t0\t0\t2" },
-                Enumerable.Range(0, catalog.TableGetLinesNb(CatalogEnum.TableId.Familias, -1)).Select(x => catalog.TableGetLine(CatalogEnum.TableId.Familias, -1, x)));
+                Lineas(CatalogEnum.TableId.Familias));
         }
 
         [Fact]

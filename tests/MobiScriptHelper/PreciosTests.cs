@@ -54,14 +54,13 @@ namespace AsistElemBajoEscalera.Tests.MobiScriptHelper
         public void Precio_SeReescribePorReferenciaEnSuLinea()
         {
             string fichero = Carga("[Precio]", "0\tB1-40\tI\t100", "0\tB2-80\tPL\t150");
-            Catalog catalog = new Appli().Catalog;
             PrecioTableItem precio = new PrecioTableItem(new TablaPrecios(new Appli(), fichero, "", null));
             precio.ReadByName("B2-80");
             precio.Precio = "160";
 
             Assert.True(precio.WriteByReferencia(-1, 0));
             Assert.Equal(new[] { "B1-40\tI\t100", "B2-80\tPL\t160" },
-                Enumerable.Range(0, catalog.TableGetLinesNb(CatalogEnum.TableId.Precio, -1)).Select(x => catalog.TableGetLine(CatalogEnum.TableId.Precio, -1, x)));
+                Lineas(CatalogEnum.TableId.Precio));
         }
 
         [Fact]

@@ -43,9 +43,8 @@ namespace AsistElemBajoEscalera.Tests.MobiScriptHelper
 
             secciones.AddWrite("014", "Bajos", 2);
             secciones.AddWrite("015", "Altos", 1);
-            Catalog catalog = new Appli().Catalog;
             Assert.Equal(new[] { "014\tBajos\t2", "015\tAltos\t1" },
-                Enumerable.Range(0, catalog.TableGetLinesNb(CatalogEnum.TableId.SECTION, -1)).Select(x => catalog.TableGetLine(CatalogEnum.TableId.SECTION, -1, x)));
+                Lineas(CatalogEnum.TableId.SECTION));
         }
 
         [Fact]
