@@ -214,14 +214,14 @@ namespace AsistElemBajoEscalera.Forms
             this.documentacionDeToolStripMenuItem.Name = "documentacionDeToolStripMenuItem";
             this.documentacionDeToolStripMenuItem.Size = new System.Drawing.Size(159, 22);
             this.documentacionDeToolStripMenuItem.Text = "Documentación";
-            this.documentacionDeToolStripMenuItem.Click += new System.EventHandler(this.acercaDeToolStripMenuItem1_Click);
+            this.documentacionDeToolStripMenuItem.Click += new System.EventHandler(this.documentacionDeToolStripMenuItem_Click);
             // 
             // acercaDeToolStripMenuItem
             // 
             this.acercaDeToolStripMenuItem.Name = "acercaDeToolStripMenuItem";
             this.acercaDeToolStripMenuItem.Size = new System.Drawing.Size(159, 22);
             this.acercaDeToolStripMenuItem.Text = "Acerca de ...";
-            this.acercaDeToolStripMenuItem.Click += new System.EventHandler(this.acercaDeToolStripMenuItem2_Click);
+            this.acercaDeToolStripMenuItem.Click += new System.EventHandler(this.acercaDeToolStripMenuItem_Click);
             // 
             // pTitulo
             // 

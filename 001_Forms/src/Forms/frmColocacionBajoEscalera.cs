@@ -703,13 +703,13 @@ namespace AsistElemBajoEscalera.Forms
             bAyuda_Click(null, null);
         }
 
-        private void acercaDeToolStripMenuItem2_Click(object sender, EventArgs e)
+        private void acercaDeToolStripMenuItem_Click(object sender, EventArgs e)
         {
             var frmAcercaDe = new frmAcercaDe();
             frmAcercaDe.ShowDialog();
         }
 
-        private void acercaDeToolStripMenuItem1_Click(object sender, EventArgs e)
+        private void documentacionDeToolStripMenuItem_Click(object sender, EventArgs e)
         {
             bAyuda_Click(null, null);
         }

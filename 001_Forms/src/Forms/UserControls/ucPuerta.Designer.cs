@@ -168,7 +168,7 @@ namespace AsistElemBajoEscalera.Forms.UserControls
             this.Controls.Add(this.pContainer);
             this.Name = "ucPuerta";
             this.Size = new System.Drawing.Size(273, 97);
-            this.Load += new System.EventHandler(this.ucTiradaVertical_Load);
+            this.Load += new System.EventHandler(this.ucPuerta_Load);
             this.pContainer.ResumeLayout(false);
             this.pContainer.PerformLayout();
             this.ResumeLayout(false);

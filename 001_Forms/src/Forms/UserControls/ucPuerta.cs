@@ -160,7 +160,7 @@ namespace AsistElemBajoEscalera.Forms.UserControls
             }
         }
 
-        private void ucTiradaVertical_Load(object sender, EventArgs e)
+        private void ucPuerta_Load(object sender, EventArgs e)
         {
             _AlturaCostadoDerOrig = AlturaCostadoDer;
             _AlturaCostadoIzqOrig = AlturaCostadoIzq;

@@ -45,7 +45,7 @@ namespace AsistElemBajoEscalera.Forms.UserControls
             this.tbProfundidadCostIzq.Name = "tbProfundidadCostIzq";
             this.tbProfundidadCostIzq.Size = new System.Drawing.Size(85, 20);
             this.tbProfundidadCostIzq.TabIndex = 3;
-            this.tbProfundidadCostIzq.Leave += new System.EventHandler(this.tbProfundidadCostDer_Leave);
+            this.tbProfundidadCostIzq.Leave += new System.EventHandler(this.tbProfundidadCostado_Leave);
             // 
             // tbProfundidadCostDer
             // 
@@ -53,7 +53,7 @@ namespace AsistElemBajoEscalera.Forms.UserControls
             this.tbProfundidadCostDer.Name = "tbProfundidadCostDer";
             this.tbProfundidadCostDer.Size = new System.Drawing.Size(85, 20);
             this.tbProfundidadCostDer.TabIndex = 2;
-            this.tbProfundidadCostDer.Leave += new System.EventHandler(this.tbProfundidadCostDer_Leave);
+            this.tbProfundidadCostDer.Leave += new System.EventHandler(this.tbProfundidadCostado_Leave);
             // 
             // lProfCostIzquierdo
             // 

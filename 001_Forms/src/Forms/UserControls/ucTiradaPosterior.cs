@@ -109,7 +109,7 @@ namespace AsistElemBajoEscalera.Forms.UserControls
             rbChaflanPosterior.Text = QuaneRix.Utilities.TranslatePlugin.TradPosterior;
         }
 
-        private void tbProfundidadCostDer_Leave(object sender, EventArgs e)
+        private void tbProfundidadCostado_Leave(object sender, EventArgs e)
         {
             switch (((TextBox) sender).Name)
             {

@@ -40,7 +40,7 @@ namespace AsistElemBajoEscalera.Forms.UserControls {
             this.tbProfundidadCostIzq.Name = "tbProfundidadCostIzq";
             this.tbProfundidadCostIzq.Size = new System.Drawing.Size(85, 20);
             this.tbProfundidadCostIzq.TabIndex = 3;
-            this.tbProfundidadCostIzq.Leave += new System.EventHandler(this.tbProfundidadCostDer_Leave);
+            this.tbProfundidadCostIzq.Leave += new System.EventHandler(this.tbProfundidadCostado_Leave);
             // 
             // tbProfundidadCostDer
             // 
@@ -48,7 +48,7 @@ namespace AsistElemBajoEscalera.Forms.UserControls {
             this.tbProfundidadCostDer.Name = "tbProfundidadCostDer";
             this.tbProfundidadCostDer.Size = new System.Drawing.Size(85, 20);
             this.tbProfundidadCostDer.TabIndex = 2;
-            this.tbProfundidadCostDer.Leave += new System.EventHandler(this.tbProfundidadCostDer_Leave);
+            this.tbProfundidadCostDer.Leave += new System.EventHandler(this.tbProfundidadCostado_Leave);
             // 
             // lProfundidadLadoIzq
             // 
@@ -146,7 +146,7 @@ namespace AsistElemBajoEscalera.Forms.UserControls {
             this.Controls.Add(this.lProfundidadLadoDer);
             this.Name = "ucTiradaPosteriorEstante";
             this.Size = new System.Drawing.Size(266, 100);
-            this.Load += new System.EventHandler(this.ucTiradaPosterior_Load);
+            this.Load += new System.EventHandler(this.ucTiradaPosteriorEstante_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
 

@@ -93,7 +93,7 @@ namespace AsistElemBajoEscalera.Forms.UserControls {
             InitializeComponent();
         }
 
-        private void ucTiradaPosterior_Load(object sender, EventArgs e) {
+        private void ucTiradaPosteriorEstante_Load(object sender, EventArgs e) {
             _ProfundidadCostadoIzqOrig = this.ProfundidadCostIzq;
             _ProfundidadCostadoDerOrig = this.ProfundidadCostDer;
             _TipoChaflanOrig = this.TipoChaflan;
@@ -111,7 +111,7 @@ namespace AsistElemBajoEscalera.Forms.UserControls {
         /// <summary>
         /// Cuando se ha modificado alguna de las medidas de los costados, recalcula la profundidad total del mueble en función de la profundidad máxima de los costados
         /// </summary>
-        private void tbProfundidadCostDer_Leave(object sender, EventArgs e) {
+        private void tbProfundidadCostado_Leave(object sender, EventArgs e) {
             TextBox textBox = (TextBox)sender;
             switch (textBox.Name) {
                 case "tbProfundidadCostDer":
