@@ -35,9 +35,9 @@
             this.msMenuPrincipal = new System.Windows.Forms.MenuStrip();
             this.asistenteToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.salirToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ayudaToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.documentacionDeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.acercaDeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.acercaDeToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
-            this.acercaDeToolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
             this.pTitulo = new System.Windows.Forms.Panel();
             this.lDocumentacion = new System.Windows.Forms.Label();
             this.lTitulo = new System.Windows.Forms.Label();
@@ -101,7 +101,7 @@
             this.msMenuPrincipal.BackColor = System.Drawing.Color.White;
             this.msMenuPrincipal.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.asistenteToolStripMenuItem,
-            this.acercaDeToolStripMenuItem});
+            this.ayudaToolStripMenuItem});
             this.msMenuPrincipal.Location = new System.Drawing.Point(0, 0);
             this.msMenuPrincipal.Name = "msMenuPrincipal";
             this.msMenuPrincipal.Padding = new System.Windows.Forms.Padding(8, 3, 0, 3);
@@ -124,28 +124,28 @@
             this.salirToolStripMenuItem.Text = "Salir";
             this.salirToolStripMenuItem.Click += new System.EventHandler(this.salirToolStripMenuItem_Click);
             // 
+            // ayudaToolStripMenuItem
+            // 
+            this.ayudaToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.documentacionDeToolStripMenuItem,
+            this.acercaDeToolStripMenuItem});
+            this.ayudaToolStripMenuItem.Name = "ayudaToolStripMenuItem";
+            this.ayudaToolStripMenuItem.Size = new System.Drawing.Size(53, 19);
+            this.ayudaToolStripMenuItem.Text = "Ayuda";
+            // 
+            // documentacionDeToolStripMenuItem
+            // 
+            this.documentacionDeToolStripMenuItem.Name = "documentacionDeToolStripMenuItem";
+            this.documentacionDeToolStripMenuItem.Size = new System.Drawing.Size(159, 22);
+            this.documentacionDeToolStripMenuItem.Text = "Documentación";
+            this.documentacionDeToolStripMenuItem.Click += new System.EventHandler(this.documentacionDeToolStripMenuItem_Click);
+            // 
             // acercaDeToolStripMenuItem
             // 
-            this.acercaDeToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.acercaDeToolStripMenuItem1,
-            this.acercaDeToolStripMenuItem2});
             this.acercaDeToolStripMenuItem.Name = "acercaDeToolStripMenuItem";
-            this.acercaDeToolStripMenuItem.Size = new System.Drawing.Size(53, 19);
-            this.acercaDeToolStripMenuItem.Text = "Ayuda";
-            // 
-            // acercaDeToolStripMenuItem1
-            // 
-            this.acercaDeToolStripMenuItem1.Name = "acercaDeToolStripMenuItem1";
-            this.acercaDeToolStripMenuItem1.Size = new System.Drawing.Size(159, 22);
-            this.acercaDeToolStripMenuItem1.Text = "Documentación";
-            this.acercaDeToolStripMenuItem1.Click += new System.EventHandler(this.acercaDeToolStripMenuItem1_Click);
-            // 
-            // acercaDeToolStripMenuItem2
-            // 
-            this.acercaDeToolStripMenuItem2.Name = "acercaDeToolStripMenuItem2";
-            this.acercaDeToolStripMenuItem2.Size = new System.Drawing.Size(159, 22);
-            this.acercaDeToolStripMenuItem2.Text = "Acerca de ...";
-            this.acercaDeToolStripMenuItem2.Click += new System.EventHandler(this.acercaDeToolStripMenuItem2_Click);
+            this.acercaDeToolStripMenuItem.Size = new System.Drawing.Size(159, 22);
+            this.acercaDeToolStripMenuItem.Text = "Acerca de ...";
+            this.acercaDeToolStripMenuItem.Click += new System.EventHandler(this.acercaDeToolStripMenuItem_Click);
             // 
             // pTitulo
             // 
@@ -372,9 +372,9 @@
         private System.Windows.Forms.MenuStrip msMenuPrincipal;
         private System.Windows.Forms.ToolStripMenuItem asistenteToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem salirToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem ayudaToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem documentacionDeToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem acercaDeToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem acercaDeToolStripMenuItem1;
-        private System.Windows.Forms.ToolStripMenuItem acercaDeToolStripMenuItem2;
         private System.Windows.Forms.Panel pTitulo;
         private System.Windows.Forms.Button bAyuda;
         private System.Windows.Forms.Label lDocumentacion;

@@ -560,7 +560,7 @@ namespace AsistElemBajoEscalera.Forms
             }
         }
 
-        private void acercaDeToolStripMenuItem2_Click(object sender, EventArgs e)
+        private void acercaDeToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmAcercaDe frmAcercaDe = new frmAcercaDe();
             frmAcercaDe.ShowDialog();
@@ -576,7 +576,7 @@ namespace AsistElemBajoEscalera.Forms
             bAyuda_Click(null, null);
         }
 
-        private void acercaDeToolStripMenuItem1_Click(object sender, EventArgs e)
+        private void documentacionDeToolStripMenuItem_Click(object sender, EventArgs e)
         {
             bAyuda_Click(null, null);
         }
