@@ -124,21 +124,21 @@ namespace AsistElemBajoEscalera.Forms
             //Activamos el control si sólo se debe aparecer una única imagen
             switch (tipo)
             {
-                case 1:
+                case AsistScene.ENCASTRE_CENTRAL:
                     _ListaControles.Activar("CENTRAL");
                     break;
-                case 3:
+                case AsistScene.ENCASTRE_IZQUIERDO:
                     _ListaControles.Activar("IZQUIERDO");
                     break;
-                case 2:
+                case AsistScene.ENCASTRE_DERECHO:
                     _ListaControles.Activar("DERECHO");
                     break;
             }
 
             //No debe aparecer el Paso 1
-            if (tipo == 1 ||
-                tipo == 3 ||
-                tipo == 2)
+            if (tipo == AsistScene.ENCASTRE_CENTRAL ||
+                tipo == AsistScene.ENCASTRE_IZQUIERDO ||
+                tipo == AsistScene.ENCASTRE_DERECHO)
             {
                 tcPasosColocacionEncastre.SelectedIndex = 1;
                 tcPasosColocacionEncastre.TabPages.RemoveAt(0);
@@ -179,21 +179,21 @@ namespace AsistElemBajoEscalera.Forms
             //Activamos el control si sólo se debe aparecer una única imagen
             switch (tipo)
             {
-                case 1:
+                case AsistScene.ENCASTRE_CENTRAL:
                     _ListaControles.Activar("CENTRAL");
                     break;
-                case 3:
+                case AsistScene.ENCASTRE_IZQUIERDO:
                     _ListaControles.Activar("IZQUIERDO");
                     break;
-                case 2:
+                case AsistScene.ENCASTRE_DERECHO:
                     _ListaControles.Activar("DERECHO");
                     break;
             }
 
             //No debe aparecer el Paso 1
-            if (tipo == 1 ||
-                tipo == 3 ||
-                tipo == 2)
+            if (tipo == AsistScene.ENCASTRE_CENTRAL ||
+                tipo == AsistScene.ENCASTRE_IZQUIERDO ||
+                tipo == AsistScene.ENCASTRE_DERECHO)
             {
                 tcPasosColocacionEncastre.SelectedIndex = 1;
                 tcPasosColocacionEncastre.TabPages.RemoveAt(0);
@@ -265,7 +265,7 @@ namespace AsistElemBajoEscalera.Forms
                 switch (tipo)
                 {
                     //Central
-                    case 1:
+                    case AsistScene.ENCASTRE_CENTRAL:
 
                         if (_ControlMedidasEncastreCentral.DatosValidos(out strError))
                         {
@@ -286,7 +286,7 @@ namespace AsistElemBajoEscalera.Forms
                         break;
 
                     //Derecho
-                    case 2:
+                    case AsistScene.ENCASTRE_DERECHO:
 
                         if (_ControlMedidasEncastreDerecho.DatosValidos(out strError))
                         {
@@ -307,7 +307,7 @@ namespace AsistElemBajoEscalera.Forms
                         break;
 
                     //Izquierdo
-                    case 3:
+                    case AsistScene.ENCASTRE_IZQUIERDO:
 
                         if (_ControlMedidasEncastreIzquierdo.DatosValidos(out strError))
                         {
@@ -333,7 +333,7 @@ namespace AsistElemBajoEscalera.Forms
                 switch (tipo)
                 {
                     //Central
-                    case 1:
+                    case AsistScene.ENCASTRE_CENTRAL:
 
                         if (_ControlMedidasEncastreCentralLAbierta.DatosValidos(out strError))
                         {
@@ -354,7 +354,7 @@ namespace AsistElemBajoEscalera.Forms
                         break;
 
                     //Derecho
-                    case 2:
+                    case AsistScene.ENCASTRE_DERECHO:
 
                         if (_ControlMedidasEncastreDerechoLAbierta.DatosValidos(out strError))
                         {
@@ -376,7 +376,7 @@ namespace AsistElemBajoEscalera.Forms
                         break;
 
                     //Izquierdo
-                    case 3:
+                    case AsistScene.ENCASTRE_IZQUIERDO:
 
                         if (_ControlMedidasEncastreIzquierdoLAbierta.DatosValidos(out strError))
                         {

@@ -33,11 +33,11 @@ namespace AsistElemBajoEscalera.Forms.UserControls
                 switch (_Tipo)
                 {
                     case ElementoEncastreHelper.CENTRAL:
-                        return 1;
+                        return AsistScene.ENCASTRE_CENTRAL;
                     case ElementoEncastreHelper.DERECHO:
-                        return 2;
+                        return AsistScene.ENCASTRE_DERECHO;
                     case ElementoEncastreHelper.IZQUIERDO:
-                        return 3;
+                        return AsistScene.ENCASTRE_IZQUIERDO;
                     default:
                         return -1;
                 }
