@@ -147,7 +147,7 @@ namespace AsistElemBajoEscalera.Forms
             if (tcPasosColocacionEncastre.SelectedIndex == 0)
             {
                 _ScriptObjeto = _AsistScene.HelperEncastre.ScriptImagenEncastre(tipo, "",
-                    ElementoEncastreHelper.CheckFamiliaEncastre(_Familia) ? "COLLECTION" : "PREMIUM");
+                    ElementoEncastreHelper.CheckFamiliaEncastre(_Familia) ? ElementoEncastreHelper.GAMA_COLLECTION : ElementoEncastreHelper.GAMA_PREMIUM);
             }
         }
 
@@ -202,7 +202,7 @@ namespace AsistElemBajoEscalera.Forms
             if (tcPasosColocacionEncastre.SelectedIndex == 0)
             {
                 _ScriptObjeto = _AsistScene.HelperEncastre.ScriptImagenEncastre(tipo, "RINCON",
-                    ElementoEncastreHelper.CheckFamiliaEncastre(_Familia) ? "COLLECTION" : "PREMIUM");
+                    ElementoEncastreHelper.CheckFamiliaEncastre(_Familia) ? ElementoEncastreHelper.GAMA_COLLECTION : ElementoEncastreHelper.GAMA_PREMIUM);
             }
         }
 
@@ -280,7 +280,7 @@ namespace AsistElemBajoEscalera.Forms
                                 _ControlMedidasEncastreCentral.LIZQInt,
                                 _ControlMedidasEncastreCentral.PENCInt,
                                 _AsistScene.HelperEncastre.ScriptImagenEncastre(tipo, casco,
-                                    ElementoEncastreHelper.CheckFamiliaEncastre(_Familia) ? "COLLECTION" : "PREMIUM"),
+                                    ElementoEncastreHelper.CheckFamiliaEncastre(_Familia) ? ElementoEncastreHelper.GAMA_COLLECTION : ElementoEncastreHelper.GAMA_PREMIUM),
                                 "");
                         }
                         break;
@@ -301,7 +301,7 @@ namespace AsistElemBajoEscalera.Forms
                                 _ControlMedidasEncastreDerecho.LIZQInt,
                                 _ControlMedidasEncastreDerecho.PENCInt,
                                 _AsistScene.HelperEncastre.ScriptImagenEncastre(tipo, casco,
-                                    ElementoEncastreHelper.CheckFamiliaEncastre(_Familia) ? "COLLECTION" : "PREMIUM"),
+                                    ElementoEncastreHelper.CheckFamiliaEncastre(_Familia) ? ElementoEncastreHelper.GAMA_COLLECTION : ElementoEncastreHelper.GAMA_PREMIUM),
                                 "");
                         }
                         break;
@@ -322,7 +322,7 @@ namespace AsistElemBajoEscalera.Forms
                                 _ControlMedidasEncastreIzquierdo.LDERInt,
                                 _ControlMedidasEncastreIzquierdo.PENCInt,
                                 _AsistScene.HelperEncastre.ScriptImagenEncastre(tipo, casco,                                    
-                                    ElementoEncastreHelper.CheckFamiliaEncastre(_Familia) ? "COLLECTION" : "PREMIUM"),
+                                    ElementoEncastreHelper.CheckFamiliaEncastre(_Familia) ? ElementoEncastreHelper.GAMA_COLLECTION : ElementoEncastreHelper.GAMA_PREMIUM),
                                 "");
                         }
                         break;
@@ -347,7 +347,7 @@ namespace AsistElemBajoEscalera.Forms
                                 -1,
                                 _ControlMedidasEncastreCentralLAbierta.PENCInt,
                                 _AsistScene.HelperEncastre.ScriptImagenEncastre(tipo, casco,
-                                    ElementoEncastreHelper.CheckFamiliaEncastre(_Familia) ? "COLLECTION" : "PREMIUM"),
+                                    ElementoEncastreHelper.CheckFamiliaEncastre(_Familia) ? ElementoEncastreHelper.GAMA_COLLECTION : ElementoEncastreHelper.GAMA_PREMIUM),
                                 casco,
                                 1);
                         }
@@ -369,7 +369,7 @@ namespace AsistElemBajoEscalera.Forms
                                 _ControlMedidasEncastreDerechoLAbierta.LIZQInt,
                                 _ControlMedidasEncastreDerechoLAbierta.PENCInt,
                                 _AsistScene.HelperEncastre.ScriptImagenEncastre(tipo, casco,
-                                    ElementoEncastreHelper.CheckFamiliaEncastre(_Familia) ? "COLLECTION" : "PREMIUM"),
+                                    ElementoEncastreHelper.CheckFamiliaEncastre(_Familia) ? ElementoEncastreHelper.GAMA_COLLECTION : ElementoEncastreHelper.GAMA_PREMIUM),
                                 casco,
                                 1);
                         }
@@ -391,7 +391,7 @@ namespace AsistElemBajoEscalera.Forms
                                 _ControlMedidasEncastreIzquierdoLAbierta.LIZQInt,
                                 _ControlMedidasEncastreIzquierdoLAbierta.PENCInt,
                                 _AsistScene.HelperEncastre.ScriptImagenEncastre(tipo, casco,
-                                    ElementoEncastreHelper.CheckFamiliaEncastre(_Familia) ? "COLLECTION" : "PREMIUM"),
+                                    ElementoEncastreHelper.CheckFamiliaEncastre(_Familia) ? ElementoEncastreHelper.GAMA_COLLECTION : ElementoEncastreHelper.GAMA_PREMIUM),
                                 casco,
                                 2);
                         }
