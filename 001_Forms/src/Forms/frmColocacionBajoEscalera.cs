@@ -371,7 +371,7 @@ namespace AsistElemBajoEscalera.Forms
         private void EstadoRadioButtons(AsistBloque bloque)
         {
             bool apertura0Seteo = false;
-            var tipoChaflan = (_UCTiradaPosterior == null) ? 1001 : _UCTiradaPosterior.TipoChaflan;
+            var tipoChaflan = (_UCTiradaPosterior == null) ? AsistScene.TIRADA_POSTERIOR_POS_CHAFLAN_POST : _UCTiradaPosterior.TipoChaflan;
             rbDerecha.Enabled = _AsistScene.PermitidoColocarUnaPuerta(bloque, Apertura, tipoChaflan);
             rbIzquierda.Enabled = rbDerecha.Enabled;
             rbDosPuertas.Enabled = _AsistScene.PermitidoColocarDosPuertas(bloque, Apertura, tipoChaflan);

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using AsistElemBajoEscalera.Classes;
 
 namespace AsistElemBajoEscalera.Forms.UserControls
 {
@@ -70,12 +71,12 @@ namespace AsistElemBajoEscalera.Forms.UserControls
         }
         public int TipoChaflan
         {
-            get => rbChaflanPuertas.Checked ? 1002 : 1001;
+            get => rbChaflanPuertas.Checked ? AsistScene.TIRADA_POSTERIOR_POS_CHAFLAN_PRT : AsistScene.TIRADA_POSTERIOR_POS_CHAFLAN_POST;
             set
             {
-                if (value == 1002)
+                if (value == AsistScene.TIRADA_POSTERIOR_POS_CHAFLAN_PRT)
                     rbChaflanPuertas.Checked = true;
-                else if (value == 1001)
+                else if (value == AsistScene.TIRADA_POSTERIOR_POS_CHAFLAN_POST)
                     rbChaflanPosterior.Checked = true;
             }
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using AsistElemBajoEscalera.Classes;
 using QuaneRix.Utilities;
 
 namespace AsistElemBajoEscalera.Forms.UserControls {
@@ -77,11 +78,11 @@ namespace AsistElemBajoEscalera.Forms.UserControls {
 
         // Entero
         public int TipoChaflan {
-            get { return ((rbChaflanPuertas.Checked) ? 1002 : 1001); }
+            get { return ((rbChaflanPuertas.Checked) ? AsistScene.TIRADA_POSTERIOR_POS_CHAFLAN_PRT : AsistScene.TIRADA_POSTERIOR_POS_CHAFLAN_POST); }
             set {
-                if (value == 1002) {
+                if (value == AsistScene.TIRADA_POSTERIOR_POS_CHAFLAN_PRT) {
                     rbChaflanPuertas.Checked = true;
-                } else if (value == 1001) {
+                } else if (value == AsistScene.TIRADA_POSTERIOR_POS_CHAFLAN_POST) {
                     rbChaflanPosterior.Checked = true;
                 }
             }
