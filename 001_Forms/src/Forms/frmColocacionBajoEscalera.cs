@@ -37,11 +37,11 @@ namespace AsistElemBajoEscalera.Forms
             get
             {
                 if (rbIzquierda.Checked)
-                    return 1;
+                    return AsistScene.APERTURA_IZQ;
                 else if (rbDerecha.Checked)
-                    return 2;
+                    return AsistScene.APERTURA_DER;
                 else if (rbDosPuertas.Checked)
-                    return 0;
+                    return AsistScene.APERTURA_2P;
                 else 
                     return -1;
             }
@@ -49,13 +49,13 @@ namespace AsistElemBajoEscalera.Forms
             {
                 switch (value)
                 {
-                    case 1:
+                    case AsistScene.APERTURA_IZQ:
                         rbIzquierda.Checked = true;
                         break;
-                    case 2:
+                    case AsistScene.APERTURA_DER:
                         rbDerecha.Checked = true;
                         break;
-                    case 0:
+                    case AsistScene.APERTURA_2P:
                         rbDosPuertas.Checked = true;
                         break;
                     default:
@@ -377,19 +377,19 @@ namespace AsistElemBajoEscalera.Forms
             rbDosPuertas.Enabled = _AsistScene.PermitidoColocarDosPuertas(bloque, Apertura, tipoChaflan);
             if (!rbDosPuertas.Enabled)
             {
-                if (Apertura == 0 || Apertura == -1)
+                if (Apertura == AsistScene.APERTURA_2P || Apertura == -1)
                 {
-                    Apertura = 1;
+                    Apertura = AsistScene.APERTURA_IZQ;
                     apertura0Seteo = true;
                 }
             }
             if (!rbDerecha.Enabled && !rbIzquierda.Enabled)
             {
-                if (Apertura == 1 || Apertura == 2)
+                if (Apertura == AsistScene.APERTURA_IZQ || Apertura == AsistScene.APERTURA_DER)
                 {
                     if (!apertura0Seteo)
                     {
-                        Apertura = 0;
+                        Apertura = AsistScene.APERTURA_2P;
                     }
                 }
             }
