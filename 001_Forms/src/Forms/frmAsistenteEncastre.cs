@@ -246,9 +246,9 @@ namespace AsistElemBajoEscalera.Forms
         {
             var strError = string.Empty;
             var tipo = _AsistScene.TipoEncastre;
-            string medidaIzquierda = "";
             string medidaDerecha = "";
             string medidaEncastre = "";
+            string medidaIzquierda = "";
             string medidaPasillo = "";
             string casco = "";
 
@@ -269,9 +269,9 @@ namespace AsistElemBajoEscalera.Forms
 
                         if (_ControlMedidasEncastreCentral.DatosValidos(out strError))
                         {
-                            medidaIzquierda = _ControlMedidasEncastreCentral.LDER;
-                            medidaDerecha = _ControlMedidasEncastreCentral.LENC;
-                            medidaEncastre = _ControlMedidasEncastreCentral.LIZQ;
+                            medidaDerecha = _ControlMedidasEncastreCentral.LDER;
+                            medidaEncastre = _ControlMedidasEncastreCentral.LENC;
+                            medidaIzquierda = _ControlMedidasEncastreCentral.LIZQ;
                             medidaPasillo = _ControlMedidasEncastreCentral.PENC;
 
                             _AsistScene.ColocarMedidasEncastreEnFondo(tipo,
@@ -290,9 +290,9 @@ namespace AsistElemBajoEscalera.Forms
 
                         if (_ControlMedidasEncastreDerecho.DatosValidos(out strError))
                         {
-                            medidaIzquierda = "-1";
-                            medidaDerecha = _ControlMedidasEncastreDerecho.LENC;
-                            medidaEncastre = _ControlMedidasEncastreDerecho.LIZQ;
+                            medidaDerecha = "-1";
+                            medidaEncastre = _ControlMedidasEncastreDerecho.LENC;
+                            medidaIzquierda = _ControlMedidasEncastreDerecho.LIZQ;
                             medidaPasillo = _ControlMedidasEncastreDerecho.PENC;
 
                             _AsistScene.ColocarMedidasEncastreEnFondo(tipo,
@@ -311,9 +311,9 @@ namespace AsistElemBajoEscalera.Forms
 
                         if (_ControlMedidasEncastreIzquierdo.DatosValidos(out strError))
                         {
-                            medidaIzquierda = "-1";
-                            medidaDerecha = _ControlMedidasEncastreIzquierdo.LENC;
-                            medidaEncastre = _ControlMedidasEncastreIzquierdo.LDER;
+                            medidaDerecha = "-1";
+                            medidaEncastre = _ControlMedidasEncastreIzquierdo.LENC;
+                            medidaIzquierda = _ControlMedidasEncastreIzquierdo.LDER;
                             medidaPasillo = _ControlMedidasEncastreIzquierdo.PENC;
 
                             _AsistScene.ColocarMedidasEncastreEnFondo(tipo,
@@ -337,8 +337,8 @@ namespace AsistElemBajoEscalera.Forms
 
                         if (_ControlMedidasEncastreCentralLAbierta.DatosValidos(out strError))
                         {
-                            medidaIzquierda = _ControlMedidasEncastreCentralLAbierta.LDER;
-                            medidaDerecha = _ControlMedidasEncastreCentralLAbierta.LENC;
+                            medidaDerecha = _ControlMedidasEncastreCentralLAbierta.LDER;
+                            medidaEncastre = _ControlMedidasEncastreCentralLAbierta.LENC;
                             medidaPasillo = _ControlMedidasEncastreCentralLAbierta.PENC;
 
                             _AsistScene.ColocarMedidasEncastreEnFondoConApertura(tipo,
@@ -358,9 +358,9 @@ namespace AsistElemBajoEscalera.Forms
 
                         if (_ControlMedidasEncastreDerechoLAbierta.DatosValidos(out strError))
                         {
-                            medidaIzquierda = _ControlMedidasEncastreDerechoLAbierta.LDER;
-                            medidaDerecha = _ControlMedidasEncastreDerechoLAbierta.LENC;
-                            medidaEncastre = _ControlMedidasEncastreDerechoLAbierta.LIZQ;
+                            medidaDerecha = _ControlMedidasEncastreDerechoLAbierta.LDER;
+                            medidaEncastre = _ControlMedidasEncastreDerechoLAbierta.LENC;
+                            medidaIzquierda = _ControlMedidasEncastreDerechoLAbierta.LIZQ;
                             medidaPasillo = _ControlMedidasEncastreDerechoLAbierta.PENC;
 
                             _AsistScene.ColocarMedidasEncastreEnFondoConApertura(tipo,
@@ -380,9 +380,9 @@ namespace AsistElemBajoEscalera.Forms
 
                         if (_ControlMedidasEncastreIzquierdoLAbierta.DatosValidos(out strError))
                         {
-                            medidaIzquierda = _ControlMedidasEncastreIzquierdoLAbierta.LDER;
-                            medidaDerecha = _ControlMedidasEncastreIzquierdoLAbierta.LENC;
-                            medidaEncastre = _ControlMedidasEncastreIzquierdoLAbierta.LIZQ;
+                            medidaDerecha = _ControlMedidasEncastreIzquierdoLAbierta.LDER;
+                            medidaEncastre = _ControlMedidasEncastreIzquierdoLAbierta.LENC;
+                            medidaIzquierda = _ControlMedidasEncastreIzquierdoLAbierta.LIZQ;
                             medidaPasillo = _ControlMedidasEncastreIzquierdoLAbierta.PENC;
 
                             _AsistScene.ColocarMedidasEncastreEnFondoConApertura(tipo,
@@ -410,9 +410,9 @@ namespace AsistElemBajoEscalera.Forms
             //Guardamos las "customData"
             _AsistScene.HelperEncastre.GuardarCustomOrigEncastre(
                 tipo.ToString(),
+                medidaDerecha,
                 medidaIzquierda,
                 medidaEncastre,
-                medidaDerecha,
                 medidaPasillo,
                 _AsistScene.BlockCodeEncastre);
 
