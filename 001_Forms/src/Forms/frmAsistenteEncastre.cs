@@ -57,11 +57,8 @@ namespace AsistElemBajoEscalera.Forms
 
         private void frmAsistenteEncastre_Load(object sender, EventArgs e)
         {
-            var helper = _AsistScene.HelperEncastre;
-
             _ListaControles = new ListaControlesEncastre();
 
-            var tipo = _AsistScene.TipoEncastre;
             int tipoCasco = _AsistScene.EncastreInterior ? 0 :
                             _AsistScene.EncastreLAbierta ? 1 : 0;
             

@@ -126,8 +126,6 @@ namespace AsistElemBajoEscalera.Forms
                 Int32.TryParse(altura, out alturaInt);
                 Int32.TryParse(anchura, out anchoInt);
                 Int32.TryParse(anchuraMueble, out anchoMuebleInt);
-                Int32.TryParse(anchuraMueble, out anchoMuebleInt);
-                Int32.TryParse(anchuraMueble, out anchoMuebleInt);
 
                 DetectarConfiguracion();
                 bool esRemate = _AsistScene.EsRemate;
