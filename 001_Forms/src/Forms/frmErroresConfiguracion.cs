@@ -573,12 +573,12 @@ namespace AsistElemBajoEscalera.Forms
 
             public bool CheckChanges(string secc004,
                                      string secc005,
-                                     string secc009,
+                                     string secc999,
                                      string capitulos)
             {
                 return secc004 != Secc004 ||
                        secc005 != Secc005 ||
-                       secc009 != Secc999 ||
+                       secc999 != Secc999 ||
                        capitulos != Capitulos;
             }
 

@@ -153,8 +153,8 @@ namespace AsistElemBajoEscalera.Forms.UserControls
 		/// <param name="sender"></param>
 		/// <param name="e"></param>
 		private void tbDiferenciaAltura_Leave(object sender, EventArgs e) {
-			int deMayor = AlturaCostadoDerInt;
-			int izMayor = AlturaCostadoIzqInt;
+			int alturaDer = AlturaCostadoDerInt;
+			int alturaIzq = AlturaCostadoIzqInt;
 
 			int valor;
 			int.TryParse(tbDiferenciaAltura.Text, out valor);
@@ -162,24 +162,24 @@ namespace AsistElemBajoEscalera.Forms.UserControls
 			// Si ha cambiado la diferencia de altura cambia la altura del costado correspondiente
 			if (valor >= 0) {
 				if (cbFijarDcho.Checked) {
-					int.TryParse(tbAlturaCostadoDer.Text, out deMayor);
-					tbAlturaCostadoIzq.Text = (deMayor - valor).ToString();
+					int.TryParse(tbAlturaCostadoDer.Text, out alturaDer);
+					tbAlturaCostadoIzq.Text = (alturaDer - valor).ToString();
 				}
 				if (cbFijarIzq.Checked) {
-					int.TryParse(tbAlturaCostadoIzq.Text, out izMayor);
-					tbAlturaCostadoDer.Text = (izMayor - valor).ToString();
+					int.TryParse(tbAlturaCostadoIzq.Text, out alturaIzq);
+					tbAlturaCostadoDer.Text = (alturaIzq - valor).ToString();
 				}
 			}
 
 			// Se comprueba cuál es mayor, de ser necesario se cambia la altura del mueble
-			int.TryParse(tbAlturaCostadoDer.Text, out deMayor);
-			int.TryParse(tbAlturaCostadoIzq.Text, out izMayor);
-			valor = Math.Abs(deMayor - izMayor);
-			if (deMayor >= izMayor) {
-				tbAlturaMueble.Text = deMayor.ToString();
+			int.TryParse(tbAlturaCostadoDer.Text, out alturaDer);
+			int.TryParse(tbAlturaCostadoIzq.Text, out alturaIzq);
+			valor = Math.Abs(alturaDer - alturaIzq);
+			if (alturaDer >= alturaIzq) {
+				tbAlturaMueble.Text = alturaDer.ToString();
 			}
-			if (izMayor > deMayor) {
-				tbAlturaMueble.Text = izMayor.ToString();
+			if (alturaIzq > alturaDer) {
+				tbAlturaMueble.Text = alturaIzq.ToString();
 			}
 			tbDiferenciaAltura.Text = valor.ToString();
 
@@ -226,9 +226,9 @@ namespace AsistElemBajoEscalera.Forms.UserControls
 			tbAlturaCostadoIzq.Select();
 		}
 		public void Invertir() {
-			int au = AlturaCostadoIzqInt;
+			int alturaIzq = AlturaCostadoIzqInt;
 			AlturaCostadoIzqInt = AlturaCostadoDerInt;
-			AlturaCostadoDerInt = au;
+			AlturaCostadoDerInt = alturaIzq;
 		}
 
 		#endregion
