@@ -100,19 +100,19 @@ namespace AsistElemBajoEscalera.Forms
 
             ucImagenEncastre control;
 
-            control = _ListaControles.Add(helper.GeneraImagenEncastreCentral(), "CENTRAL");
+            control = _ListaControles.Add(helper.GeneraImagenEncastreCentral(), ElementoEncastreHelper.CENTRAL);
             scContainerImg1Images23.Panel1.Controls.Clear();
             scContainerImg1Images23.Panel1.Controls.Add(control);
             control.Dock = DockStyle.None;
             control.Dock = DockStyle.Fill;
 
-            control = _ListaControles.Add(helper.GeneraImagenEncastreIzquierdo(), "IZQUIERDO");
+            control = _ListaControles.Add(helper.GeneraImagenEncastreIzquierdo(), ElementoEncastreHelper.IZQUIERDO);
             scImage2Image3.Panel1.Controls.Clear();
             scImage2Image3.Panel1.Controls.Add(control);
             control.Dock = DockStyle.None;
             control.Dock = DockStyle.Fill;
 
-            control = _ListaControles.Add(helper.GeneraImagenEncastreDerecho(), "DERECHO");
+            control = _ListaControles.Add(helper.GeneraImagenEncastreDerecho(), ElementoEncastreHelper.DERECHO);
             scImage2Image3.Panel2.Controls.Clear();
             scImage2Image3.Panel2.Controls.Add(control);
             control.Dock = DockStyle.None;
@@ -122,13 +122,13 @@ namespace AsistElemBajoEscalera.Forms
             switch (tipo)
             {
                 case AsistScene.ENCASTRE_CENTRAL:
-                    _ListaControles.Activar("CENTRAL");
+                    _ListaControles.Activar(ElementoEncastreHelper.CENTRAL);
                     break;
                 case AsistScene.ENCASTRE_IZQUIERDO:
-                    _ListaControles.Activar("IZQUIERDO");
+                    _ListaControles.Activar(ElementoEncastreHelper.IZQUIERDO);
                     break;
                 case AsistScene.ENCASTRE_DERECHO:
-                    _ListaControles.Activar("DERECHO");
+                    _ListaControles.Activar(ElementoEncastreHelper.DERECHO);
                     break;
             }
 
@@ -155,19 +155,19 @@ namespace AsistElemBajoEscalera.Forms
 
             ucImagenEncastre control;
 
-            control = _ListaControles.Add(helper.GeneraImagenEncastreCentralLAbierta(), "CENTRAL");
+            control = _ListaControles.Add(helper.GeneraImagenEncastreCentralLAbierta(), ElementoEncastreHelper.CENTRAL);
             scContainerImg1Images23.Panel1.Controls.Clear();
             scContainerImg1Images23.Panel1.Controls.Add(control);
             control.Dock = DockStyle.None;
             control.Dock = DockStyle.Fill;
 
-            control = _ListaControles.Add(helper.GeneraImagenEncastreIzquierdoLAbierta(), "IZQUIERDO");
+            control = _ListaControles.Add(helper.GeneraImagenEncastreIzquierdoLAbierta(), ElementoEncastreHelper.IZQUIERDO);
             scImage2Image3.Panel1.Controls.Clear();
             scImage2Image3.Panel1.Controls.Add(control);
             control.Dock = DockStyle.None;
             control.Dock = DockStyle.Fill;
 
-            control = _ListaControles.Add(helper.GeneraImagenEncastreDerechoLAbierta(), "DERECHO");
+            control = _ListaControles.Add(helper.GeneraImagenEncastreDerechoLAbierta(), ElementoEncastreHelper.DERECHO);
             scImage2Image3.Panel2.Controls.Clear();
             scImage2Image3.Panel2.Controls.Add(control);
             control.Dock = DockStyle.None;
@@ -177,13 +177,13 @@ namespace AsistElemBajoEscalera.Forms
             switch (tipo)
             {
                 case AsistScene.ENCASTRE_CENTRAL:
-                    _ListaControles.Activar("CENTRAL");
+                    _ListaControles.Activar(ElementoEncastreHelper.CENTRAL);
                     break;
                 case AsistScene.ENCASTRE_IZQUIERDO:
-                    _ListaControles.Activar("IZQUIERDO");
+                    _ListaControles.Activar(ElementoEncastreHelper.IZQUIERDO);
                     break;
                 case AsistScene.ENCASTRE_DERECHO:
-                    _ListaControles.Activar("DERECHO");
+                    _ListaControles.Activar(ElementoEncastreHelper.DERECHO);
                     break;
             }
 
@@ -432,7 +432,7 @@ namespace AsistElemBajoEscalera.Forms
                 var anchura = _AsistScene.HelperEncastre.AnchuraMuebleEnEscena;
                 switch (_ListaControles.ControlActivo.Tipo)
                 {
-                    case "CENTRAL":
+                    case ElementoEncastreHelper.CENTRAL:
                         if (CascoInterior)
                         {
                             if (_ControlMedidasEncastreCentral == null)
@@ -466,7 +466,7 @@ namespace AsistElemBajoEscalera.Forms
                         }
                         break;
 
-                    case "IZQUIERDO":
+                    case ElementoEncastreHelper.IZQUIERDO:
                         if (CascoInterior)
                         {
                             if (_ControlMedidasEncastreIzquierdo == null)
@@ -500,7 +500,7 @@ namespace AsistElemBajoEscalera.Forms
                         }
                         break;
 
-                    case "DERECHO":
+                    case ElementoEncastreHelper.DERECHO:
                         if (CascoInterior)
                         {
                             if (_ControlMedidasEncastreDerecho == null)
