@@ -241,7 +241,7 @@ namespace MelbeRo.MobiScriptHelper
                 {
                     string articles = _Parent.CurrentAppli.CatalogGetArticlesList(_Parent.FicheroCatalogo, -1, true, ARTICLE_EXPORT);
                     string[] artxml = SplitForDataList(articles, "##");
-                    string artsText = Seccion.Search(_Parent.CurrentAppli, _Parent.FicheroCatalogo, 2, referencia);
+                    string artsText = Seccion.Search(_Parent.CurrentAppli, _Parent.FicheroCatalogo, Seccion.TYPE_SEARCH_ARTICLE, referencia);
                     if (!string.IsNullOrEmpty(artsText))
                     {
                         string[] descArt = SplitForDataList(artsText, ";");

@@ -271,7 +271,7 @@ namespace MelbeRo.MobiScriptHelper
 
 		public void AddWriteBloqueVacioReferencia(string reference, int rank, int line)
 		{
-			AddWriteBloque(reference, 0, 0, "-1", "", "", rank, line);
+			AddWriteBloque(reference, 0, 0, Bloque.FACTURACION_NO_FACTURADO, "", "", rank, line);
 		}
 
 		#endregion
@@ -410,14 +410,14 @@ namespace MelbeRo.MobiScriptHelper
 				string[] listadoBloques = SplitForDataList(textoBloques, "##");
 				int nBloques = listadoBloques.Count();
 
-				if (type == 1) {
+				if (type == TYPE_SEARCH_BLOCK) {
 					if (listadoBloques.Where(x => x.Contains(valueSearch)).Any()) {
 						result = listadoBloques.Where(x => x.Contains(valueSearch)).FirstOrDefault();
 						break;
 					}
 				}
 
-				if (type == 2) {
+				if (type == TYPE_SEARCH_ARTICLE) {
 					for (int j = 0; j < nBloques; j++) {
 						string textoArticulos = appli.CatalogGetArticlesList(catalog, j, true, ARTICLE_EXPORT);
 						string[] listadoArticulos = SplitForDataList(textoArticulos, "##");

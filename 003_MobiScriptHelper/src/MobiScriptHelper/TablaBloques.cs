@@ -127,14 +127,14 @@ namespace MelbeRo.MobiScriptHelper
             int rankArticulos = RankArticulos(rank, enBucle);
             int contadorArticulos = 0;
             Bloque bloque = null;
-            string blocks = _Appli.CatalogGetBlocksList(_FicheroCatalogo, rank, true, "@c;@n;@de;@r;@s##");
+            string blocks = _Appli.CatalogGetBlocksList(_FicheroCatalogo, rank, true, MobiScriptTableItem.BLOCK_EXPORT);
             string[] bloques = MobiScriptTableItem.SplitForDataList(blocks, "##");
             int numeroBloques = bloques.Count() - 1;
             for(int lineabloque = 0; lineabloque < numeroBloques; lineabloque++)
             {
                 string lineaBloque = bloques[lineabloque];
                 string[] bloqueItem = MobiScriptTableItem.SplitForDataList(lineaBloque, ";");
-                string articulos = _Appli.CatalogGetArticlesList(_FicheroCatalogo, rankArticulos + lineabloque, true, "@n;@w;@d;@h;@ht##");
+                string articulos = _Appli.CatalogGetArticlesList(_FicheroCatalogo, rankArticulos + lineabloque, true, MobiScriptTableItem.ARTICLE_EXPORT);
                 bloque = new Bloque(this, _FicheroCatalogo, _ClaveCatalogo);
                 bloque.NBloques = MobiScriptTableItem.SplitForDataList(articulos, "##").Count() -1;
                 bloque.RankArticulos = rankArticulos + (contadorArticulos);
