@@ -148,8 +148,8 @@ namespace MelbeRo.MobiScriptHelper
         //Read and Write methods
         public void ReadByReferencia()
         {
-            int rank = LineRank(_Referencia, -1, 0, true, false);
-            Read(-1, rank);
+            int line = LineRank(_Referencia, -1, 0, true, false);
+            Read(-1, line);
         }
         public void Read(int rank = -1, int line = -2)
         {

@@ -166,8 +166,8 @@ namespace MelbeRo.MobiScriptHelper
 
             if (_Parent.Rank <= 0)
             {
-                string referencia = ReadColumnString(rank, _Parent.Rank, 0);
-                if (referencia != _Codigo)
+                string codigo = ReadColumnString(rank, _Parent.Rank, 0);
+                if (codigo != _Codigo)
                 {
                     _Parent.Rank = InsertLine(rank, line);
                     Rank = _Parent.Rank;

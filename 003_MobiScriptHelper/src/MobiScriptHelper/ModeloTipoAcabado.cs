@@ -17,14 +17,14 @@ namespace MelbeRo.MobiScriptHelper
         {
             _Parent = parent;
         }
-        public ModeloTipoAcabado(string modelo, string referencia, int tipoAcabado, int seleccion, bool enlazadas, int Nb, TablaModelosTipoAcabado parent) : base(CatalogEnum.TableId.eTableModelsFinish, parent.CurrentCatalog, parent.FicheroCatalogo, parent.ClaveCatalogo)
+        public ModeloTipoAcabado(string modelo, string referencia, int tipoAcabado, int seleccion, bool enlazadas, int nb, TablaModelosTipoAcabado parent) : base(CatalogEnum.TableId.eTableModelsFinish, parent.CurrentCatalog, parent.FicheroCatalogo, parent.ClaveCatalogo)
         {
             _Modelo = modelo;
             _Referencia = referencia;
             _TipoAcabado = tipoAcabado;
             _Seleccion = seleccion;
             _Enlazadas = enlazadas;
-            _Nb = Nb;
+            _Nb = nb;
         }
         public string Modelo { get => _Modelo; set => _Modelo = value; }
         public string Referencia { get => _Referencia; set => _Referencia = value; }
@@ -119,8 +119,8 @@ namespace MelbeRo.MobiScriptHelper
             int ln = LineRank(Referencia, rank, line, true, false);
             if (ln <= 0)
             {
-                string x = ReadColumnString(rank, ln, 1);
-                if (x != Referencia)
+                string referencia = ReadColumnString(rank, ln, 1);
+                if (referencia != Referencia)
                     ln = InsertLine(rank, line);
             }
             return Write(rank, ln);

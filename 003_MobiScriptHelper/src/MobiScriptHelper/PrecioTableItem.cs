@@ -76,8 +76,8 @@ namespace MelbeRo.MobiScriptHelper
             int ln = LineRank(_Referencia, rank, line, true, false);
             if (ln <= 0)
             {
-                string x = ReadColumnString(rank, ln, 0);
-                if (x != Referencia)
+                string referencia = ReadColumnString(rank, ln, 0);
+                if (referencia != Referencia)
                     ln = InsertLine(rank, line);
             }
             return Write(rank, ln);

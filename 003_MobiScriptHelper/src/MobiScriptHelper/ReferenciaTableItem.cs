@@ -52,8 +52,8 @@ namespace MelbeRo.MobiScriptHelper
 
         public void ReadByName(string referencia)
         {
-            int rank = LineRank(referencia, -1, 0, true, false);
-            Read(-1, rank, false);
+            int line = LineRank(referencia, -1, 0, true, false);
+            Read(-1, line, false);
         }
 
         public void Read(int rank = -1, int line = -2, bool loadPrices = false)

@@ -442,12 +442,12 @@ namespace MelbeRo.MobiScriptHelper
 			return WriteColumn(ancho, rank, line, 4);
 		}
 
-		public bool WriteFondo(string codigo, int rank, int line) {
-			return WriteColumn(codigo, rank, line, 5);
+		public bool WriteFondo(string fondo, int rank, int line) {
+			return WriteColumn(fondo, rank, line, 5);
 		}
 
-		public bool WriteAdjunto(string alto, int rank, int line) {
-			return WriteColumn(alto, rank, line, 8);
+		public bool WriteAdjunto(string adjunto, int rank, int line) {
+			return WriteColumn(adjunto, rank, line, 8);
 		}
 		
 		public bool WriteCoefEspecular(string coefEspecular, int rank, int line) {
