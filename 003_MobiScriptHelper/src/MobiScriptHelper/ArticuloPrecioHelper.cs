@@ -150,7 +150,7 @@ namespace MelbeRo.MobiScriptHelper
         /// <summary>
         /// indica si la cadena de grupos de la columna titulo posee información.
         /// </summary>
-        public bool GroupsExists { get { bool aux = !string.IsNullOrEmpty(_Group); return aux; } }
+        public bool GroupsExists { get { return !string.IsNullOrEmpty(_Group); } }
 
         /// <summary>
         /// Extrae la cadena indicada en la columna de títulos dentro del catalogo

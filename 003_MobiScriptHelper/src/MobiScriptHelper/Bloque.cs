@@ -538,8 +538,7 @@ namespace MelbeRo.MobiScriptHelper
             if (_Articulos != null)
             {
                 AddArticulo(referencia, sentido, ancho, profundidad, altura);
-                var temp = _Articulos.Last<Articulo>();
-                temp.Write(rank, linea, false);
+                _Articulos.Last<Articulo>().Write(rank, linea, false);
             }
         }
 

@@ -116,10 +116,9 @@ namespace MelbeRo.MobiScriptHelper
         public int LineRank(string value, int rank, int line, bool byName = true, bool backScan = false)
         {
             ResetTabla(_FicheroCatalogo, _ClaveCatalogo, CatalogEnum.TableId.NoSuchTable);
-            int r = byName ?
+            return byName ?
                 _Catalog.TableGetLineRankFromName(this._IdTabla, rank, line, value, backScan) :
                 _Catalog.TableGetLineRankFromCode(this._IdTabla, rank, line, value, backScan);
-            return r;
         }
         public int LineRank(string value, int rank, int line, ref int outLine, bool byName = true, bool backScan = false)
         {
@@ -322,17 +321,15 @@ namespace MelbeRo.MobiScriptHelper
         }
         public string ReadLineStr(int rank, int line)
         {
-            string result = this._Catalog.TableGetLine(this._IdTabla, rank, line);
-            return result;
+            return this._Catalog.TableGetLine(this._IdTabla, rank, line);
         }
         public List<string> ReadLine(int rank, int line)
         {
             List<string> lineData = null;
-            string line1 = this.ReadLineStr(rank, line);
-            if(!string.IsNullOrEmpty(line1))
+            string lineStr = this.ReadLineStr(rank, line);
+            if(!string.IsNullOrEmpty(lineStr))
             {
-                string[] lineData1 = line1.Split('\t');
-                lineData = lineData1.ToList();
+                lineData = lineStr.Split('\t').ToList();
             }
             return lineData;
         }

@@ -134,12 +134,11 @@ namespace MelbeRo.MobiScriptHelper
                 rank = Rank;
                 line = Line;
             }
-            bool ret = WriteReferencia(rank, line)
+            return WriteReferencia(rank, line)
                         && WriteTipoAcabado(rank, line)
                         && WriteSeleccion(rank, line)
                         && WriteEnlazadas(rank, line)
                         && WriteNb(rank, line);
-            return ret;
         }
         public bool WriteReferencia(int rank, int line)
         {

@@ -326,8 +326,7 @@ namespace MelbeRo.MobiScriptHelper
 
 		public bool WriteByReferenciaComp(int rank, int line, bool insert = false)
 		{
-			var result = WriteByReferencia(rank, line, insert);
-			return result;
+			return WriteByReferencia(rank, line, insert);
 		}
 		
 		public bool WriteByReferencia(int rank, int line, bool insert = false) {

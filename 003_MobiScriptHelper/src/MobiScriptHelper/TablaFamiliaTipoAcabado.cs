@@ -57,10 +57,8 @@ namespace MelbeRo.MobiScriptHelper
         {
             get
             {
-                int n = 0;                
-                n = _Appli == null ? 0 :
+                return _Appli == null ? 0 :
                     this._Appli.Catalog.TableGetLinesNb(CatalogEnum.TableId.TipoAcabadoTable, -1);
-                return n;
             }
         }
 

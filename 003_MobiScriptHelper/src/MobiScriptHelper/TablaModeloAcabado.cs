@@ -61,8 +61,7 @@ namespace MelbeRo.MobiScriptHelper
                     a.Rank = 0;
 
                 int rank = _Catalog.TableGetFirstLineRankFromClusterRank(CatalogEnum.TableId.COMPO_ARTICLESLIE_1, a.Rank);
-                string codigoModelo = _Catalog.TableGetLineInfo(CatalogEnum.TableId.MODELES, 0, rank, 0);
-                a.ModeloCodigo = codigoModelo;
+                a.ModeloCodigo = _Catalog.TableGetLineInfo(CatalogEnum.TableId.MODELES, 0, rank, 0);
 
                 this.Add(a);
             }
@@ -243,8 +242,7 @@ namespace MelbeRo.MobiScriptHelper
                 line = Line;
             }
 
-            bool r = WriteCodigo(rank, line) && WriteReferencia(rank, line) && WriteColorido1(rank, line) && WriteColorido2(rank, line) && WriteColorido3(rank, line) && WritePrecioArticulo(rank, line) && WritePrecio(rank, line) && WriteTarifacion(rank, line) && WriteAnyadir(rank, line) && WriteHilo(rank, line) && WriteTipoAcabado1(rank, line) && WriteTipoAcabado2(rank, line) && WriteTipoAcabado3(rank, line);
-            return r;
+            return WriteCodigo(rank, line) && WriteReferencia(rank, line) && WriteColorido1(rank, line) && WriteColorido2(rank, line) && WriteColorido3(rank, line) && WritePrecioArticulo(rank, line) && WritePrecio(rank, line) && WriteTarifacion(rank, line) && WriteAnyadir(rank, line) && WriteHilo(rank, line) && WriteTipoAcabado1(rank, line) && WriteTipoAcabado2(rank, line) && WriteTipoAcabado3(rank, line);
         }
 
         public bool WriteCodigo(int rank, int line) { return WriteCodigo(_Codigo, rank, line); }        

@@ -38,7 +38,7 @@ namespace MelbeRo.MobiScriptHelper
         public string FicheroCatalogo { get => _FicheroCatalogo; set => _FicheroCatalogo = value; }
         public string ClaveCatalogo { get => _ClaveCatalogo; set => _ClaveCatalogo = value; }
 
-        public int NModelos { get { int n = 0; n = _Appli == null ? 0 : _Appli.Catalog.TableGetLinesNb(CatalogEnum.TableId.MODELES, -1); return n; } }
+        public int NModelos { get { return _Appli == null ? 0 : _Appli.Catalog.TableGetLinesNb(CatalogEnum.TableId.MODELES, -1); } }
         public int NModelosAcabados
         {
             get

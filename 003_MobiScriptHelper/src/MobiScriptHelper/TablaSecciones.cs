@@ -134,8 +134,7 @@ namespace MelbeRo.MobiScriptHelper
         {
             get
             {
-                int n = _Catalog == null ? 0 : _Catalog.TableGetLinesNb(CatalogEnum.TableId.GROUPALLS, -1);
-                return n;
+                return _Catalog == null ? 0 : _Catalog.TableGetLinesNb(CatalogEnum.TableId.GROUPALLS, -1);
             }
         }
 

@@ -75,8 +75,7 @@ namespace MelbeRo.MobiScriptHelper
 		
 		public int Texturas {
 			get {
-				int num = _Catalog.TableGetLinesNb(TableId.TEXTURE, -1);
-				return num;
+				return _Catalog.TableGetLinesNb(TableId.TEXTURE, -1);
 			}
 		}
 		#endregion
@@ -506,8 +505,7 @@ namespace MelbeRo.MobiScriptHelper
 		public System.Drawing.Color ColorRGB {
 			get {
 				
-				var c = System.Drawing.ColorTranslator.FromOle(ColorTextura);
-				return c;
+				return System.Drawing.ColorTranslator.FromOle(ColorTextura);
 			}
 		}
 		

@@ -12,19 +12,14 @@ namespace MelbeRo.Utils
 		public static string[] MySplitAll(this String lineaStr, String separador = ";", StringSplitOptions options = StringSplitOptions.RemoveEmptyEntries)
 		{
 			string[] stringSeparators = new string[] { separador };
-			string[] result;
 			
-			result = lineaStr.Split(stringSeparators, options);
-			
-			return result;
+			return lineaStr.Split(stringSeparators, options);
 		}
 		
 		public static string MySplit(this String lineaStr, int indiceSplit, String separador = ";", StringSplitOptions options = StringSplitOptions.None)
 		{
 			string[] stringSeparators = new string[] { separador };
-			string[] result;
-			
-			result = lineaStr.Split(stringSeparators, options);
+			string[] result = lineaStr.Split(stringSeparators, options);
 			
 			if(result.Count() > indiceSplit)
 			{
@@ -79,16 +74,12 @@ namespace MelbeRo.Utils
 		
 		public static string[] ExtractWords(this string extract, string separators = ",()=[] ")
 		{
-			string[] result = extract.Split(separators.ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
-			
-			return result;
+			return extract.Split(separators.ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
 		}
 		
 		public static string[] ExtractWords(this string extract, string[] separators)
 		{
-			string[] result = extract.Split(separators, StringSplitOptions.RemoveEmptyEntries);
-			
-			return result;
+			return extract.Split(separators, StringSplitOptions.RemoveEmptyEntries);
 		}
 		
 		#endregion
