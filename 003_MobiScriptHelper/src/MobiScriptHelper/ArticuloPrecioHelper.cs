@@ -161,12 +161,12 @@ namespace MelbeRo.MobiScriptHelper
             int posPuntos = columnTitle.IndexOf(":");
             if (posPuntos > 0)
             {
-                string ggroup = columnTitle.Substring(posPuntos + 1);
-                int posEspacio = ggroup.IndexOf(" ");
+                string grupo = columnTitle.Substring(posPuntos + 1);
+                int posEspacio = grupo.IndexOf(" ");
                 if (posEspacio >= 0)
-                    ggroup = ggroup.Substring(0, posEspacio);
+                    grupo = grupo.Substring(0, posEspacio);
 
-                _Group = ggroup;
+                _Group = grupo;
             }
         }
     }

@@ -347,10 +347,10 @@ namespace MelbeRo.MobiScriptHelper
 
         public int ReadTipoInstalacionInt(int rank, int line)
         {
-            string temp = ReadTipoInstalacion(rank, line);
+            string tipoInstalacion = ReadTipoInstalacion(rank, line);
 
             int depInt = -1;
-            switch (temp.ToLower())
+            switch (tipoInstalacion.ToLower())
             {
                 default:
                 case "0":
@@ -399,8 +399,8 @@ namespace MelbeRo.MobiScriptHelper
             if (this.Parent.Rank <= 0)
             {
                 // El codigo ha cambiado de posición
-                string c = this.ReadColumnString(rank, line, 0);
-                if (c != this._Codigo)
+                string codigo = this.ReadColumnString(rank, line, 0);
+                if (codigo != this._Codigo)
                 {
                     line = this.InsertLine(rank, line);
                     this.Rank = rank;
@@ -571,21 +571,21 @@ namespace MelbeRo.MobiScriptHelper
         /// <returns></returns>
         public Bloque Clonar()
         {
-            Bloque artCopia = new Bloque(this.Parent);
-            artCopia.AlturaInstal = this.AlturaInstal;
-            artCopia._Articulos.AddRange(this._Articulos);
-            artCopia.Codigo = this.Codigo;
-            artCopia.Descripcion = this.Descripcion;
-            artCopia.DescripcionCorta = this.DescripcionCorta;
-            artCopia.Familia = this.Familia;
-            artCopia.NBloques = this.NBloques;
-            artCopia._Precios.AddRange(this._Precios);
-            artCopia.Script = this.Script;
-            artCopia.TipoInstalacionInt = this.TipoInstalacionInt;
-            artCopia._TipoInstalacion = this._TipoInstalacion;
-            artCopia._Tarificacion = this._Tarificacion;
-            artCopia.Parent = this.Parent;
-            return artCopia;
+            Bloque bloqueCopia = new Bloque(this.Parent);
+            bloqueCopia.AlturaInstal = this.AlturaInstal;
+            bloqueCopia._Articulos.AddRange(this._Articulos);
+            bloqueCopia.Codigo = this.Codigo;
+            bloqueCopia.Descripcion = this.Descripcion;
+            bloqueCopia.DescripcionCorta = this.DescripcionCorta;
+            bloqueCopia.Familia = this.Familia;
+            bloqueCopia.NBloques = this.NBloques;
+            bloqueCopia._Precios.AddRange(this._Precios);
+            bloqueCopia.Script = this.Script;
+            bloqueCopia.TipoInstalacionInt = this.TipoInstalacionInt;
+            bloqueCopia._TipoInstalacion = this._TipoInstalacion;
+            bloqueCopia._Tarificacion = this._Tarificacion;
+            bloqueCopia.Parent = this.Parent;
+            return bloqueCopia;
         }
         #endregion
 

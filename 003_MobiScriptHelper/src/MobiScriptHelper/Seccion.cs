@@ -296,10 +296,10 @@ namespace MelbeRo.MobiScriptHelper
 			
 			Write(-1, rankDest, insertar);
 			
-			int x = 0;
-			foreach(Bloque item in Bloques) 
+			int lineaBloque = 0;
+			foreach(Bloque bloque in Bloques) 
 			{
-				item.WriteWithArticulos(rankDest, x++, false);
+				bloque.WriteWithArticulos(rankDest, lineaBloque++, false);
 			}
 		}
 		#endregion

@@ -96,9 +96,9 @@ namespace MelbeRo.MobiScriptHelper
 			}
 		}
 		public void LoadByRank(int rank) {
-			Textura d = new Textura(this);
-			d.LoadTextureByRank(rank);
-			this.Add(d);
+			Textura textura = new Textura(this);
+			textura.LoadTextureByRank(rank);
+			this.Add(textura);
 		}
 		#endregion
 		
@@ -108,9 +108,9 @@ namespace MelbeRo.MobiScriptHelper
 		}
 
 		public void AddWriteByReferencia(string codigo, string referencia, string color, string fichero, string ancho, string fondo, string adjunto) {
-			Textura text = new Textura(codigo, referencia, color, fichero, ancho, fondo, adjunto, this);
-			text.WriteByReferencia(0, Rank);
-			this.Add(text);
+			Textura textura = new Textura(codigo, referencia, color, fichero, ancho, fondo, adjunto, this);
+			textura.WriteByReferencia(0, Rank);
+			this.Add(textura);
 		}
 		
 		public void AddWriteByCodigo(string codigo, string referencia, string fichero) {
@@ -118,9 +118,9 @@ namespace MelbeRo.MobiScriptHelper
 		}
 
 		public void AddWriteByCodigo(string codigo, string referencia, string color, string fichero, string ancho, string fondo, string adjunto) {
-			Textura text = new Textura(codigo, referencia, color, fichero, ancho, fondo, adjunto, this);
-			text.WriteByCodigo(0, -1);
-			this.Add(text);
+			Textura textura = new Textura(codigo, referencia, color, fichero, ancho, fondo, adjunto, this);
+			textura.WriteByCodigo(0, -1);
+			this.Add(textura);
 		}
 		
 		public void Add(string codigo, string referencia, string fichero, TablaTexturas parent) {
@@ -128,8 +128,8 @@ namespace MelbeRo.MobiScriptHelper
 		}
 
 		public void Add(string codigo, string referencia, string color, string fichero, string ancho, string fondo, string adjunto, TablaTexturas parent) {
-			Textura text = new Textura(codigo, referencia, color, fichero, ancho, fondo, adjunto, this);
-			this.Add(text);
+			Textura textura = new Textura(codigo, referencia, color, fichero, ancho, fondo, adjunto, this);
+			this.Add(textura);
 		}
 		#endregion
 	}
@@ -477,9 +477,9 @@ namespace MelbeRo.MobiScriptHelper
 			result = int.TryParse(R, out rInt);
 			result &= int.TryParse(G, out gInt);
 			result &= int.TryParse(B, out bInt);
-			System.Drawing.Color colort = System.Drawing.Color.FromArgb(rInt, gInt, bInt);
+			System.Drawing.Color color = System.Drawing.Color.FromArgb(rInt, gInt, bInt);
 			
-			int num = System.Drawing.ColorTranslator.ToOle(colort);
+			int num = System.Drawing.ColorTranslator.ToOle(color);
 			
 			string numText = num.ToString();
 			string final = "0";
