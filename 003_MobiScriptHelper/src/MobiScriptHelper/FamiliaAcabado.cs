@@ -254,18 +254,18 @@ namespace MelbeRo.MobiScriptHelper
                 this.WritePrecioArticulo(rank, line);
             if (this._TipoAcabado1 >= 0)
             {
-                bool _ta1 = WriteTipoAcabado1(rank, line);
-                if (r) r &= _ta1;
+                bool ta1 = WriteTipoAcabado1(rank, line);
+                if (r) r &= ta1;
             }
             if (this._TipoAcabado2 >= 0)
             {
-                bool _ta2 = WriteTipoAcabado2(rank, line);
-                if (r) r &= _ta2;
+                bool ta2 = WriteTipoAcabado2(rank, line);
+                if (r) r &= ta2;
             }
             if (this._TipoAcabado3 >= 0)
             {
-                bool _ta3 = WriteTipoAcabado3(rank, line);
-                if (r) r &= _ta3;
+                bool ta3 = WriteTipoAcabado3(rank, line);
+                if (r) r &= ta3;
             }
             return r;
         }

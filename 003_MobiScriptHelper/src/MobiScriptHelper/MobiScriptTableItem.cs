@@ -89,16 +89,16 @@ namespace MelbeRo.MobiScriptHelper
         public int ReadColumnInt(int rank, int line, int column)
         {
             object data = this.ReadColumn(rank, line, column);
-            int x = 0;
-            int.TryParse(data.ToString(), out x);
-            return x;
+            int valor = 0;
+            int.TryParse(data.ToString(), out valor);
+            return valor;
         }
         public double ReadColumnDouble(int rank, int line, int column)
         {
             object data = this.ReadColumn(rank, line, column);            
-            double x = 0;
-            double.TryParse(data.ToString(), out x);
-            return x;
+            double valor = 0;
+            double.TryParse(data.ToString(), out valor);
+            return valor;
         }
         public bool ReadColumnBool(int rank, int line, int column)
         {
@@ -193,9 +193,9 @@ namespace MelbeRo.MobiScriptHelper
         }
         public int InsertLines(int rank, int line, int nLines = 1)
         {
-            int _maxLineRank = this._Catalog.TableGetLinesNb(this._IdTabla, rank);
+            int maxLineRank = this._Catalog.TableGetLinesNb(this._IdTabla, rank);
             int outLine = -1;
-            if (line >= _maxLineRank
+            if (line >= maxLineRank
                 || (line < 0 && rank > -1))
             {
                 outLine = this._Catalog.TableAddLines(this._IdTabla, rank, nLines);
@@ -206,16 +206,16 @@ namespace MelbeRo.MobiScriptHelper
             return outLine;
         }
 
-        public int DeleteLineByCode(string code, bool bakscan = false)
+        public int DeleteLineByCode(string code, bool backScan = false)
         {
-            int lineRank = this._Catalog.TableGetLineRankFromCode(this._IdTabla, -1, 0, code, bakscan);
+            int lineRank = this._Catalog.TableGetLineRankFromCode(this._IdTabla, -1, 0, code, backScan);
             int clRank = this._Catalog.TableGetClusterRankFromLineRank(this._IdTabla, lineRank);
             Rank = clRank;
             return this.DeleteLine(lineRank);
         }
-        public int DeleteLineByReference(string reference, bool bakscan = false)
+        public int DeleteLineByReference(string reference, bool backScan = false)
         {
-            int lineRank = _Catalog.TableGetLineRankFromName(_IdTabla, -1, 0, reference, bakscan);
+            int lineRank = _Catalog.TableGetLineRankFromName(_IdTabla, -1, 0, reference, backScan);
             int clRank = this._Catalog.TableGetClusterRankFromLineRank(this._IdTabla, lineRank);
             Rank = clRank;
             return this.DeleteLine(lineRank);
