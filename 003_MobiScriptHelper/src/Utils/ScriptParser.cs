@@ -289,7 +289,7 @@ namespace MelbeRo.Utils
 
 			_HaveVars = (Variables.Count > 0);
 
-			InitBasicElmems();
+			InitBasicElems();
 			InitMaximosMinimos();
 		}
 		
@@ -325,20 +325,20 @@ namespace MelbeRo.Utils
 			
 		}
 		
-		private void InitBasicElmems(string script = "")
+		private void InitBasicElems(string script = "")
 		{
-			List<string> elmems = (!string.IsNullOrEmpty(script)) ? script.ExtractWords(" " + Environment.NewLine).ToList() : _Script.ExtractWords(" " + Environment.NewLine).ToList();
+			List<string> elems = (!string.IsNullOrEmpty(script)) ? script.ExtractWords(" " + Environment.NewLine).ToList() : _Script.ExtractWords(" " + Environment.NewLine).ToList();
 			
-			foreach(string elmem in elmems)
+			foreach(string elem in elems)
 			{
-				_ScriptElems.Add(new ScriptElem(elmem));
+				_ScriptElems.Add(new ScriptElem(elem));
 
 				ScriptElem se = _ScriptElems.Last();
-				if(!elmem.Contains(VAR))
+				if(!elem.Contains(VAR))
 				{
 					if(string.IsNullOrEmpty(_Principal))
 					{
-						_Principal = elmem;
+						_Principal = elem;
 						_BlockPrincipal = se.BlockCode;
 						se.Principal = true;
 					}
@@ -441,31 +441,31 @@ namespace MelbeRo.Utils
 		/// <returns>Script con la variable cambiada</returns>
 		public string EstablecerValorVariable(string script, string variable, string valor)
 		{
-			string [] two = script.Split(new string[] { variable }, StringSplitOptions.RemoveEmptyEntries);
+			string [] trozos = script.Split(new string[] { variable }, StringSplitOptions.RemoveEmptyEntries);
 			string result = string.Empty;
 			int pos = -1;
 			string trozo = string.Empty;
 			
-			for (int i = 0; i < two.Count(); i++) 
+			for (int i = 0; i < trozos.Count(); i++) 
 			{
 				if(i > 0)
 				{
-					if(two[i].TrimStart().StartsWith("\"=") && two[i-1].TrimStart().Contains(ScriptParser.VAR))
+					if(trozos[i].TrimStart().StartsWith("\"=") && trozos[i-1].TrimStart().Contains(ScriptParser.VAR))
 					{
-						trozo = ColocaValorVariable(two[i], valor);
+						trozo = ColocaValorVariable(trozos[i], valor);
 						pos = i;
 					}
 				}
 			}
 			
-			for (int i = 0; i < two.Count(); i++) 
+			for (int i = 0; i < trozos.Count(); i++) 
 			{
 				if(i != pos)
-					result += two[i];
+					result += trozos[i];
 				else
 					result += trozo;
 				
-				if(i < two.Count() - 1)
+				if(i < trozos.Count() - 1)
 					result += variable;
 			}
 			
@@ -480,17 +480,17 @@ namespace MelbeRo.Utils
 		/// <returns>Valor contenido en la variable</returns>
 		public string RecuperarValorVariable(string script, string variable)
 		{
-			string [] two = script.Split(new string[] { variable }, StringSplitOptions.RemoveEmptyEntries);
+			string [] trozos = script.Split(new string[] { variable }, StringSplitOptions.RemoveEmptyEntries);
 			string result = string.Empty;			
 			string valor = string.Empty;
 			
-			for (int i = 0; i < two.Count(); i++) 
+			for (int i = 0; i < trozos.Count(); i++) 
 			{
 				if(i > 0)
 				{
-					if(two[i].TrimStart().StartsWith("\"=") && two[i-1].TrimStart().Contains(ScriptParser.VAR))
+					if(trozos[i].TrimStart().StartsWith("\"=") && trozos[i-1].TrimStart().Contains(ScriptParser.VAR))
 					{
-						valor = RecuperaValor(two[i]);
+						valor = RecuperaValor(trozos[i]);
 					}
 				}
 			}
