@@ -106,8 +106,8 @@ namespace MelbeRo.MobiScriptHelper
     					
     					_Parent = new Bloque(_TablaBloques, _FicheroCatalogo, _ClaveCatalogo);					
     					Articulo art = this.First();
-    					int ranArt = _Catalog.TableGetLineRankFromName(CatalogEnum.TableId.ITEM_TABLE, -1, 0, art.Referencia, false);
-    					_Parent.LoadFromArticleRank(ranArt);
+    					int rankArt = _Catalog.TableGetLineRankFromName(CatalogEnum.TableId.ITEM_TABLE, -1, 0, art.Referencia, false);
+    					_Parent.LoadFromArticleRank(rankArt);
 					}
 					else if(!_LoadCatalog)
 					{

@@ -130,11 +130,11 @@ namespace MelbeRo.MobiScriptHelper
             string blocks = _Appli.CatalogGetBlocksList(_FicheroCatalogo, rank, true, MobiScriptTableItem.BLOCK_EXPORT);
             string[] bloques = MobiScriptTableItem.SplitForDataList(blocks, "##");
             int numeroBloques = bloques.Count() - 1;
-            for(int lineabloque = 0; lineabloque < numeroBloques; lineabloque++)
+            for(int indiceBloque = 0; indiceBloque < numeroBloques; indiceBloque++)
             {
-                string lineaBloque = bloques[lineabloque];
+                string lineaBloque = bloques[indiceBloque];
                 string[] bloqueItem = MobiScriptTableItem.SplitForDataList(lineaBloque, ";");
-                string articulos = _Appli.CatalogGetArticlesList(_FicheroCatalogo, rankArticulos + lineabloque, true, MobiScriptTableItem.ARTICLE_EXPORT);
+                string articulos = _Appli.CatalogGetArticlesList(_FicheroCatalogo, rankArticulos + indiceBloque, true, MobiScriptTableItem.ARTICLE_EXPORT);
                 bloque = new Bloque(this, _FicheroCatalogo, _ClaveCatalogo);
                 bloque.NBloques = MobiScriptTableItem.SplitForDataList(articulos, "##").Count() -1;
                 bloque.RankArticulos = rankArticulos + (contadorArticulos);
@@ -158,10 +158,10 @@ namespace MelbeRo.MobiScriptHelper
         /// <returns></returns>
         private int RankArticulos(int rankCapitulo, bool enBucle = false)
         {
-            int productScript = 0;
+            int rankPrimerArticulo = 0;
             if (enBucle && (ParentSeccion == null || ParentSeccion.Parent.LoadCatalog))
             {
-                productScript = _QuantityBlocks;//añadimos la cuenta de los articulos de los bloques que ya han sido precesados para fijar la cantidad de la suma de los productTemp
+                rankPrimerArticulo = _QuantityBlocks;//añadimos la cuenta de los articulos de los bloques que ya han sido precesados para fijar la cantidad de la suma de los productTemp
                 int bloquesCapitulo = _Appli.Catalog.TableGetLinesNb(CatalogEnum.TableId.Block, rankCapitulo); //lista que se actualizara en cada iteracion de este metodo  ...pero...
                 for (int j = 0; j < bloquesCapitulo; j++)
                 {
@@ -182,30 +182,30 @@ namespace MelbeRo.MobiScriptHelper
                         {
                             int maxPro;
                             int.TryParse(_Appli.Catalog.TableGetLineInfo(CatalogEnum.TableId.Block, i, j, 3), out maxPro);
-                            productScript += maxPro;
+                            rankPrimerArticulo += maxPro;
                         }
                     }
                 }
                 else
                 {
-                    productScript = RankFromCatalogList(rankCapitulo);
+                    rankPrimerArticulo = RankFromCatalogList(rankCapitulo);
                 }
             }
-            return productScript;
+            return rankPrimerArticulo;
         }
 
         private int RankFromCatalogList(int rankCapitulo)
         {
-            int productScript =0;
+            int rankPrimerArticulo =0;
             string secciones = ParentSeccion.Parent.CurrentAppli.CatalogGetSectionsList(_FicheroCatalogo, true, "@n;");
             string[] seccion = MobiScriptTableItem.SplitForDataList(secciones, ";");
             for (int i = 0; i < rankCapitulo; i++)
             {
                     string bloques = ParentSeccion.Parent.CurrentAppli.CatalogGetBlocksList(_FicheroCatalogo, i, true, "@c;");
                     string[] bloquesSecc = MobiScriptTableItem.SplitForDataList(bloques, ";");
-                    productScript += bloquesSecc.Count() -1;
+                    rankPrimerArticulo += bloquesSecc.Count() -1;
             }
-            return productScript;
+            return rankPrimerArticulo;
         }
         /// <summary>
         /// Provee una lista de tipo Articulo con los datos de los articulos de cada bloque.
