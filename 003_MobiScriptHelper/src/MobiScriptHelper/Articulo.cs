@@ -372,26 +372,26 @@ namespace MelbeRo.MobiScriptHelper
         public bool Write(int rank, int linea, bool writePrices = false)
         {
             bool retVal = true;
-            bool valString = true;
+            bool currentIsOK = true;
 
-            valString = WriteReferencia(rank, linea);
-            retVal = !valString ? valString : retVal;
+            currentIsOK = WriteReferencia(rank, linea);
+            retVal = !currentIsOK ? currentIsOK : retVal;
 
-            valString = WriteApertura(rank, linea);
-            retVal = !valString ? valString : retVal;
+            currentIsOK = WriteApertura(rank, linea);
+            retVal = !currentIsOK ? currentIsOK : retVal;
 
-            valString = WriteAncho(rank, linea);
-            retVal = !valString ? valString : retVal;
+            currentIsOK = WriteAncho(rank, linea);
+            retVal = !currentIsOK ? currentIsOK : retVal;
 
-            valString = WriteProfundidad(rank, linea);
-            retVal = !valString ? valString : retVal;
+            currentIsOK = WriteProfundidad(rank, linea);
+            retVal = !currentIsOK ? currentIsOK : retVal;
 
-            valString = WriteAltura(rank, linea);
-            retVal = !valString ? valString : retVal;
+            currentIsOK = WriteAltura(rank, linea);
+            retVal = !currentIsOK ? currentIsOK : retVal;
 
 
-            valString = WriteCodigo(rank, linea);
-            retVal = !valString ? valString : retVal;
+            currentIsOK = WriteCodigo(rank, linea);
+            retVal = !currentIsOK ? currentIsOK : retVal;
 
             if (writePrices && PrecioItem != null)
                 PrecioItem.WritePrecios("", rank, linea);
