@@ -179,9 +179,9 @@ namespace MelbeRo.MobiScriptHelper
             }
         }
 
-        public void CargaPorCodigos(List<string> nombresCodigos)
+        public void CargaPorCodigos(List<string> codigosSecciones)
         {
-            foreach (string codigo in nombresCodigos)
+            foreach (string codigo in codigosSecciones)
             {
                 LoadByCode(codigo);
             }
