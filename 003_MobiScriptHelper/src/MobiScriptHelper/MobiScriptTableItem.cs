@@ -89,16 +89,16 @@ namespace MelbeRo.MobiScriptHelper
         public int ReadColumnInt(int rank, int line, int column)
         {
             object data = this.ReadColumn(rank, line, column);
-            int x = 0;
-            int.TryParse(data.ToString(), out x);
-            return x;
+            int valor = 0;
+            int.TryParse(data.ToString(), out valor);
+            return valor;
         }
         public double ReadColumnDouble(int rank, int line, int column)
         {
             object data = this.ReadColumn(rank, line, column);            
-            double x = 0;
-            double.TryParse(data.ToString(), out x);
-            return x;
+            double valor = 0;
+            double.TryParse(data.ToString(), out valor);
+            return valor;
         }
         public bool ReadColumnBool(int rank, int line, int column)
         {
@@ -116,10 +116,9 @@ namespace MelbeRo.MobiScriptHelper
         public int LineRank(string value, int rank, int line, bool byName = true, bool backScan = false)
         {
             ResetTabla(_FicheroCatalogo, _ClaveCatalogo, CatalogEnum.TableId.NoSuchTable);
-            int r = byName ?
+            return byName ?
                 _Catalog.TableGetLineRankFromName(this._IdTabla, rank, line, value, backScan) :
                 _Catalog.TableGetLineRankFromCode(this._IdTabla, rank, line, value, backScan);
-            return r;
         }
         public int LineRank(string value, int rank, int line, ref int outLine, bool byName = true, bool backScan = false)
         {
@@ -194,9 +193,9 @@ namespace MelbeRo.MobiScriptHelper
         }
         public int InsertLines(int rank, int line, int nLines = 1)
         {
-            int _maxLineRank = this._Catalog.TableGetLinesNb(this._IdTabla, rank);
+            int maxLineRank = this._Catalog.TableGetLinesNb(this._IdTabla, rank);
             int outLine = -1;
-            if (line >= _maxLineRank
+            if (line >= maxLineRank
                 || (line < 0 && rank > -1))
             {
                 outLine = this._Catalog.TableAddLines(this._IdTabla, rank, nLines);
@@ -207,16 +206,16 @@ namespace MelbeRo.MobiScriptHelper
             return outLine;
         }
 
-        public int DeleteLineByCode(string code, bool bakscan = false)
+        public int DeleteLineByCode(string code, bool backScan = false)
         {
-            int lineRank = this._Catalog.TableGetLineRankFromCode(this._IdTabla, -1, 0, code, bakscan);
+            int lineRank = this._Catalog.TableGetLineRankFromCode(this._IdTabla, -1, 0, code, backScan);
             int clRank = this._Catalog.TableGetClusterRankFromLineRank(this._IdTabla, lineRank);
             Rank = clRank;
             return this.DeleteLine(lineRank);
         }
-        public int DeleteLineByReference(string reference, bool bakscan = false)
+        public int DeleteLineByReference(string reference, bool backScan = false)
         {
-            int lineRank = _Catalog.TableGetLineRankFromName(_IdTabla, -1, 0, reference, bakscan);
+            int lineRank = _Catalog.TableGetLineRankFromName(_IdTabla, -1, 0, reference, backScan);
             int clRank = this._Catalog.TableGetClusterRankFromLineRank(this._IdTabla, lineRank);
             Rank = clRank;
             return this.DeleteLine(lineRank);
@@ -322,17 +321,15 @@ namespace MelbeRo.MobiScriptHelper
         }
         public string ReadLineStr(int rank, int line)
         {
-            string result = this._Catalog.TableGetLine(this._IdTabla, rank, line);
-            return result;
+            return this._Catalog.TableGetLine(this._IdTabla, rank, line);
         }
         public List<string> ReadLine(int rank, int line)
         {
             List<string> lineData = null;
-            string line1 = this.ReadLineStr(rank, line);
-            if(!string.IsNullOrEmpty(line1))
+            string lineStr = this.ReadLineStr(rank, line);
+            if(!string.IsNullOrEmpty(lineStr))
             {
-                string[] lineData1 = line1.Split('\t');
-                lineData = lineData1.ToList();
+                lineData = lineStr.Split('\t').ToList();
             }
             return lineData;
         }

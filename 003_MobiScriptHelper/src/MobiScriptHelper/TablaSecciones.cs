@@ -134,8 +134,7 @@ namespace MelbeRo.MobiScriptHelper
         {
             get
             {
-                int n = _Catalog == null ? 0 : _Catalog.TableGetLinesNb(CatalogEnum.TableId.GROUPALLS, -1);
-                return n;
+                return _Catalog == null ? 0 : _Catalog.TableGetLinesNb(CatalogEnum.TableId.GROUPALLS, -1);
             }
         }
 
@@ -180,9 +179,9 @@ namespace MelbeRo.MobiScriptHelper
             }
         }
 
-        public void CargaPorCodigos(List<string> nombresCodigos)
+        public void CargaPorCodigos(List<string> codigosSecciones)
         {
-            foreach (string codigo in nombresCodigos)
+            foreach (string codigo in codigosSecciones)
             {
                 LoadByCode(codigo);
             }

@@ -75,8 +75,7 @@ namespace MelbeRo.MobiScriptHelper
 		
 		public int Texturas {
 			get {
-				int num = _Catalog.TableGetLinesNb(TableId.TEXTURE, -1);
-				return num;
+				return _Catalog.TableGetLinesNb(TableId.TEXTURE, -1);
 			}
 		}
 		#endregion
@@ -97,9 +96,9 @@ namespace MelbeRo.MobiScriptHelper
 			}
 		}
 		public void LoadByRank(int rank) {
-			Textura d = new Textura(this);
-			d.LoadTextureByRank(rank);
-			this.Add(d);
+			Textura textura = new Textura(this);
+			textura.LoadTextureByRank(rank);
+			this.Add(textura);
 		}
 		#endregion
 		
@@ -109,9 +108,9 @@ namespace MelbeRo.MobiScriptHelper
 		}
 
 		public void AddWriteByReferencia(string codigo, string referencia, string color, string fichero, string ancho, string fondo, string adjunto) {
-			Textura text = new Textura(codigo, referencia, color, fichero, ancho, fondo, adjunto, this);
-			text.WriteByReferencia(0, Rank);
-			this.Add(text);
+			Textura textura = new Textura(codigo, referencia, color, fichero, ancho, fondo, adjunto, this);
+			textura.WriteByReferencia(0, Rank);
+			this.Add(textura);
 		}
 		
 		public void AddWriteByCodigo(string codigo, string referencia, string fichero) {
@@ -119,9 +118,9 @@ namespace MelbeRo.MobiScriptHelper
 		}
 
 		public void AddWriteByCodigo(string codigo, string referencia, string color, string fichero, string ancho, string fondo, string adjunto) {
-			Textura text = new Textura(codigo, referencia, color, fichero, ancho, fondo, adjunto, this);
-			text.WriteByCodigo(0, -1);
-			this.Add(text);
+			Textura textura = new Textura(codigo, referencia, color, fichero, ancho, fondo, adjunto, this);
+			textura.WriteByCodigo(0, -1);
+			this.Add(textura);
 		}
 		
 		public void Add(string codigo, string referencia, string fichero, TablaTexturas parent) {
@@ -129,8 +128,8 @@ namespace MelbeRo.MobiScriptHelper
 		}
 
 		public void Add(string codigo, string referencia, string color, string fichero, string ancho, string fondo, string adjunto, TablaTexturas parent) {
-			Textura text = new Textura(codigo, referencia, color, fichero, ancho, fondo, adjunto, this);
-			this.Add(text);
+			Textura textura = new Textura(codigo, referencia, color, fichero, ancho, fondo, adjunto, this);
+			this.Add(textura);
 		}
 		#endregion
 	}
@@ -442,12 +441,12 @@ namespace MelbeRo.MobiScriptHelper
 			return WriteColumn(ancho, rank, line, 4);
 		}
 
-		public bool WriteFondo(string codigo, int rank, int line) {
-			return WriteColumn(codigo, rank, line, 5);
+		public bool WriteFondo(string fondo, int rank, int line) {
+			return WriteColumn(fondo, rank, line, 5);
 		}
 
-		public bool WriteAdjunto(string alto, int rank, int line) {
-			return WriteColumn(alto, rank, line, 8);
+		public bool WriteAdjunto(string adjunto, int rank, int line) {
+			return WriteColumn(adjunto, rank, line, 8);
 		}
 		
 		public bool WriteCoefEspecular(string coefEspecular, int rank, int line) {
@@ -478,9 +477,9 @@ namespace MelbeRo.MobiScriptHelper
 			result = int.TryParse(R, out rInt);
 			result &= int.TryParse(G, out gInt);
 			result &= int.TryParse(B, out bInt);
-			System.Drawing.Color colort = System.Drawing.Color.FromArgb(rInt, gInt, bInt);
+			System.Drawing.Color color = System.Drawing.Color.FromArgb(rInt, gInt, bInt);
 			
-			int num = System.Drawing.ColorTranslator.ToOle(colort);
+			int num = System.Drawing.ColorTranslator.ToOle(color);
 			
 			string numText = num.ToString();
 			string final = "0";
@@ -506,8 +505,7 @@ namespace MelbeRo.MobiScriptHelper
 		public System.Drawing.Color ColorRGB {
 			get {
 				
-				var c = System.Drawing.ColorTranslator.FromOle(ColorTextura);
-				return c;
+				return System.Drawing.ColorTranslator.FromOle(ColorTextura);
 			}
 		}
 		
