@@ -59,13 +59,13 @@ namespace AsistElemBajoEscalera
             String titulo = "";
             switch (asist.TipoTirada)
             {
-                case 1:
+                case Classes.AsistEnum.TipoTirada.Vertical:
                     titulo = QuaneRix.Utilities.TranslatePlugin.TextoTraducir(TITULO_TIRADA_VERTICAL, false);//"Inclinación lateral";
                     break;
-                case 2:
+                case Classes.AsistEnum.TipoTirada.Horizontal:
                     titulo = QuaneRix.Utilities.TranslatePlugin.TextoTraducir(TITULO_TIRADA_HORIZONTAL, false);//"Inclinación trasera";
                     break;
-                case 3:
+                case Classes.AsistEnum.TipoTirada.Posterior:
                     titulo = QuaneRix.Utilities.TranslatePlugin.TextoTraducir(TITULO_TIRADA_POSTERIOR, false);//"Reducción";
                     break;
             }
@@ -114,21 +114,21 @@ namespace AsistElemBajoEscalera
             
             if (CheckAddContextMenu())
             {
-                Classes.AsistScene asist_detect2 = new Classes.AsistScene(CurrentAppli);
+                Classes.AsistScene asist_detect = new Classes.AsistScene(CurrentAppli);
                 Boolean insert_menu = false;
 
-                if (asist_detect2.EsCatalogoAele)
+                if (asist_detect.EsCatalogoAele)
                 {
-                    if (asist_detect2.EsElementoAsistente || asist_detect2.DetectarElementoBajoEscalera() || asist_detect2.DetectarElementoConEncastre())
+                    if (asist_detect.EsElementoAsistente || asist_detect.DetectarElementoBajoEscalera() || asist_detect.DetectarElementoConEncastre())
                     {
-                        String titulo = Titulo(asist_detect2);
+                        String titulo = Titulo(asist_detect);
 
-                        if (asist_detect2.DetectarElementoBajoEscalera())
+                        if (asist_detect.DetectarElementoBajoEscalera())
                         {
                             AddContextMenu(iCallParamsBlock, titulo, "AsistElemBajoEscalera");
                             insert_menu = true;
                         }
-                        else if (asist_detect2.DetectarElementoConEncastre())
+                        else if (asist_detect.DetectarElementoConEncastre())
                         {
                             AddContextMenu(iCallParamsBlock, QuaneRix.Utilities.TranslatePlugin.TradCajeados, "AsistenteEncastres");
                             insert_menu = true;
@@ -136,7 +136,7 @@ namespace AsistElemBajoEscalera
 
                         if (insert_menu)
                         {
-                            CurrentScene.SceneSetCustomInfo("1", PLUGIN_KD_COMPATIBLE_CUSTOM);
+                            CurrentScene.SceneSetCustomInfo(PLUGIN_KDE_COMPATIBLE_SI, PLUGIN_KD_COMPATIBLE_CUSTOM);
                         }
                     }
                 }
@@ -202,17 +202,17 @@ namespace AsistElemBajoEscalera
                 _OnObjectPlace = false;
 
                 //En el asistente de encastres comprobar si elemento es rincón y cambiar la tirada en función de la dirección correcta
-                Classes.AsistScene asist_detect2 = new Classes.AsistScene(CurrentAppli);
-                if (asist_detect2.EsElementoAsistente && asist_detect2.DetectarTipoEncastreEnRincon() > 0)
+                Classes.AsistScene asist_detect = new Classes.AsistScene(CurrentAppli);
+                if (asist_detect.EsElementoAsistente && asist_detect.DetectarTipoEncastreEnRincon() > 0)
                 {
-                    Int32 esquina = asist_detect2.TipoEncastre;
+                    Int32 esquina = asist_detect.TipoEncastre;
                     if (esquina >= 1 && esquina <= 3)
                     {
                         String script = _Appli.Scene.ObjectGetScript(-2);
                         String variable_hex = _Appli.Scene.ObjectGetInfo(-2, KD.SDK.SceneEnum.ObjectInfo.User5);
 
-                        script = asist_detect2.HelperEncastre.EstablecerValorVariable(script, "HESQ", variable_hex);
-                        script = asist_detect2.HelperEncastre.EstablecerValorVariable(script, "HESQ2", variable_hex);
+                        script = asist_detect.HelperEncastre.EstablecerValorVariable(script, "HESQ", variable_hex);
+                        script = asist_detect.HelperEncastre.EstablecerValorVariable(script, "HESQ2", variable_hex);
                         _Appli.Scene.ObjectSetScript(-2, script);
                     }
                 }
@@ -229,22 +229,20 @@ namespace AsistElemBajoEscalera
                 seccs.Carga();
                 if (seccs.Count > 0)
                 {
-                    if (CheckErrCongigForm(_Appli, force, seccs))
+                    if (CheckErrConfigForm(_Appli, force, seccs))
                     {
                         Forms.frmErroresConfiguracion frm = new Forms.frmErroresConfiguracion(_Appli, seccs, iCallParamsBlock);
-                        Boolean vale = frm.ShowDialog() == DialogResult.OK;
-
-                        correcto = vale;
+                        correcto = frm.ShowDialog() == DialogResult.OK;
                     }
                 }
             }
             return correcto;
         }
-        private static bool CheckErrCongigForm(KD.SDK.Appli appli, bool force, MelbeRo.MobiScriptHelper.TablaSecciones seccs, bool useOld = false)
+        private static bool CheckErrConfigForm(KD.SDK.Appli appli, bool force, MelbeRo.MobiScriptHelper.TablaSecciones seccs, bool useOld = false)
         {
             if (useOld)
             {
-                return CheckErrCongigFormOld(force, seccs);
+                return CheckErrConfigFormOld(force, seccs);
             }
             else
             {
@@ -255,7 +253,7 @@ namespace AsistElemBajoEscalera
                 return !appli.Catalog.IsLoaded() || !(comprobacion_rapida && comprobacion_rapida2 && comprobacion_rapida3);
             }
         }
-        private static bool CheckErrCongigFormOld(bool force, MelbeRo.MobiScriptHelper.TablaSecciones seccs)
+        private static bool CheckErrConfigFormOld(bool force, MelbeRo.MobiScriptHelper.TablaSecciones seccs)
         {
             return ((!(seccs.Where(x => x.Codigo == "004").Any() &&
                    seccs.Where(x => x.Codigo == "005").Any()) ||
@@ -267,13 +265,13 @@ namespace AsistElemBajoEscalera
         {
             String currentOSAppMode = CurrentAppli.GetCallParamsInfoDirect(iCallParamsBlock, KD.SDK.AppliEnum.CallParamId.OSAppMode);
 
-            int menu1 = 2401;
-            int.TryParse(KD.SDK.Appli.ObjectMenuItemsId.Object3DMenuDrillingBlocMultipleSquare.ToString("D"), out menu1);
+            int id_menu_anterior = (int)KD.SDK.Appli.ObjectMenuItemsId.Object3DMenuDrillingBlocMultipleSquare;
+            int.TryParse(KD.SDK.Appli.ObjectMenuItemsId.Object3DMenuDrillingBlocMultipleSquare.ToString("D"), out id_menu_anterior);
 
             CurrentAppli.ActiveObjectInsertContextualMenuItemFromId(itemText,
                     KD.SDK.AppliEnum.ControlKey.ControlKeyMaskAlt
                   , KD.SDK.AppliEnum.VirtualKeyCode.MSKC_M,
-                    String.Empty, true, menu1,
+                    String.Empty, true, id_menu_anterior,
                     "AsistElemBajoEscalera.dll", "Plugin", methodName);
         }
 
@@ -409,7 +407,7 @@ namespace AsistElemBajoEscalera
 
         public static void GuardaPluginCompatible(KD.SDK.Appli appli)
         {
-            GuardaPluginInfo(PLUGIN_KD_COMPATIBLE_CUSTOM, PLUGIN_KDE_COMPATIBLE_SI.ToString(), appli);
+            GuardaPluginInfo(PLUGIN_KD_COMPATIBLE_CUSTOM, PLUGIN_KDE_COMPATIBLE_SI, appli);
         }
 
         public static void GuardaPasswordsUsuario()
@@ -425,7 +423,7 @@ namespace AsistElemBajoEscalera
        
         public static void GuardaPluginNoCompatible(KD.SDK.Appli appli)
         {
-            GuardaPluginInfo(PLUGIN_KD_COMPATIBLE_CUSTOM, PLUGIN_KDE_COMPATIBLE_NO.ToString(), appli);
+            GuardaPluginInfo(PLUGIN_KD_COMPATIBLE_CUSTOM, PLUGIN_KDE_COMPATIBLE_NO, appli);
         }
 
         private static void GuardaPluginInfo(String variable, String valor, KD.SDK.Appli appli)
