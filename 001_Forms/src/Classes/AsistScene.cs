@@ -587,15 +587,15 @@ namespace AsistElemBajoEscalera.Classes
             int tipoPuerta = -1;
             if (aperturaMueble == aperturaPuerta)
             {
-                tipoPuerta = 3;
+                tipoPuerta = UNA_PUERTA;
             }
             else if(aperturaPuerta == APERTURA_DER.ToString())
             {
-                tipoPuerta = 1;
+                tipoPuerta = PUERTA1;
             }
             else
             {
-                tipoPuerta = 2;
+                tipoPuerta = PUERTA2;
             }
             int incrementoX = 0;
             int incrementoY = 0;
@@ -680,17 +680,17 @@ namespace AsistElemBajoEscalera.Classes
                                  ref alturaTraseraAux,
                                  ref tipoChaflanAux);
 
-                var a2 = _Scene.ObjectGetFinishesConfig(ObjectId).Split(new string[] { ";;" }, StringSplitOptions.None);
-                if (a2.Length > 1)  // Hay acabado para aplicar
+                var configAcabados = _Scene.ObjectGetFinishesConfig(ObjectId).Split(new string[] { ";;" }, StringSplitOptions.None);
+                if (configAcabados.Length > 1)  // Hay acabado para aplicar
                 {
                     int posFinish = -1;
-                    var aux = a2[0].Split(new string[] { "," }, StringSplitOptions.None);
+                    var tiposAcabado = configAcabados[0].Split(new string[] { "," }, StringSplitOptions.None);
                     var orderFinish = Config.AcabadoFrente;
-                    for (int i = 0; i < aux.Length; i++)
+                    for (int i = 0; i < tiposAcabado.Length; i++)
                     {
-                        int aux2 = 0;
-                        int.TryParse(aux[i], out aux2);
-                        var finishType = _Appli.CatalogGetFinishTypeName(Config.CatalogFile, aux2);
+                        int tipoAcabado = 0;
+                        int.TryParse(tiposAcabado[i], out tipoAcabado);
+                        var finishType = _Appli.CatalogGetFinishTypeName(Config.CatalogFile, tipoAcabado);
                         foreach(var item in orderFinish)
                         {
                             if(finishType == item)
@@ -717,7 +717,7 @@ namespace AsistElemBajoEscalera.Classes
                 }
                 int pasoDerecho = 0;
                 int pasoIzquierdo = 0;
-                int ventisca = 0;
+                int diferenciaPasos = 0;
                 int finalACristal = 0;
                 int profundidadDerecha;
                 int profundidadIzquierda;
@@ -736,7 +736,7 @@ namespace AsistElemBajoEscalera.Classes
                 }
                 if(esPuertaPaso)
                 {
-                    ventisca = Math.Abs(pasoDerecho - pasoIzquierdo);
+                    diferenciaPasos = Math.Abs(pasoDerecho - pasoIzquierdo);
                     if(profundidadDerMayorIzq)
                     {
                         finalACristal = 0;
@@ -749,18 +749,18 @@ namespace AsistElemBajoEscalera.Classes
                 }
                 else
                 {
-                    ventisca = Math.Abs(pasoDerecho - pasoIzquierdo) / 2;
+                    diferenciaPasos = Math.Abs(pasoDerecho - pasoIzquierdo) / 2;
                     finalACristal = Math.Abs(profundidadDerecha - profundidadIzquierda) / 2;
                 }
                 if (puertaDerPasoMayorPasoIzq && TipoTirada != TIRADA_POSTERIOR)
                 {
                     if (tipoPuerta == PUERTA1)
                     {
-                        scene.AplicarCambiosTiradaVertical(pasoDerecho.ToString(), (pasoIzquierdo + ventisca).ToString(), "0", -1, _CurrentObjScene);
+                        scene.AplicarCambiosTiradaVertical(pasoDerecho.ToString(), (pasoIzquierdo + diferenciaPasos).ToString(), "0", -1, _CurrentObjScene);
                     }
                     if (tipoPuerta == PUERTA2)
                     {
-                        scene.AplicarCambiosTiradaVertical((pasoIzquierdo + ventisca).ToString(), pasoIzquierdo.ToString(), "0", -1, _CurrentObjScene);
+                        scene.AplicarCambiosTiradaVertical((pasoIzquierdo + diferenciaPasos).ToString(), pasoIzquierdo.ToString(), "0", -1, _CurrentObjScene);
                     }
                 }
                 else if(TipoTirada == TIRADA_POSTERIOR && _TipoChaflan == TIRADA_POSTERIOR_POS_CHAFLAN_PRT)
@@ -794,11 +794,11 @@ namespace AsistElemBajoEscalera.Classes
                     scene.TipoTirada = TipoTirada;
                     if (tipoPuerta == PUERTA1)
                     {
-                        scene.AplicarCambiosTiradaVertical(pasoDerecho.ToString(), (pasoDerecho + ventisca).ToString(), "0", -1, _CurrentObjScene);
+                        scene.AplicarCambiosTiradaVertical(pasoDerecho.ToString(), (pasoDerecho + diferenciaPasos).ToString(), "0", -1, _CurrentObjScene);
                     }
                     if (tipoPuerta == PUERTA2)
                     {
-                        scene.AplicarCambiosTiradaVertical((pasoDerecho + ventisca).ToString(), pasoIzquierdo.ToString(), "0", -1, _CurrentObjScene);
+                        scene.AplicarCambiosTiradaVertical((pasoDerecho + diferenciaPasos).ToString(), pasoIzquierdo.ToString(), "0", -1, _CurrentObjScene);
                     }
                 }
             }
@@ -850,23 +850,23 @@ namespace AsistElemBajoEscalera.Classes
         private bool DetectarPuertaColocada(int rank)
         {
             bool valido = false;
-            var height = _Scene.ObjectGetInfo(_CurrentObjScene, SceneEnum.ObjectInfo.OI_POSITIONX);
-            var width = _Scene.ObjectGetInfo(_CurrentObjScene, SceneEnum.ObjectInfo.OI_POSITIONY);
-            var depth = _Scene.ObjectGetInfo(_CurrentObjScene, SceneEnum.ObjectInfo.OI_ORIENTATIONXY);
-            double ordenadaOrigen;
-            double.TryParse(depth, out ordenadaOrigen);
+            var posicionX = _Scene.ObjectGetInfo(_CurrentObjScene, SceneEnum.ObjectInfo.OI_POSITIONX);
+            var posicionY = _Scene.ObjectGetInfo(_CurrentObjScene, SceneEnum.ObjectInfo.OI_POSITIONY);
+            var orientacion = _Scene.ObjectGetInfo(_CurrentObjScene, SceneEnum.ObjectInfo.OI_ORIENTATIONXY);
+            double orientacionGrados;
+            double.TryParse(orientacion, out orientacionGrados);
             var objectId = _Scene.SceneGetObjectId(rank);
-            var heightPuerta = _Scene.ObjectGetInfo(objectId, SceneEnum.ObjectInfo.OI_POSITIONX);
-            var widthPuerta = _Scene.ObjectGetInfo(objectId, SceneEnum.ObjectInfo.OI_POSITIONY);
-            var depthPuerta = _Scene.ObjectGetInfo(objectId, SceneEnum.ObjectInfo.OI_ORIENTATIONXY);
+            var posicionXPuerta = _Scene.ObjectGetInfo(objectId, SceneEnum.ObjectInfo.OI_POSITIONX);
+            var posicionYPuerta = _Scene.ObjectGetInfo(objectId, SceneEnum.ObjectInfo.OI_POSITIONY);
+            var orientacionPuerta = _Scene.ObjectGetInfo(objectId, SceneEnum.ObjectInfo.OI_ORIENTATIONXY);
 
-            if (ordenadaOrigen == 0 || ordenadaOrigen == 180)
+            if (orientacionGrados == 0 || orientacionGrados == 180)
             {
-                valido = width == widthPuerta && depth == depthPuerta;
+                valido = posicionY == posicionYPuerta && orientacion == orientacionPuerta;
             }
-            else if (ordenadaOrigen == 90 || ordenadaOrigen == 270)
+            else if (orientacionGrados == 90 || orientacionGrados == 270)
             {
-                valido = height == heightPuerta && depth == depthPuerta;
+                valido = posicionX == posicionXPuerta && orientacion == orientacionPuerta;
             }
             if (valido)
             {
@@ -886,17 +886,17 @@ namespace AsistElemBajoEscalera.Classes
             var borrarObjetosStr = string.Empty;
             for (int i = 0; i < _Scene.SceneGetObjectsNb(); i++)
             {
-                var guid = _Scene.SceneGetObjectId(i);
-                var altura = Utils.Extensions.RecuperarVariable(_Scene, guid, CUSTOM_INFO_PADRE);
-                if(_CurrentObjScene.ToString() == altura)
+                var objectId = _Scene.SceneGetObjectId(i);
+                var padre = Utils.Extensions.RecuperarVariable(_Scene, objectId, CUSTOM_INFO_PADRE);
+                if(_CurrentObjScene.ToString() == padre)
                 {
                     if (string.IsNullOrEmpty(borrarObjetosStr))
                     {
-                        borrarObjetosStr += guid.ToString();
+                        borrarObjetosStr += objectId.ToString();
                     }
                     else
                     {
-                        borrarObjetosStr += "," + guid.ToString();
+                        borrarObjetosStr += "," + objectId.ToString();
                     }
                 }
             }
@@ -1587,10 +1587,10 @@ namespace AsistElemBajoEscalera.Classes
 
         public bool PermitidoColocarUnaPuerta(AsistBloque bloqueSeleccionado, int apertura, int tipoChaflan)
         {
-            int widthSceneScene;
-            int.TryParse(_Scene.ObjectGetInfo(_CurrentObjScene, SceneEnum.ObjectInfo.OI_SIZEX), out widthSceneScene);
+            int width;
+            int.TryParse(_Scene.ObjectGetInfo(_CurrentObjScene, SceneEnum.ObjectInfo.OI_SIZEX), out width);
             return PermitidoColocarUnaPuerta(bloqueSeleccionado,
-                                             widthSceneScene,
+                                             width,
                                              apertura,
                                              tipoChaflan,
                                              HelperBajoEscalera.ProfundidadIzquierdaInt - HelperBajoEscalera.ProfundidadDerechaInt);
@@ -1598,10 +1598,10 @@ namespace AsistElemBajoEscalera.Classes
 
         public bool PermitidoColocarDosPuertas(AsistBloque bloqueSeleccionado, int apertura, int tipoChaflan)
         {
-            int widthSceneScene;
-            int.TryParse(_Scene.ObjectGetInfo(_CurrentObjScene, SceneEnum.ObjectInfo.OI_SIZEX), out widthSceneScene);
+            int width;
+            int.TryParse(_Scene.ObjectGetInfo(_CurrentObjScene, SceneEnum.ObjectInfo.OI_SIZEX), out width);
             return PermitidoColocarUnaPuerta(bloqueSeleccionado,
-                                             widthSceneScene / 2,
+                                             width / 2,
                                              apertura,
                                              tipoChaflan,
                                              Math.Abs(HelperBajoEscalera.ProfundidadIzquierdaInt - HelperBajoEscalera.ProfundidadDerechaInt) / 2);
@@ -1610,7 +1610,7 @@ namespace AsistElemBajoEscalera.Classes
         public bool PermitidoColocarUnaPuerta(AsistBloque bloqueSeleccionado, int width, int apertura, int tipoChaflan,
                                           int difProfundidad)
         {
-            var hnp = false;
+            var permitido = false;
             _TipoChaflan = tipoChaflan;
             double anchuraIndic = 0;
 
@@ -1621,26 +1621,26 @@ namespace AsistElemBajoEscalera.Classes
                 var anguloColocacionPuerta = MathHelper.AnguloColocacionPuerta(difProfundidad, anchuraIndic);
             }
 
-            var tupe = bloqueSeleccionado.ListaArticulos.ToList().Where(n => n.Anchura == width.ToString()).FirstOrDefault();
-            hnp = tupe != null;
-            if (!hnp)
+            var puerta = bloqueSeleccionado.ListaArticulos.ToList().Where(n => n.Anchura == width.ToString()).FirstOrDefault();
+            permitido = puerta != null;
+            if (!permitido)
             {
-                var ape = "";
+                var aperturaStr = "";
                 switch (apertura)
                 {
                     case APERTURA_IZQ:
-                        ape = "I";
+                        aperturaStr = "I";
                         break;
                     case APERTURA_2P:
                     case APERTURA_DER:
                     default:
-                        ape = "D";
+                        aperturaStr = "D";
                         break;
                 }
-                tupe = bloqueSeleccionado.ListaArticulos.ArticuloPorAnchuraApertura(width, ape);
-                hnp = tupe != null ? HelperBajoEscalera.ObjetoValidoSegunScript(bloqueSeleccionado.Script, width, tupe.ProfundidadInt, tupe.AlturaInt, -1) : false;
+                puerta = bloqueSeleccionado.ListaArticulos.ArticuloPorAnchuraApertura(width, aperturaStr);
+                permitido = puerta != null ? HelperBajoEscalera.ObjetoValidoSegunScript(bloqueSeleccionado.Script, width, puerta.ProfundidadInt, puerta.AlturaInt, -1) : false;
             }
-            return hnp;
+            return permitido;
         }
 
         public int DetectarTipoEncastreEnFondo()
