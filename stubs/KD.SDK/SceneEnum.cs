@@ -17,7 +17,6 @@ namespace KD.SDK
         {
             /// <summary>Id real del objeto (también para -2, el objeto activo).</summary>
             ID = 0,
-            _VALINT4 = ID,
             OI_CHILD_OF_ID = ID,
 
             /// <summary>Nombre del catálogo del objeto.</summary>
@@ -50,17 +49,14 @@ namespace KD.SDK
 
             /// <summary>Anchura.</summary>
             OI_SIZEX = 9,
-            _MEDIDAX = OI_SIZEX,
 
             /// <summary>Profundidad.</summary>
             OI_SIZEY = 10,
             DIMY = OI_SIZEY,
-            _MEDIDAZ = OI_SIZEY,
 
             /// <summary>Altura.</summary>
             OI_SIZEZ = 11,
             DIMZ = OI_SIZEZ,
-            _MEDIDAY = OI_SIZEZ,
 
             /// <summary>Posición X.</summary>
             OI_POSITIONX = 12,

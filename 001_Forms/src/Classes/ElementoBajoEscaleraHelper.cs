@@ -295,7 +295,7 @@ namespace AsistElemBajoEscalera.Classes
         }
         #endregion
 
-        #region Los métodos de a de
+        #region Los métodos de la clase
 
         public bool ScriptOriginalGuardado()
         {
@@ -323,11 +323,11 @@ namespace AsistElemBajoEscalera.Classes
         {
             var resultado = true;
             var resultadoAux = false;
-            string anchuraMueble = "";
+            string profundidadMueble = "";
 
             if (_IdObject == -2)
             {
-                int.TryParse(_Scene.ObjectGetInfo(_IdObject, SceneEnum.ObjectInfo._VALINT4), out _IdObject);
+                int.TryParse(_Scene.ObjectGetInfo(_IdObject, SceneEnum.ObjectInfo.ID), out _IdObject);
             }
 
             if (string.IsNullOrEmpty(scriptOrigGuardar))
@@ -337,10 +337,10 @@ namespace AsistElemBajoEscalera.Classes
 
             if (string.IsNullOrEmpty(alturaOrig))
             {
-                alturaOrig = _Scene.ObjectGetInfo(_IdObject, SceneEnum.ObjectInfo._MEDIDAY);
+                alturaOrig = _Scene.ObjectGetInfo(_IdObject, SceneEnum.ObjectInfo.OI_SIZEZ);
             }
 
-            anchuraMueble = _Scene.ObjectGetInfo(_IdObject, SceneEnum.ObjectInfo._MEDIDAZ);
+            profundidadMueble = _Scene.ObjectGetInfo(_IdObject, SceneEnum.ObjectInfo.OI_SIZEY);
 
 
             resultadoAux = _Scene.GuardarVariable(_IdObject, scriptOrigGuardar, CUSTOM_INFO_SCRIPT_ORIG);
@@ -367,12 +367,12 @@ namespace AsistElemBajoEscalera.Classes
             resultado = !resultadoAux ? resultadoAux : resultado;
             _AlturaCostadoIzquierdo = alturaCostadoIzq;
 
-            profDerecha = profDerecha == "" ? anchuraMueble : profDerecha;
+            profDerecha = profDerecha == "" ? profundidadMueble : profDerecha;
             resultadoAux = _Scene.ObjectSetCustomInfo(_IdObject, profDerecha, CUSTOM_INFO_PROFD_CUSTOM);
             resultado = !resultadoAux ? resultadoAux : resultado;
             _ProfundidadDerecha = profDerecha;
 
-            profIzquierda = profIzquierda == "" ? anchuraMueble : profIzquierda;
+            profIzquierda = profIzquierda == "" ? profundidadMueble : profIzquierda;
             resultadoAux = _Scene.ObjectSetCustomInfo(_IdObject, profIzquierda, CUSTOM_INFO_PROFI_CUSTOM);
             resultado = !resultadoAux ? resultadoAux : resultado;
             _ProfundidadIzquierda = profIzquierda;
@@ -401,9 +401,9 @@ namespace AsistElemBajoEscalera.Classes
             _ProfundidadIzquierda = _Scene.ObjectGetCustomInfo(_IdObject, CUSTOM_INFO_PROFI_CUSTOM);
             _AlturaTrasera = _Scene.ObjectGetCustomInfo(_IdObject, CUSTOM_INFO_ALTURATRAS_CUSTOM);
 
-            _AnchuraMuebleEnEscena = _Scene.ObjectGetInfo(_IdObject, SceneEnum.ObjectInfo._MEDIDAX);
-            _ProfundidadMuebleEnEscena = _Scene.ObjectGetInfo(_IdObject, SceneEnum.ObjectInfo._MEDIDAZ);
-            _AlturaMuebleEnEscena = _Scene.ObjectGetInfo(_IdObject, SceneEnum.ObjectInfo._MEDIDAY);
+            _AnchuraMuebleEnEscena = _Scene.ObjectGetInfo(_IdObject, SceneEnum.ObjectInfo.OI_SIZEX);
+            _ProfundidadMuebleEnEscena = _Scene.ObjectGetInfo(_IdObject, SceneEnum.ObjectInfo.OI_SIZEY);
+            _AlturaMuebleEnEscena = _Scene.ObjectGetInfo(_IdObject, SceneEnum.ObjectInfo.OI_SIZEZ);
 
 
             int.TryParse(_Scene.ObjectGetCustomInfo(_IdObject, CUSTOM_INFO_POS_CHAFLAN), out _PosicionChaflan);
@@ -580,13 +580,13 @@ namespace AsistElemBajoEscalera.Classes
             }
 
             var script = _Scene.ObjectGetScript(idObj);
-            int.TryParse(_Scene.ObjectGetInfo(idObj, SceneEnum.ObjectInfo._MEDIDAX), out lObj);
+            int.TryParse(_Scene.ObjectGetInfo(idObj, SceneEnum.ObjectInfo.OI_SIZEX), out lObj);
             if (anchuraAux > 0)
             {
                 lObj = anchuraAux;
             }
-            int.TryParse(_Scene.ObjectGetInfo(idObj, SceneEnum.ObjectInfo._MEDIDAZ), out pObj);
-            int.TryParse(_Scene.ObjectGetInfo(idObj, SceneEnum.ObjectInfo._MEDIDAY), out hObj);
+            int.TryParse(_Scene.ObjectGetInfo(idObj, SceneEnum.ObjectInfo.OI_SIZEY), out pObj);
+            int.TryParse(_Scene.ObjectGetInfo(idObj, SceneEnum.ObjectInfo.OI_SIZEZ), out hObj);
 
 
             return ObjetoValidoSegunScript(script, lObj, pObj, hObj, anchuraAux);
