@@ -473,7 +473,7 @@ namespace AsistElemBajoEscalera.Classes
                                     script = EstablecerValorVariable(script, CUSTOM_INFO_LDER, "700");
                                     script = EstablecerValorVariable(script, CUSTOM_INFO_LAGU, "300");
                                     script = EstablecerValorVariable(script, CUSTOM_INFO_PAGU, "300");
-                                    script = EstablecerValorVariable(script, CUSTOM_INFO_LIZQ, 38.ToString()); ;
+                                    script = EstablecerValorVariable(script, CUSTOM_INFO_LIZQ, 38.ToString());
                                     script = EstablecerValorVariable(script, "PIZQ", "700");
                                     script = EstablecerValorVariable(script, "PAGU2", "300");
                                     script = EstablecerValorVariable(script, "HESQ2", 38.ToString());
@@ -584,32 +584,32 @@ namespace AsistElemBajoEscalera.Classes
 
             if (string.IsNullOrEmpty(tipoMueble))
             {
-                if (tipoEncastre == 1)
+                if (tipoEncastre == AsistScene.ENCASTRE_CENTRAL)
                 {
                     script = ColocarMedidasEncastreEnFondoCentralRecuperaScript(script, LDER, LENC, LIZQ, PENC);
                     scriptCajeado = " &CVC_CJ";
                 }
-                else if (tipoEncastre == 2 || tipoEncastre == 3)
+                else if (tipoEncastre == AsistScene.ENCASTRE_DERECHO || tipoEncastre == AsistScene.ENCASTRE_IZQUIERDO)
                 {
-                    if (tipoEncastre == 2)
+                    if (tipoEncastre == AsistScene.ENCASTRE_DERECHO)
                         scriptCajeado = " &CVD_CJ";
-                    if (tipoEncastre == 3)
+                    if (tipoEncastre == AsistScene.ENCASTRE_IZQUIERDO)
                         scriptCajeado = " &CVI_CJ";
                     script = ColocarMedidasEncastreEnFondoDerechoRecuperaScript(script, LENC, LIZQ, PENC);
                 }
             }
             else //Mueble Abierto
             {
-                if (tipoEncastre == 1)
+                if (tipoEncastre == AsistScene.ENCASTRE_CENTRAL)
                 {
                     script = ColocarMedidasEncastreEnRinconCentralRecuperaScript(script, LDER, LENC, PENC);
                     scriptCajeado = " &CVC_CJ";
                 }
-                else if (tipoEncastre == 2 || tipoEncastre == 3)
+                else if (tipoEncastre == AsistScene.ENCASTRE_DERECHO || tipoEncastre == AsistScene.ENCASTRE_IZQUIERDO)
                 {
-                    if (tipoEncastre == 2)
+                    if (tipoEncastre == AsistScene.ENCASTRE_DERECHO)
                         scriptCajeado = " &CVD_CJ";
-                    if (tipoEncastre == 3)
+                    if (tipoEncastre == AsistScene.ENCASTRE_IZQUIERDO)
                     {
                         int aux = LDER;
                         LDER = LIZQ;
@@ -762,13 +762,13 @@ namespace AsistElemBajoEscalera.Classes
                 {
                     switch (tipoEncastre)
                     {
-                        case 1:
+                        case AsistScene.ENCASTRE_CENTRAL:
                             ScriptImagenEncastre = this._ScriptImagenEncastreCentral;
                             break;
-                        case 3:
+                        case AsistScene.ENCASTRE_IZQUIERDO:
                             ScriptImagenEncastre = this._ScriptImagenEncastreIzquierdo;
                             break;
-                        case 2:
+                        case AsistScene.ENCASTRE_DERECHO:
                             ScriptImagenEncastre = this._ScriptImagenEncastreDerecho;
                             break;
                         default:
@@ -779,13 +779,13 @@ namespace AsistElemBajoEscalera.Classes
                 {
                     switch (tipoEncastre)
                     {
-                        case 1:
+                        case AsistScene.ENCASTRE_CENTRAL:
                             ScriptImagenEncastre = this._ScriptImagenEncastreCentralPremium;
                             break;
-                        case 3:
+                        case AsistScene.ENCASTRE_IZQUIERDO:
                             ScriptImagenEncastre = this._ScriptImagenEncastreIzquierdoPremium;
                             break;
-                        case 2:
+                        case AsistScene.ENCASTRE_DERECHO:
                             ScriptImagenEncastre = this._ScriptImagenEncastreDerechoPremium;
                             break;
                         default:
@@ -799,13 +799,13 @@ namespace AsistElemBajoEscalera.Classes
                 {
                     switch (tipoEncastre)
                     {
-                        case 1:
+                        case AsistScene.ENCASTRE_CENTRAL:
                             ScriptImagenEncastre = this._ScriptImagenEncastreCentralLAbierta;
                             break;
-                        case 3:
+                        case AsistScene.ENCASTRE_IZQUIERDO:
                             ScriptImagenEncastre = this._ScriptImagenEncastreIzquierdoLAbierta;
                             break;
-                        case 2:
+                        case AsistScene.ENCASTRE_DERECHO:
                             ScriptImagenEncastre = this._ScriptImagenEncastreDerechoLAbierta;
                             break;
                         default:
@@ -816,13 +816,13 @@ namespace AsistElemBajoEscalera.Classes
                 {
                     switch (tipoEncastre)
                     {
-                        case 1:
+                        case AsistScene.ENCASTRE_CENTRAL:
                             ScriptImagenEncastre = this._ScriptImagenEncastreCentralLAbiertaPremium;
                             break;
-                        case 3:
+                        case AsistScene.ENCASTRE_IZQUIERDO:
                             ScriptImagenEncastre = this._ScriptImagenEncastreIzquierdoLAbiertaPremium;
                             break;
-                        case 2:
+                        case AsistScene.ENCASTRE_DERECHO:
                             ScriptImagenEncastre = this._ScriptImagenEncastreDerechoLAbiertaPremium;
                             break;
                         default:
