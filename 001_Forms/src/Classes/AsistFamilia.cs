@@ -60,8 +60,8 @@ namespace AsistElemBajoEscalera.Classes
             Int32.TryParse(_Familia, out _FamiliaLine);
             _FamiliaLine -= 1;
 
-            _FamiliaRef = this._Catalog.TableGetLineInfo(CatalogEnum.TableId.CatalogEnum_TABLE_CLASS, (int)CatalogEnum.ConstantValue.CatalogEnum_NONE, _FamiliaLine, (Int32)0x1);
-            _FamiliaCode = this._Catalog.TableGetLineInfo(CatalogEnum.TableId.CatalogEnum_TABLE_CLASS, (int)CatalogEnum.ConstantValue.CatalogEnum_NONE, _FamiliaLine, (Int32)0x0);
+            _FamiliaRef = this._Catalog.TableGetLineInfo(CatalogEnum.TableId.CatalogEnum_TABLE_CLASS, (int)CatalogEnum.ConstantValue.CatalogEnum_NONE, _FamiliaLine, 1);
+            _FamiliaCode = this._Catalog.TableGetLineInfo(CatalogEnum.TableId.CatalogEnum_TABLE_CLASS, (int)CatalogEnum.ConstantValue.CatalogEnum_NONE, _FamiliaLine, 0);
 
             _ListaFamiliaAcabado.Carga(_FamiliaRef, _FamiliaLine);
 
@@ -103,10 +103,10 @@ namespace AsistElemBajoEscalera.Classes
             this._Familia = familia;
         }
 
-        public void Carga(string familia, Int32 familiaLine, Int32 subAcabado = (Int32)0x0)
+        public void Carga(string familia, Int32 familiaLine, Int32 subAcabado = 0)
         {
             Int32 clusterRank = this._Catalog.TableGetFirstLineRankFromClusterRank(CatalogEnum.TableId.CatalogEnum_TABLE_DOOR_COMPOSITION, familiaLine);
-            if (subAcabado > (Int32)0x0)
+            if (subAcabado > 0)
             {
                 clusterRank = subAcabado - 1;
             }
@@ -117,19 +117,19 @@ namespace AsistElemBajoEscalera.Classes
 
             Int32 linesNb = this._Catalog.TableGetLinesNb(CatalogEnum.TableId.CatalogEnum_TABLE_COMPOSITION_DOORSTYLE, clusterRankSub);
 
-            for (Int32 clustLine = 0x0; clustLine < linesNb; clustLine++)
+            for (Int32 clustLine = 0; clustLine < linesNb; clustLine++)
             {
-                string codigo = this._Catalog.TableGetLineInfo(CatalogEnum.TableId.CatalogEnum_TABLE_COMPOSITION_DOORSTYLE, clusterRankSub, clustLine,  (Int32)0x2);
-                string acabado = this._Catalog.TableGetLineInfo(CatalogEnum.TableId.CatalogEnum_TABLE_COMPOSITION_DOORSTYLE, clusterRankSub, clustLine,  (Int32)0x3);
-                string backColor = this._Catalog.TableGetLineInfo(CatalogEnum.TableId.CatalogEnum_TABLE_COMPOSITION_DOORSTYLE, clusterRankSub, clustLine, (Int32)0x13);
-                string frontColor = this._Catalog.TableGetLineInfo(CatalogEnum.TableId.CatalogEnum_TABLE_COMPOSITION_DOORSTYLE, clusterRankSub, clustLine, (Int32)0x14);
-                string posicion1 = this._Catalog.TableGetLineInfo(CatalogEnum.TableId.CatalogEnum_TABLE_COMPOSITION_DOORSTYLE, clusterRankSub, clustLine, (Int32)0x15);
+                string codigo = this._Catalog.TableGetLineInfo(CatalogEnum.TableId.CatalogEnum_TABLE_COMPOSITION_DOORSTYLE, clusterRankSub, clustLine,  2);
+                string acabado = this._Catalog.TableGetLineInfo(CatalogEnum.TableId.CatalogEnum_TABLE_COMPOSITION_DOORSTYLE, clusterRankSub, clustLine,  3);
+                string backColor = this._Catalog.TableGetLineInfo(CatalogEnum.TableId.CatalogEnum_TABLE_COMPOSITION_DOORSTYLE, clusterRankSub, clustLine, 19);
+                string frontColor = this._Catalog.TableGetLineInfo(CatalogEnum.TableId.CatalogEnum_TABLE_COMPOSITION_DOORSTYLE, clusterRankSub, clustLine, 20);
+                string posicion1 = this._Catalog.TableGetLineInfo(CatalogEnum.TableId.CatalogEnum_TABLE_COMPOSITION_DOORSTYLE, clusterRankSub, clustLine, 21);
 
-                string colorType = this._Catalog.TableGetLineInfo(CatalogEnum.TableId.CatalogEnum_TABLE_COMPOSITION_DOORSTYLE, clusterRankSub, clustLine, (Int32)0x5);
+                string colorType = this._Catalog.TableGetLineInfo(CatalogEnum.TableId.CatalogEnum_TABLE_COMPOSITION_DOORSTYLE, clusterRankSub, clustLine, 5);
                 Int32 colorTypeInt;
 
                 Int32.TryParse(colorType, out colorTypeInt);
-                string color = this._Catalog.TableGetLineInfo(CatalogEnum.TableId.CatalogEnum_TABLE_COLOR_TYPE, (int)CatalogEnum.ConstantValue.CatalogEnum_NONE, (colorTypeInt - 0x1), (Int32)0x2);
+                string color = this._Catalog.TableGetLineInfo(CatalogEnum.TableId.CatalogEnum_TABLE_COLOR_TYPE, (int)CatalogEnum.ConstantValue.CatalogEnum_NONE, (colorTypeInt - 1), 2);
                 string[] valores = color.Split(new string[] { ",", }, StringSplitOptions.RemoveEmptyEntries);
                 byte[] bytes = Encoding.Unicode.GetBytes(color);
 
@@ -218,25 +218,25 @@ namespace AsistElemBajoEscalera.Classes
         {
             if (_Subacabados != null)
             {
-                foreach (AsistFamiliaAcabado asisti in _Subacabados)
+                foreach (AsistFamiliaAcabado subacabado in _Subacabados)
                 {
-                    Bitmap b = new Bitmap(20, 20);
-                    Color z = ColorTranslator.FromOle(asisti._ColorInt);
+                    Bitmap bitmap = new Bitmap(20, 20);
+                    Color color = ColorTranslator.FromOle(subacabado._ColorInt);
 
-                    using (Graphics g = Graphics.FromImage(b))
+                    using (Graphics g = Graphics.FromImage(bitmap))
                     {
-                        if (asisti._ColorInt < 0)
-                            z = Color.White;
+                        if (subacabado._ColorInt < 0)
+                            color = Color.White;
 
-                        using (SolidBrush brush = new SolidBrush(z))
+                        using (SolidBrush brush = new SolidBrush(color))
                         {
                             g.FillRectangle(brush, 0, 0, 20, 20);
                         }
                     }
 
                     ImageConverter converter = new ImageConverter();
-                    byte[] stream = (byte[])converter.ConvertTo(b, typeof(byte[]));
-                    _SubacabadosTable.Rows.Add(stream, asisti._Acabado);
+                    byte[] stream = (byte[])converter.ConvertTo(bitmap, typeof(byte[]));
+                    _SubacabadosTable.Rows.Add(stream, subacabado._Acabado);
                 }
             }
         }
