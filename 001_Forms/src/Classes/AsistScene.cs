@@ -519,8 +519,8 @@ namespace AsistElemBajoEscalera.Classes
             var colocado = true;
             if (apertura == APERTURA_IZQ.ToString() || apertura == APERTURA_DER.ToString())
             {
-                AsistArticulo r = apertura == APERTURA_DER.ToString() ? puertaDer : puertaIzq;
-                colocado = r != null && ColocarPuerta(r, apertura, finish1, finish2, apertura);
+                AsistArticulo puerta = apertura == APERTURA_DER.ToString() ? puertaDer : puertaIzq;
+                colocado = puerta != null && ColocarPuerta(puerta, apertura, finish1, finish2, apertura);
             }
             if (apertura == APERTURA_2P.ToString() || !colocado)
             {
@@ -537,7 +537,7 @@ namespace AsistElemBajoEscalera.Classes
                 }
             }
         }
-        private bool ColocarPuerta(AsistArticulo elem1, 
+        private bool ColocarPuerta(AsistArticulo puerta, 
             string aperturaPuerta, 
             int finish1 = -1, int finish2 = -1, string 
             aperturaMueble = APERTURA_2PSTR)
@@ -626,10 +626,10 @@ namespace AsistElemBajoEscalera.Classes
             }
             if (TipoTirada == TIRADA_HORIZONTAL)
             {
-                int aux = 0;
-                if (int.TryParse(_HelperBajoEscalera.AlturaMueble, out aux))
+                int alturaMueble = 0;
+                if (int.TryParse(_HelperBajoEscalera.AlturaMueble, out alturaMueble))
                 {
-                    Height = aux;
+                    Height = alturaMueble;
                 }
             }
             double anchuraMueble = -1;
@@ -646,7 +646,7 @@ namespace AsistElemBajoEscalera.Classes
             valido = true;
             int.TryParse(aperturaPuerta, out handingType);
             ObjectId = ColocarObjeto(_Catalog.GetInfo(CatalogEnum.InfoId.INFO_PATH), 
-                                         elem1.Referencia, 
+                                         puerta.Referencia, 
                                          handingType,
                                          anchuraDiv2, 
                                          Depth, 
@@ -1017,18 +1017,18 @@ namespace AsistElemBajoEscalera.Classes
             _Scene.ObjectSetInfo(idObjeto, alturaDerechaSinModif > alturaIzquierdaSinModif ? alturaIzquierda : alturaDerecha, KD.SDK.SceneEnum.ObjectInfo.OI_SIZEZ);
             int existeCodigo = -1;
             var newScript = "";
-            var a = script.Split(new string[] { CAIDA_DERECHA }, StringSplitOptions.RemoveEmptyEntries);
+            var partesScript = script.Split(new string[] { CAIDA_DERECHA }, StringSplitOptions.RemoveEmptyEntries);
             string valor = "";
             string texto = "";
             if (!derMayorIzq)
             {
-                for (int i = 0; i < a.Count(); i++)
+                for (int i = 0; i < partesScript.Count(); i++)
                 {
                     if (i > 0 &&
-                        a[i].TrimStart().StartsWith("\"=") &&
-                        a[i - 1].TrimStart().Contains("@VAR"))
+                        partesScript[i].TrimStart().StartsWith("\"=") &&
+                        partesScript[i - 1].TrimStart().Contains("@VAR"))
                     {
-                        valor = _HelperBajoEscalera.ColocaValorVariable(a[i], alturaCostadoFijar.ToString());
+                        valor = _HelperBajoEscalera.ColocaValorVariable(partesScript[i], alturaCostadoFijar.ToString());
                         texto = CAIDA_DERECHA;
                         existeCodigo = i;
                     }
@@ -1041,13 +1041,13 @@ namespace AsistElemBajoEscalera.Classes
             }
             else
             {
-                a = script.Split(new string[] { CAIDA_IZQUIERDA }, StringSplitOptions.RemoveEmptyEntries);
+                partesScript = script.Split(new string[] { CAIDA_IZQUIERDA }, StringSplitOptions.RemoveEmptyEntries);
                 existeCodigo = -1;
-                for (int i = 0; i < a.Count(); i++)
+                for (int i = 0; i < partesScript.Count(); i++)
                 {
-                    if (i > 0 && a[i].TrimStart().StartsWith("\"="))
+                    if (i > 0 && partesScript[i].TrimStart().StartsWith("\"="))
                     {
-                        valor = _HelperBajoEscalera.ColocaValorVariable(a[i], alturaCostadoFijar.ToString());
+                        valor = _HelperBajoEscalera.ColocaValorVariable(partesScript[i], alturaCostadoFijar.ToString());
                         texto = CAIDA_IZQUIERDA;
                         existeCodigo = i;
                     }
@@ -1060,17 +1060,17 @@ namespace AsistElemBajoEscalera.Classes
                 newScript = "";
             }
 
-            for (int i = 0; i < a.Count(); i++)
+            for (int i = 0; i < partesScript.Count(); i++)
             {
                 if (i != existeCodigo)
                 {
-                    newScript += a[i];
+                    newScript += partesScript[i];
                 }
                 else
                 {
                     newScript += valor;
                 }
-                if (i < a.Count() - 1)
+                if (i < partesScript.Count() - 1)
                 {
                     newScript += texto;
                 }
@@ -1205,7 +1205,7 @@ namespace AsistElemBajoEscalera.Classes
                 altura = _HelperBajoEscalera.AlturaMueble;
                 if (!string.IsNullOrEmpty(alturaMueble))
                 {
-                    altura = alturaMueble.ToString();
+                    altura = alturaMueble;
                 }
                 alturaTraseraOrig = _HelperBajoEscalera.AlturaTrasera;
             }
@@ -1302,10 +1302,10 @@ namespace AsistElemBajoEscalera.Classes
         {
             var desc = _Scene.ObjectGetInfo(idObject, KD.SDK.SceneEnum.ObjectInfo.OI_NAME_FORMULA);
             var descAux = desc;
-            var aux = desc.Split(new string[] { medida }, StringSplitOptions.None);
-            if(aux.Count() > 1)
+            var partesDescripcion = desc.Split(new string[] { medida }, StringSplitOptions.None);
+            if(partesDescripcion.Count() > 1)
             {
-                var cmStr = aux[1];
+                var cmStr = partesDescripcion[1];
                 var cmStrVector = cmStr.Split(new string[] { "cm" }, StringSplitOptions.None);
                 int medidaMuebleInt = 0;
                 if(medida.ToLower().Contains(TranslatePlugin.TradDescAltura))
@@ -1317,7 +1317,7 @@ namespace AsistElemBajoEscalera.Classes
                     medidaMuebleInt = HelperBajoEscalera.ProfundidadIzquierdaInt > HelperBajoEscalera.ProfundidadDerechaInt ? 
                         HelperBajoEscalera.ProfundidadIzquierdaInt / 10 : HelperBajoEscalera.ProfundidadDerechaInt / 10;
                 }
-                desc = aux[0] + medida + " " + medidaMuebleInt;
+                desc = partesDescripcion[0] + medida + " " + medidaMuebleInt;
                 for (int i = 1; i < cmStrVector.Count() - 1; i++)
                 {
                     desc += " cm" + cmStrVector[i];
@@ -1393,8 +1393,7 @@ namespace AsistElemBajoEscalera.Classes
         public bool ColocarMedidasEncastreEnFondo(int tipoEncastre,
             int LDER, int LENC, int LIZQ, int PENC, string recolocarScript = "", string tipoMueble = "")
         {
-            int objectIdPadre = -1;
-            objectIdPadre = HelperEncastre.ColocarMedidasEncastreEnFondo(tipoEncastre, LDER, LENC, LIZQ, PENC, recolocarScript, tipoMueble);
+            int objectIdPadre = HelperEncastre.ColocarMedidasEncastreEnFondo(tipoEncastre, LDER, LENC, LIZQ, PENC, recolocarScript, tipoMueble);
             ColocarDescripcionEncastre(objectIdPadre, LDER, LENC, LIZQ, PENC);
             _HelperEncastre.ColocarScriptEstantePremium();
             return true;
@@ -1403,8 +1402,7 @@ namespace AsistElemBajoEscalera.Classes
         public bool ColocarMedidasEncastreEnFondoConApertura(int tipoEncastre,
             int LDER, int LENC, int LIZQ, int PENC, string recolocarScript = "", string tipoMueble = "", int apertura = 0)
         {
-            int objectIdPadre = -1;
-            objectIdPadre = HelperEncastre.ColocarMedidasEncastreEnFondo(tipoEncastre, LDER, LENC, LIZQ, PENC, recolocarScript, tipoMueble);
+            int objectIdPadre = HelperEncastre.ColocarMedidasEncastreEnFondo(tipoEncastre, LDER, LENC, LIZQ, PENC, recolocarScript, tipoMueble);
             ColocarDescripcionEncastre(objectIdPadre, LDER, LENC, LIZQ, PENC);
             ColocarApertura(_CurrentObjScene, apertura);
             _HelperEncastre.ColocarScriptEstantePremium();
