@@ -246,11 +246,11 @@ namespace AsistElemBajoEscalera
             }
             else
             {
-                bool comprobacion_rapida = appli.Catalog.TableGetLineRankFromCode(KD.SDK.CatalogEnum.TableId.TableSQLAssistant, -1, 0, "004", false) > 0;
-                bool comprobacion_rapida2 = appli.Catalog.TableGetLineRankFromCode(KD.SDK.CatalogEnum.TableId.TableSQLAssistant, -1, 0, "005", false) > 0;
-                bool comprobacion_rapida3 = appli.Catalog.TableGetLineRankFromCode(KD.SDK.CatalogEnum.TableId.TableSQLAssistant, -1, 0, "999", false) > 0;
+                bool hay_puertas_abatibles = appli.Catalog.TableGetLineRankFromCode(KD.SDK.CatalogEnum.TableId.TableSQLAssistant, -1, 0, "004", false) > 0;
+                bool hay_puertas_correderas = appli.Catalog.TableGetLineRankFromCode(KD.SDK.CatalogEnum.TableId.TableSQLAssistant, -1, 0, "005", false) > 0;
+                bool hay_scripts_encastre = appli.Catalog.TableGetLineRankFromCode(KD.SDK.CatalogEnum.TableId.TableSQLAssistant, -1, 0, "999", false) > 0;
 
-                return !appli.Catalog.IsLoaded() || !(comprobacion_rapida && comprobacion_rapida2 && comprobacion_rapida3);
+                return !appli.Catalog.IsLoaded() || !(hay_puertas_abatibles && hay_puertas_correderas && hay_scripts_encastre);
             }
         }
         private static bool CheckErrConfigFormOld(bool force, MelbeRo.MobiScriptHelper.TablaSecciones seccs)
