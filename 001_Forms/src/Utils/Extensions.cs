@@ -68,8 +68,7 @@ namespace AsistElemBajoEscalera.Utils
         /// <returns></returns>
         public static string RecuperarVariable(this Scene scene, int idObj, string variable)
         {
-            string val = string.Empty;
-            val = scene.ObjectGetCustomInfo(idObj, variable);
+            string val = scene.ObjectGetCustomInfo(idObj, variable);
 
             if (!string.IsNullOrEmpty(val) && val.IndexOf(CDATA_OPEN) >= 0)
             {
