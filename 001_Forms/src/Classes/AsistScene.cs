@@ -368,28 +368,28 @@ namespace AsistElemBajoEscalera.Classes
                     var seccionAux = RecuperaSeccion(referenciaAux);
                     if (string.IsNullOrEmpty(seccionAux) || seccionAux.Contains("User script"))
                     {
-                        var refenciaAuxAux = referenciaAux + "PR";
-                        seccionAux = RecuperaSeccion(refenciaAuxAux);
+                        var referenciaVariante = referenciaAux + "PR";
+                        seccionAux = RecuperaSeccion(referenciaVariante);
                         if (string.IsNullOrEmpty(seccionAux))
                         {
-                            refenciaAuxAux = referenciaAux + "P";
-                            seccionAux = RecuperaSeccion(refenciaAuxAux);
+                            referenciaVariante = referenciaAux + "P";
+                            seccionAux = RecuperaSeccion(referenciaVariante);
                             if (string.IsNullOrEmpty(seccionAux))
                             {
-                                refenciaAuxAux = referenciaAux + "MI";
-                                seccionAux = RecuperaSeccion(refenciaAuxAux);
+                                referenciaVariante = referenciaAux + "MI";
+                                seccionAux = RecuperaSeccion(referenciaVariante);
                                 if (string.IsNullOrEmpty(seccionAux))
                                 {
-                                    refenciaAuxAux = referenciaAux + "M";
-                                    seccionAux = RecuperaSeccion(refenciaAuxAux);
+                                    referenciaVariante = referenciaAux + "M";
+                                    seccionAux = RecuperaSeccion(referenciaVariante);
                                     if (string.IsNullOrEmpty(seccionAux))
                                     {
-                                        refenciaAuxAux = referenciaAux + "RE";
-                                        seccionAux = RecuperaSeccion(refenciaAuxAux);
+                                        referenciaVariante = referenciaAux + "RE";
+                                        seccionAux = RecuperaSeccion(referenciaVariante);
                                         if (string.IsNullOrEmpty(seccionAux))
                                         {
-                                            refenciaAuxAux = referenciaAux + "0";
-                                            seccionAux = RecuperaSeccion(refenciaAuxAux);
+                                            referenciaVariante = referenciaAux + "0";
+                                            seccionAux = RecuperaSeccion(referenciaVariante);
                                         }
                                     }
                                 }
