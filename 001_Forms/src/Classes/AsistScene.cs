@@ -368,28 +368,28 @@ namespace AsistElemBajoEscalera.Classes
                     var seccionAux = RecuperaSeccion(referenciaAux);
                     if (string.IsNullOrEmpty(seccionAux) || seccionAux.Contains("User script"))
                     {
-                        var refenciaAuxAux = referenciaAux + "PR";
-                        seccionAux = RecuperaSeccion(refenciaAuxAux);
+                        var referenciaVariante = referenciaAux + "PR";
+                        seccionAux = RecuperaSeccion(referenciaVariante);
                         if (string.IsNullOrEmpty(seccionAux))
                         {
-                            refenciaAuxAux = referenciaAux + "P";
-                            seccionAux = RecuperaSeccion(refenciaAuxAux);
+                            referenciaVariante = referenciaAux + "P";
+                            seccionAux = RecuperaSeccion(referenciaVariante);
                             if (string.IsNullOrEmpty(seccionAux))
                             {
-                                refenciaAuxAux = referenciaAux + "MI";
-                                seccionAux = RecuperaSeccion(refenciaAuxAux);
+                                referenciaVariante = referenciaAux + "MI";
+                                seccionAux = RecuperaSeccion(referenciaVariante);
                                 if (string.IsNullOrEmpty(seccionAux))
                                 {
-                                    refenciaAuxAux = referenciaAux + "M";
-                                    seccionAux = RecuperaSeccion(refenciaAuxAux);
+                                    referenciaVariante = referenciaAux + "M";
+                                    seccionAux = RecuperaSeccion(referenciaVariante);
                                     if (string.IsNullOrEmpty(seccionAux))
                                     {
-                                        refenciaAuxAux = referenciaAux + "RE";
-                                        seccionAux = RecuperaSeccion(refenciaAuxAux);
+                                        referenciaVariante = referenciaAux + "RE";
+                                        seccionAux = RecuperaSeccion(referenciaVariante);
                                         if (string.IsNullOrEmpty(seccionAux))
                                         {
-                                            refenciaAuxAux = referenciaAux + "0";
-                                            seccionAux = RecuperaSeccion(refenciaAuxAux);
+                                            referenciaVariante = referenciaAux + "0";
+                                            seccionAux = RecuperaSeccion(referenciaVariante);
                                         }
                                     }
                                 }
@@ -519,8 +519,8 @@ namespace AsistElemBajoEscalera.Classes
             var colocado = true;
             if (apertura == APERTURA_IZQ.ToString() || apertura == APERTURA_DER.ToString())
             {
-                AsistArticulo r = apertura == APERTURA_DER.ToString() ? puertaDer : puertaIzq;
-                colocado = r != null && ColocarPuerta(r, apertura, finish1, finish2, apertura);
+                AsistArticulo puerta = apertura == APERTURA_DER.ToString() ? puertaDer : puertaIzq;
+                colocado = puerta != null && ColocarPuerta(puerta, apertura, finish1, finish2, apertura);
             }
             if (apertura == APERTURA_2P.ToString() || !colocado)
             {
@@ -537,7 +537,7 @@ namespace AsistElemBajoEscalera.Classes
                 }
             }
         }
-        private bool ColocarPuerta(AsistArticulo elem1, 
+        private bool ColocarPuerta(AsistArticulo puerta, 
             string aperturaPuerta, 
             int finish1 = -1, int finish2 = -1, string 
             aperturaMueble = APERTURA_2PSTR)
@@ -587,15 +587,15 @@ namespace AsistElemBajoEscalera.Classes
             int tipoPuerta = -1;
             if (aperturaMueble == aperturaPuerta)
             {
-                tipoPuerta = 3;
+                tipoPuerta = UNA_PUERTA;
             }
             else if(aperturaPuerta == APERTURA_DER.ToString())
             {
-                tipoPuerta = 1;
+                tipoPuerta = PUERTA1;
             }
             else
             {
-                tipoPuerta = 2;
+                tipoPuerta = PUERTA2;
             }
             int incrementoX = 0;
             int incrementoY = 0;
@@ -626,10 +626,10 @@ namespace AsistElemBajoEscalera.Classes
             }
             if (TipoTirada == TIRADA_HORIZONTAL)
             {
-                int aux = 0;
-                if (int.TryParse(_HelperBajoEscalera.AlturaMueble, out aux))
+                int alturaMueble = 0;
+                if (int.TryParse(_HelperBajoEscalera.AlturaMueble, out alturaMueble))
                 {
-                    Height = aux;
+                    Height = alturaMueble;
                 }
             }
             double anchuraMueble = -1;
@@ -646,7 +646,7 @@ namespace AsistElemBajoEscalera.Classes
             valido = true;
             int.TryParse(aperturaPuerta, out handingType);
             ObjectId = ColocarObjeto(_Catalog.GetInfo(CatalogEnum.InfoId.INFO_PATH), 
-                                         elem1.Referencia, 
+                                         puerta.Referencia, 
                                          handingType,
                                          anchuraDiv2, 
                                          Depth, 
@@ -680,17 +680,17 @@ namespace AsistElemBajoEscalera.Classes
                                  ref alturaTraseraAux,
                                  ref tipoChaflanAux);
 
-                var a2 = _Scene.ObjectGetFinishesConfig(ObjectId).Split(new string[] { ";;" }, StringSplitOptions.None);
-                if (a2.Length > 1)  // Hay acabado para aplicar
+                var configAcabados = _Scene.ObjectGetFinishesConfig(ObjectId).Split(new string[] { ";;" }, StringSplitOptions.None);
+                if (configAcabados.Length > 1)  // Hay acabado para aplicar
                 {
                     int posFinish = -1;
-                    var aux = a2[0].Split(new string[] { "," }, StringSplitOptions.None);
+                    var tiposAcabado = configAcabados[0].Split(new string[] { "," }, StringSplitOptions.None);
                     var orderFinish = Config.AcabadoFrente;
-                    for (int i = 0; i < aux.Length; i++)
+                    for (int i = 0; i < tiposAcabado.Length; i++)
                     {
-                        int aux2 = 0;
-                        int.TryParse(aux[i], out aux2);
-                        var finishType = _Appli.CatalogGetFinishTypeName(Config.CatalogFile, aux2);
+                        int tipoAcabado = 0;
+                        int.TryParse(tiposAcabado[i], out tipoAcabado);
+                        var finishType = _Appli.CatalogGetFinishTypeName(Config.CatalogFile, tipoAcabado);
                         foreach(var item in orderFinish)
                         {
                             if(finishType == item)
@@ -717,7 +717,7 @@ namespace AsistElemBajoEscalera.Classes
                 }
                 int pasoDerecho = 0;
                 int pasoIzquierdo = 0;
-                int ventisca = 0;
+                int diferenciaPasos = 0;
                 int finalACristal = 0;
                 int profundidadDerecha;
                 int profundidadIzquierda;
@@ -736,7 +736,7 @@ namespace AsistElemBajoEscalera.Classes
                 }
                 if(esPuertaPaso)
                 {
-                    ventisca = Math.Abs(pasoDerecho - pasoIzquierdo);
+                    diferenciaPasos = Math.Abs(pasoDerecho - pasoIzquierdo);
                     if(profundidadDerMayorIzq)
                     {
                         finalACristal = 0;
@@ -749,18 +749,18 @@ namespace AsistElemBajoEscalera.Classes
                 }
                 else
                 {
-                    ventisca = Math.Abs(pasoDerecho - pasoIzquierdo) / 2;
+                    diferenciaPasos = Math.Abs(pasoDerecho - pasoIzquierdo) / 2;
                     finalACristal = Math.Abs(profundidadDerecha - profundidadIzquierda) / 2;
                 }
                 if (puertaDerPasoMayorPasoIzq && TipoTirada != TIRADA_POSTERIOR)
                 {
                     if (tipoPuerta == PUERTA1)
                     {
-                        scene.AplicarCambiosTiradaVertical(pasoDerecho.ToString(), (pasoIzquierdo + ventisca).ToString(), "0", -1, _CurrentObjScene);
+                        scene.AplicarCambiosTiradaVertical(pasoDerecho.ToString(), (pasoIzquierdo + diferenciaPasos).ToString(), "0", -1, _CurrentObjScene);
                     }
                     if (tipoPuerta == PUERTA2)
                     {
-                        scene.AplicarCambiosTiradaVertical((pasoIzquierdo + ventisca).ToString(), pasoIzquierdo.ToString(), "0", -1, _CurrentObjScene);
+                        scene.AplicarCambiosTiradaVertical((pasoIzquierdo + diferenciaPasos).ToString(), pasoIzquierdo.ToString(), "0", -1, _CurrentObjScene);
                     }
                 }
                 else if(TipoTirada == TIRADA_POSTERIOR && _TipoChaflan == TIRADA_POSTERIOR_POS_CHAFLAN_PRT)
@@ -794,11 +794,11 @@ namespace AsistElemBajoEscalera.Classes
                     scene.TipoTirada = TipoTirada;
                     if (tipoPuerta == PUERTA1)
                     {
-                        scene.AplicarCambiosTiradaVertical(pasoDerecho.ToString(), (pasoDerecho + ventisca).ToString(), "0", -1, _CurrentObjScene);
+                        scene.AplicarCambiosTiradaVertical(pasoDerecho.ToString(), (pasoDerecho + diferenciaPasos).ToString(), "0", -1, _CurrentObjScene);
                     }
                     if (tipoPuerta == PUERTA2)
                     {
-                        scene.AplicarCambiosTiradaVertical((pasoDerecho + ventisca).ToString(), pasoIzquierdo.ToString(), "0", -1, _CurrentObjScene);
+                        scene.AplicarCambiosTiradaVertical((pasoDerecho + diferenciaPasos).ToString(), pasoIzquierdo.ToString(), "0", -1, _CurrentObjScene);
                     }
                 }
             }
@@ -850,23 +850,23 @@ namespace AsistElemBajoEscalera.Classes
         private bool DetectarPuertaColocada(int rank)
         {
             bool valido = false;
-            var height = _Scene.ObjectGetInfo(_CurrentObjScene, SceneEnum.ObjectInfo.OI_POSITIONX);
-            var width = _Scene.ObjectGetInfo(_CurrentObjScene, SceneEnum.ObjectInfo.OI_POSITIONY);
-            var depth = _Scene.ObjectGetInfo(_CurrentObjScene, SceneEnum.ObjectInfo.OI_ORIENTATIONXY);
-            double ordenadaOrigen;
-            double.TryParse(depth, out ordenadaOrigen);
+            var posicionX = _Scene.ObjectGetInfo(_CurrentObjScene, SceneEnum.ObjectInfo.OI_POSITIONX);
+            var posicionY = _Scene.ObjectGetInfo(_CurrentObjScene, SceneEnum.ObjectInfo.OI_POSITIONY);
+            var orientacion = _Scene.ObjectGetInfo(_CurrentObjScene, SceneEnum.ObjectInfo.OI_ORIENTATIONXY);
+            double orientacionGrados;
+            double.TryParse(orientacion, out orientacionGrados);
             var objectId = _Scene.SceneGetObjectId(rank);
-            var heightPuerta = _Scene.ObjectGetInfo(objectId, SceneEnum.ObjectInfo.OI_POSITIONX);
-            var widthPuerta = _Scene.ObjectGetInfo(objectId, SceneEnum.ObjectInfo.OI_POSITIONY);
-            var depthPuerta = _Scene.ObjectGetInfo(objectId, SceneEnum.ObjectInfo.OI_ORIENTATIONXY);
+            var posicionXPuerta = _Scene.ObjectGetInfo(objectId, SceneEnum.ObjectInfo.OI_POSITIONX);
+            var posicionYPuerta = _Scene.ObjectGetInfo(objectId, SceneEnum.ObjectInfo.OI_POSITIONY);
+            var orientacionPuerta = _Scene.ObjectGetInfo(objectId, SceneEnum.ObjectInfo.OI_ORIENTATIONXY);
 
-            if (ordenadaOrigen == 0 || ordenadaOrigen == 180)
+            if (orientacionGrados == 0 || orientacionGrados == 180)
             {
-                valido = width == widthPuerta && depth == depthPuerta;
+                valido = posicionY == posicionYPuerta && orientacion == orientacionPuerta;
             }
-            else if (ordenadaOrigen == 90 || ordenadaOrigen == 270)
+            else if (orientacionGrados == 90 || orientacionGrados == 270)
             {
-                valido = height == heightPuerta && depth == depthPuerta;
+                valido = posicionX == posicionXPuerta && orientacion == orientacionPuerta;
             }
             if (valido)
             {
@@ -886,17 +886,17 @@ namespace AsistElemBajoEscalera.Classes
             var borrarObjetosStr = string.Empty;
             for (int i = 0; i < _Scene.SceneGetObjectsNb(); i++)
             {
-                var guid = _Scene.SceneGetObjectId(i);
-                var altura = Utils.Extensions.RecuperarVariable(_Scene, guid, CUSTOM_INFO_PADRE);
-                if(_CurrentObjScene.ToString() == altura)
+                var objectId = _Scene.SceneGetObjectId(i);
+                var padre = Utils.Extensions.RecuperarVariable(_Scene, objectId, CUSTOM_INFO_PADRE);
+                if(_CurrentObjScene.ToString() == padre)
                 {
                     if (string.IsNullOrEmpty(borrarObjetosStr))
                     {
-                        borrarObjetosStr += guid.ToString();
+                        borrarObjetosStr += objectId.ToString();
                     }
                     else
                     {
-                        borrarObjetosStr += "," + guid.ToString();
+                        borrarObjetosStr += "," + objectId.ToString();
                     }
                 }
             }
@@ -1017,18 +1017,18 @@ namespace AsistElemBajoEscalera.Classes
             _Scene.ObjectSetInfo(idObjeto, alturaDerechaSinModif > alturaIzquierdaSinModif ? alturaIzquierda : alturaDerecha, KD.SDK.SceneEnum.ObjectInfo.OI_SIZEZ);
             int existeCodigo = -1;
             var newScript = "";
-            var a = script.Split(new string[] { CAIDA_DERECHA }, StringSplitOptions.RemoveEmptyEntries);
+            var partesScript = script.Split(new string[] { CAIDA_DERECHA }, StringSplitOptions.RemoveEmptyEntries);
             string valor = "";
             string texto = "";
             if (!derMayorIzq)
             {
-                for (int i = 0; i < a.Count(); i++)
+                for (int i = 0; i < partesScript.Count(); i++)
                 {
                     if (i > 0 &&
-                        a[i].TrimStart().StartsWith("\"=") &&
-                        a[i - 1].TrimStart().Contains("@VAR"))
+                        partesScript[i].TrimStart().StartsWith("\"=") &&
+                        partesScript[i - 1].TrimStart().Contains("@VAR"))
                     {
-                        valor = _HelperBajoEscalera.ColocaValorVariable(a[i], alturaCostadoFijar.ToString());
+                        valor = _HelperBajoEscalera.ColocaValorVariable(partesScript[i], alturaCostadoFijar.ToString());
                         texto = CAIDA_DERECHA;
                         existeCodigo = i;
                     }
@@ -1041,13 +1041,13 @@ namespace AsistElemBajoEscalera.Classes
             }
             else
             {
-                a = script.Split(new string[] { CAIDA_IZQUIERDA }, StringSplitOptions.RemoveEmptyEntries);
+                partesScript = script.Split(new string[] { CAIDA_IZQUIERDA }, StringSplitOptions.RemoveEmptyEntries);
                 existeCodigo = -1;
-                for (int i = 0; i < a.Count(); i++)
+                for (int i = 0; i < partesScript.Count(); i++)
                 {
-                    if (i > 0 && a[i].TrimStart().StartsWith("\"="))
+                    if (i > 0 && partesScript[i].TrimStart().StartsWith("\"="))
                     {
-                        valor = _HelperBajoEscalera.ColocaValorVariable(a[i], alturaCostadoFijar.ToString());
+                        valor = _HelperBajoEscalera.ColocaValorVariable(partesScript[i], alturaCostadoFijar.ToString());
                         texto = CAIDA_IZQUIERDA;
                         existeCodigo = i;
                     }
@@ -1060,17 +1060,17 @@ namespace AsistElemBajoEscalera.Classes
                 newScript = "";
             }
 
-            for (int i = 0; i < a.Count(); i++)
+            for (int i = 0; i < partesScript.Count(); i++)
             {
                 if (i != existeCodigo)
                 {
-                    newScript += a[i];
+                    newScript += partesScript[i];
                 }
                 else
                 {
                     newScript += valor;
                 }
-                if (i < a.Count() - 1)
+                if (i < partesScript.Count() - 1)
                 {
                     newScript += texto;
                 }
@@ -1205,7 +1205,7 @@ namespace AsistElemBajoEscalera.Classes
                 altura = _HelperBajoEscalera.AlturaMueble;
                 if (!string.IsNullOrEmpty(alturaMueble))
                 {
-                    altura = alturaMueble.ToString();
+                    altura = alturaMueble;
                 }
                 alturaTraseraOrig = _HelperBajoEscalera.AlturaTrasera;
             }
@@ -1302,10 +1302,10 @@ namespace AsistElemBajoEscalera.Classes
         {
             var desc = _Scene.ObjectGetInfo(idObject, KD.SDK.SceneEnum.ObjectInfo.OI_NAME_FORMULA);
             var descAux = desc;
-            var aux = desc.Split(new string[] { medida }, StringSplitOptions.None);
-            if(aux.Count() > 1)
+            var partesDescripcion = desc.Split(new string[] { medida }, StringSplitOptions.None);
+            if(partesDescripcion.Count() > 1)
             {
-                var cmStr = aux[1];
+                var cmStr = partesDescripcion[1];
                 var cmStrVector = cmStr.Split(new string[] { "cm" }, StringSplitOptions.None);
                 int medidaMuebleInt = 0;
                 if(medida.ToLower().Contains(TranslatePlugin.TradDescAltura))
@@ -1317,7 +1317,7 @@ namespace AsistElemBajoEscalera.Classes
                     medidaMuebleInt = HelperBajoEscalera.ProfundidadIzquierdaInt > HelperBajoEscalera.ProfundidadDerechaInt ? 
                         HelperBajoEscalera.ProfundidadIzquierdaInt / 10 : HelperBajoEscalera.ProfundidadDerechaInt / 10;
                 }
-                desc = aux[0] + medida + " " + medidaMuebleInt;
+                desc = partesDescripcion[0] + medida + " " + medidaMuebleInt;
                 for (int i = 1; i < cmStrVector.Count() - 1; i++)
                 {
                     desc += " cm" + cmStrVector[i];
@@ -1393,8 +1393,7 @@ namespace AsistElemBajoEscalera.Classes
         public bool ColocarMedidasEncastreEnFondo(int tipoEncastre,
             int LDER, int LENC, int LIZQ, int PENC, string recolocarScript = "", string tipoMueble = "")
         {
-            int objectIdPadre = -1;
-            objectIdPadre = HelperEncastre.ColocarMedidasEncastreEnFondo(tipoEncastre, LDER, LENC, LIZQ, PENC, recolocarScript, tipoMueble);
+            int objectIdPadre = HelperEncastre.ColocarMedidasEncastreEnFondo(tipoEncastre, LDER, LENC, LIZQ, PENC, recolocarScript, tipoMueble);
             ColocarDescripcionEncastre(objectIdPadre, LDER, LENC, LIZQ, PENC);
             _HelperEncastre.ColocarScriptEstantePremium();
             return true;
@@ -1403,8 +1402,7 @@ namespace AsistElemBajoEscalera.Classes
         public bool ColocarMedidasEncastreEnFondoConApertura(int tipoEncastre,
             int LDER, int LENC, int LIZQ, int PENC, string recolocarScript = "", string tipoMueble = "", int apertura = 0)
         {
-            int objectIdPadre = -1;
-            objectIdPadre = HelperEncastre.ColocarMedidasEncastreEnFondo(tipoEncastre, LDER, LENC, LIZQ, PENC, recolocarScript, tipoMueble);
+            int objectIdPadre = HelperEncastre.ColocarMedidasEncastreEnFondo(tipoEncastre, LDER, LENC, LIZQ, PENC, recolocarScript, tipoMueble);
             ColocarDescripcionEncastre(objectIdPadre, LDER, LENC, LIZQ, PENC);
             ColocarApertura(_CurrentObjScene, apertura);
             _HelperEncastre.ColocarScriptEstantePremium();
@@ -1587,10 +1585,10 @@ namespace AsistElemBajoEscalera.Classes
 
         public bool PermitidoColocarUnaPuerta(AsistBloque bloqueSeleccionado, int apertura, int tipoChaflan)
         {
-            int widthSceneScene;
-            int.TryParse(_Scene.ObjectGetInfo(_CurrentObjScene, SceneEnum.ObjectInfo.OI_SIZEX), out widthSceneScene);
+            int width;
+            int.TryParse(_Scene.ObjectGetInfo(_CurrentObjScene, SceneEnum.ObjectInfo.OI_SIZEX), out width);
             return PermitidoColocarUnaPuerta(bloqueSeleccionado,
-                                             widthSceneScene,
+                                             width,
                                              apertura,
                                              tipoChaflan,
                                              HelperBajoEscalera.ProfundidadIzquierdaInt - HelperBajoEscalera.ProfundidadDerechaInt);
@@ -1598,10 +1596,10 @@ namespace AsistElemBajoEscalera.Classes
 
         public bool PermitidoColocarDosPuertas(AsistBloque bloqueSeleccionado, int apertura, int tipoChaflan)
         {
-            int widthSceneScene;
-            int.TryParse(_Scene.ObjectGetInfo(_CurrentObjScene, SceneEnum.ObjectInfo.OI_SIZEX), out widthSceneScene);
+            int width;
+            int.TryParse(_Scene.ObjectGetInfo(_CurrentObjScene, SceneEnum.ObjectInfo.OI_SIZEX), out width);
             return PermitidoColocarUnaPuerta(bloqueSeleccionado,
-                                             widthSceneScene / 2,
+                                             width / 2,
                                              apertura,
                                              tipoChaflan,
                                              Math.Abs(HelperBajoEscalera.ProfundidadIzquierdaInt - HelperBajoEscalera.ProfundidadDerechaInt) / 2);
@@ -1610,7 +1608,7 @@ namespace AsistElemBajoEscalera.Classes
         public bool PermitidoColocarUnaPuerta(AsistBloque bloqueSeleccionado, int width, int apertura, int tipoChaflan,
                                           int difProfundidad)
         {
-            var hnp = false;
+            var permitido = false;
             _TipoChaflan = tipoChaflan;
             double anchuraIndic = 0;
 
@@ -1621,26 +1619,26 @@ namespace AsistElemBajoEscalera.Classes
                 var anguloColocacionPuerta = MathHelper.AnguloColocacionPuerta(difProfundidad, anchuraIndic);
             }
 
-            var tupe = bloqueSeleccionado.ListaArticulos.ToList().Where(n => n.Anchura == width.ToString()).FirstOrDefault();
-            hnp = tupe != null;
-            if (!hnp)
+            var puerta = bloqueSeleccionado.ListaArticulos.ToList().Where(n => n.Anchura == width.ToString()).FirstOrDefault();
+            permitido = puerta != null;
+            if (!permitido)
             {
-                var ape = "";
+                var aperturaStr = "";
                 switch (apertura)
                 {
                     case APERTURA_IZQ:
-                        ape = "I";
+                        aperturaStr = "I";
                         break;
                     case APERTURA_2P:
                     case APERTURA_DER:
                     default:
-                        ape = "D";
+                        aperturaStr = "D";
                         break;
                 }
-                tupe = bloqueSeleccionado.ListaArticulos.ArticuloPorAnchuraApertura(width, ape);
-                hnp = tupe != null ? HelperBajoEscalera.ObjetoValidoSegunScript(bloqueSeleccionado.Script, width, tupe.ProfundidadInt, tupe.AlturaInt, -1) : false;
+                puerta = bloqueSeleccionado.ListaArticulos.ArticuloPorAnchuraApertura(width, aperturaStr);
+                permitido = puerta != null ? HelperBajoEscalera.ObjetoValidoSegunScript(bloqueSeleccionado.Script, width, puerta.ProfundidadInt, puerta.AlturaInt, -1) : false;
             }
-            return hnp;
+            return permitido;
         }
 
         public int DetectarTipoEncastreEnFondo()
