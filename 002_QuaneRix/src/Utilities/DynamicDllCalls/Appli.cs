@@ -44,7 +44,7 @@ namespace QuaneRix.Utilities.DynamicDllCalls
             int idSession = -1;
             try
             {
-                idSession = (int)CallFunction<int>("StartSessionFromCallParams", new object[] { iCallParamsBlock }, true);
+                idSession = CallFunction<int>("StartSessionFromCallParams", new object[] { iCallParamsBlock }, true);
             }
             catch
             {

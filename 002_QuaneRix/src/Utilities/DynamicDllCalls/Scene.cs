@@ -18,7 +18,7 @@ namespace QuaneRix.Utilities.DynamicDllCalls
             int id = -1;
             try
             {
-                id = (int)CallFunction<int>("ObjectGetParentId", new object[] { idObject },  true, "KD.SDK.Scene", apiParent);
+                id = CallFunction<int>("ObjectGetParentId", new object[] { idObject },  true, "KD.SDK.Scene", apiParent);
             }
             catch
             {
