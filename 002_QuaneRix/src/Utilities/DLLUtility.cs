@@ -61,22 +61,22 @@ namespace QuaneRix.Utilities
 
         public Object InstantiateObject(object[] parameters = null)
         {
-            Object obj = null;
+            Object instance = null;
             if (this._Type != null)
             {
                 if (parameters == null)
-                    obj= this._Assembly.CreateInstance(this._Type.FullName);  
+                    instance= this._Assembly.CreateInstance(this._Type.FullName);  
                 else
-                    obj=   Activator.CreateInstance(this._Type, parameters);
+                    instance=   Activator.CreateInstance(this._Type, parameters);
 
-                if (obj == null)
+                if (instance == null)
                 {
                     if (parameters != null)
-                        obj = Activator.CreateInstance(this._Type, parameters);
+                        instance = Activator.CreateInstance(this._Type, parameters);
                 }
             }
 
-            return obj;
+            return instance;
         }
 
 
