@@ -32,9 +32,9 @@ namespace QuaneRix.Utilities
 
         #region Getters/Setters
 
-        public string ConfigIniData(string[] idx1)
+        public string ConfigIniData(string[] seccionYClave)
         { 
-            return _ConfigIni[idx1[0]][idx1[1]];
+            return _ConfigIni[seccionYClave[0]][seccionYClave[1]];
         }
         #endregion
 
