@@ -907,14 +907,12 @@ namespace QuaneRix.Utilities
             if (changed)
                 _CurrLang = language;
 
-            var currLangusgeFile = $"{QuaneRix.Application.Environment.LangLocation}{_CurrLang}.ini";
+            var currLanguageFile = $"{QuaneRix.Application.Environment.LangLocation}{_CurrLang}.ini";
 
             if (_Data == null | changed)
-                _Data = new TraduceDataList(currLangusgeFile);
+                _Data = new TraduceDataList(currLanguageFile);
 
-            var t = _Data.TraduceText(texto);
-
-            return t;
+            return _Data.TraduceText(texto);
         }
 
         public static string StartTranslate(string lenguaje)
