@@ -213,21 +213,21 @@ namespace QuaneRix.Utilities
 
                 if (_Articulos.Count == 0)
                 {
-                    DynamicDllCalls.Appli test = null;
+                    DynamicDllCalls.Appli appli = null;
                     try
                     {
                         // If not have KDDll installations in Pkugins => legacy  version
-                        test = new DynamicDllCalls.Appli(Path.Combine(QuaneRix.Application.Environment.PluginLocation, "KDDll", "kd.sdk.dll"), "KD.SDK.Appli", null, true);
-                        if (!test.OKProcess)
+                        appli = new DynamicDllCalls.Appli(Path.Combine(QuaneRix.Application.Environment.PluginLocation, "KDDll", "kd.sdk.dll"), "KD.SDK.Appli", null, true);
+                        if (!appli.OKProcess)
                         {
-                            test = null;
-                            test = new DynamicDllCalls.Appli(QuaneRix.Application.Environment.Location + "kd.sdk.dll", "KD.SDK.Appli", null, true);    // legacy version
+                            appli = null;
+                            appli = new DynamicDllCalls.Appli(QuaneRix.Application.Environment.Location + "kd.sdk.dll", "KD.SDK.Appli", null, true);    // legacy version
                         }
                     }
                     // Si no existe KDDll en Plugins
                     catch (System.IO.FileLoadException)
                     {
-                        test = new DynamicDllCalls.Appli(QuaneRix.Application.Environment.Location + "kd.sdk.dll", "KD.SDK.Appli", null, true);    // legacy version
+                        appli = new DynamicDllCalls.Appli(QuaneRix.Application.Environment.Location + "kd.sdk.dll", "KD.SDK.Appli", null, true);    // legacy version
                     }
 
 
@@ -242,10 +242,10 @@ namespace QuaneRix.Utilities
                         }
                         else
                         {
-                            if (test != null)
+                            if (appli != null)
                             {
                                 if (iniKD)
-                                    test.StartSessionFromCallParams(1);
+                                    appli.StartSessionFromCallParams(1);
                                 else
                                     iniKD = false;
 
@@ -254,7 +254,7 @@ namespace QuaneRix.Utilities
                                     Item art = h.Articulos[j];
                                     int groupId;
                                     int.TryParse(art.ItemId, out groupId);
-                                    int idParent = test.Scene.ObjectGetParentId(groupId);
+                                    int idParent = appli.Scene.ObjectGetParentId(groupId);
                                     if (idParent > 0)
                                     {
                                         Item artPadre = null;
@@ -262,11 +262,11 @@ namespace QuaneRix.Utilities
                                         {
                                             if (_Articulos.Where(x => x.ItemId == idParent.ToString()).Any())
                                             {
-                                                artPadre = _Articulos.Where(x => x.ItemId == idParent.ToString()).First(); ;
+                                                artPadre = _Articulos.Where(x => x.ItemId == idParent.ToString()).First();
                                                 art.ParentItemId = artPadre.ItemId;
                                             }
                                             else
-                                                idParent = test.Scene.ObjectGetParentId(idParent); ;
+                                                idParent = appli.Scene.ObjectGetParentId(idParent);
                                         }
 
                                     }
