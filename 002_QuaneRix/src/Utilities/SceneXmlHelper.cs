@@ -236,7 +236,7 @@ namespace QuaneRix.Utilities
                     {
                         Heading h = _Headings[i];
                         bool iniKD = true;
-                        if (h.TopicCode != "6")
+                        if (h.TopicCode != QuaneRix.Scene.TOPIC_ACCESORIOS)
                         {
                             _Articulos.AddRange(h.Articulos);
                         }
