@@ -310,13 +310,13 @@ namespace QuaneRix.Utilities
                     if (_Headings.Count > 0)
                     {
 
-                        foreach (Heading heiding in _Headings)
+                        foreach (Heading heading in _Headings)
                         {
-                            if (heiding.Articulos != null)
+                            if (heading.Articulos != null)
                             {
-                                if (!string.IsNullOrEmpty(heiding.SupplierId))
+                                if (!string.IsNullOrEmpty(heading.SupplierId))
                                 {
-                                    Item articuloAux = _Articulos.Where(x => x.SupplierId == heiding.SupplierId).FirstOrDefault();
+                                    Item articuloAux = _Articulos.Where(x => x.SupplierId == heading.SupplierId).FirstOrDefault();
                                     if (articuloAux != null)
                                     {
                                         _Heading = _Headings.Where(x => x.SupplierId == articuloAux.SupplierId).FirstOrDefault();
@@ -766,9 +766,9 @@ namespace QuaneRix.Utilities
         {
             if (_ProveedoresEnEscena == null)
                 _ProveedoresEnEscena = new List<string>();
-            foreach (Heading hecho in Headings)
+            foreach (Heading heading in Headings)
             {
-                _ProveedoresEnEscena.Add(hecho.FicheroCatalogo);
+                _ProveedoresEnEscena.Add(heading.FicheroCatalogo);
             }
 
             _ProveedoresEnEscena = _ProveedoresEnEscena.Select(c => c).Distinct().ToList();
