@@ -526,11 +526,11 @@ namespace QuaneRix.Utilities
             nombres.Add(new XAttribute("Type", type));
             nombres.Add(new XAttribute("WithTax", tax));
 
-            XElement nodoElemnt = ObtenerNodoPorValoresDeAtributosEnElement(nodoStr, elem, nombres);
+            XElement nodoElement = ObtenerNodoPorValoresDeAtributosEnElement(nodoStr, elem, nombres);
             Double price = 0;
-            if (nodoElemnt != null)
+            if (nodoElement != null)
             {
-                string pri = nodoElemnt.Value.ToString();
+                string pri = nodoElement.Value;
                 pri = Extensions.cultureNumberFormat(pri);
                 if (!Double.TryParse(pri, out price))
                 {
@@ -800,8 +800,7 @@ namespace QuaneRix.Utilities
 
         public List<Supplier> RecuperarProveedoresEnEscenaPorPvSup(List<Supplier> proveedoresEnXML)
         {
-            List<Supplier> _provEnEscena = null;
-            _provEnEscena = new List<Supplier>();
+            List<Supplier> provEnEscena = new List<Supplier>();
 
             foreach (Supplier sup in proveedoresEnXML)
             {
@@ -813,14 +812,14 @@ namespace QuaneRix.Utilities
                         {
                             if (provCat.CompareTo(cat) == 0)
                             {
-                                _provEnEscena.Add(sup);
+                                provEnEscena.Add(sup);
                             }
                         }
                     }
                 }
             }
 
-            return _provEnEscena;
+            return provEnEscena;
         }
 
         public Supplier RecuperarProveedorGeneral(List<Supplier> proveedoresEnEscena, Heading heading)
