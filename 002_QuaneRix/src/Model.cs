@@ -47,8 +47,7 @@ namespace QuaneRix
 
         public Model Clonar()
         {
-            Model model = (Model)this.Clone();
-            return model;
+            return (Model)this.Clone();
         }
 
 

@@ -1010,8 +1010,7 @@ namespace QuaneRix
             {
                 arts.AddRange(h.Articulos);
             }
-            var _ArticulosPorTopic = arts; ;
-            return _ArticulosPorTopic;
+            return arts;
         }
         /// <summary>
         /// Articulos por layer. Incluidos en el heading

@@ -70,9 +70,7 @@ namespace QuaneRix.Application
         {
             get
             {
-                string result = string.Empty;
-                result = Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath) + Path.DirectorySeparatorChar;
-                return result;
+                return Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath) + Path.DirectorySeparatorChar;
             }
         }
 

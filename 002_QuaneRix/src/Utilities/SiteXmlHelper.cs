@@ -158,8 +158,7 @@ namespace QuaneRix.Utilities
 
         public Site RecuperarAlmacen(string id)
         {
-            Site returnSite = Almacenes.Where(x => x.Codigo == id).FirstOrDefault();
-            return returnSite;
+            return Almacenes.Where(x => x.Codigo == id).FirstOrDefault();
         }
 
     }
