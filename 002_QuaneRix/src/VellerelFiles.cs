@@ -24,15 +24,15 @@ namespace QuaneRix
             _Supplier = string.Empty;
         }
 
-        public VellerelFiles(string _Scene, string _Site, string _Supplier)
+        public VellerelFiles(string scene, string site, string supplier)
         {
-            this.Scene = _Scene;
-            this.Site = _Site;
-            this.Supplier = _Supplier;
+            this.Scene = scene;
+            this.Site = site;
+            this.Supplier = supplier;
 
-            if (!string.IsNullOrEmpty(_Scene)) _SceneXml = new SceneXmlHelper(_Scene);
-            if (!string.IsNullOrEmpty(_Site)) _SiteXml = new SiteXmlHelper(_Site);
-            if (!string.IsNullOrEmpty(_Supplier)) _SupplierXml = new SupplierXmlHelper(_Supplier);
+            if (!string.IsNullOrEmpty(scene)) _SceneXml = new SceneXmlHelper(scene);
+            if (!string.IsNullOrEmpty(site)) _SiteXml = new SiteXmlHelper(site);
+            if (!string.IsNullOrEmpty(supplier)) _SupplierXml = new SupplierXmlHelper(supplier);
         }
 
         ~VellerelFiles()
