@@ -131,7 +131,7 @@ namespace QuaneRix.Utilities
           /// <summary>
         /// Metodo para generar un fichero XML a partir de un objeto de cualquier tipo.
         /// </summary>
-        public static void SerializeObjtect<T>(this string path, T obj, Encoding enc = null)
+        public static void SerializeObject<T>(this string path, T obj, Encoding enc = null)
         
         {
             Encoding codPag = enc == null? Encoding.Default : enc;

@@ -650,7 +650,7 @@ namespace QuaneRix.Utilities
             }
         }
 
-        public static string TradAnchuraConjutno
+        public static string TradAnchuraConjunto
         {
             get
             {
