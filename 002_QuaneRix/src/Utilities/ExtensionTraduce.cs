@@ -30,10 +30,10 @@ namespace QuaneRix.Utilities
 
             if (!File.Exists(fileTraduce)) return false;
             string[]  strings= File.ReadAllLines(fileTraduce);
-            List<Control> lcLabel = GetAllControlsTraduce(frm);
+            List<Control> lstControls = GetAllControlsTraduce(frm);
 
             frm.Text = TraduceSingle(frm, strings);
-            foreach (Control c in lcLabel)
+            foreach (Control c in lstControls)
             {
                 if (c.GetType() == typeof(DataGridView))
                 {
@@ -112,8 +112,8 @@ namespace QuaneRix.Utilities
             if (string.IsNullOrEmpty(content))
                 s += "[strings]" + Environment.NewLine;
             
-            List<Control> lcLabel = GetAllControlsTraduce(frm);
-            foreach (Control c in lcLabel)
+            List<Control> lstControls = GetAllControlsTraduce(frm);
+            foreach (Control c in lstControls)
             {
                 string line = string.Format(TraduceData.GenerateKeyPlusEq(c.Text) + "{0}", c.Text);
                 s += line + Environment.NewLine;
