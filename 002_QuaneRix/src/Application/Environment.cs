@@ -78,8 +78,7 @@ namespace QuaneRix.Application
         {
             get
             {
-                string PathBase = Location;
-                return Path.Combine(PathBase, "Plugins") + Path.DirectorySeparatorChar;
+                return Path.Combine(Location, "Plugins") + Path.DirectorySeparatorChar;
             }
         }
 
@@ -87,8 +86,7 @@ namespace QuaneRix.Application
         {
             get
             {
-                string pluginLocation = PluginLocation;
-                return Path.Combine(pluginLocation, "KDDll") + Path.DirectorySeparatorChar;
+                return Path.Combine(PluginLocation, "KDDll") + Path.DirectorySeparatorChar;
             }
         }
 
@@ -96,8 +94,7 @@ namespace QuaneRix.Application
         {
             get
             {
-                string pluginLocation = PluginLocation;
-                return Path.Combine(pluginLocation, "lang") + Path.DirectorySeparatorChar;
+                return Path.Combine(PluginLocation, "lang") + Path.DirectorySeparatorChar;
             }
         }
 
@@ -116,8 +113,7 @@ namespace QuaneRix.Application
 
         private void _Ctor(string rutaSpaceIni)
         {
-            string _BasePath = Location;
-            _SpaceIni = new IniData(_BasePath + rutaSpaceIni);
+            _SpaceIni = new IniData(Location + rutaSpaceIni);
         }
         #endregion
 
