@@ -86,7 +86,7 @@ namespace QuaneRix
         public bool EqualsCodigo(object obj)
         {
             FinishModel fc = (FinishModel)obj;
-            return Codigo == fc.Codigo || Codigo == fc.Codigo;
+            return Codigo == fc.Codigo;
         }
 
         public override bool Equals(object obj)
