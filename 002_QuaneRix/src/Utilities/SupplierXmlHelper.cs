@@ -76,9 +76,9 @@ namespace QuaneRix.Utilities
                 List<XElement> catalogs = ObtenerNodosPorNombreEnElement("Catalog", ObtenerNodoPorNombreEnElement("Catalogs", sup));
 
                 //Añadir uno por uno
-                foreach (XElement fac in catalogs)
+                foreach (XElement catalog in catalogs)
                 {
-                    supplier.Catalogos.Add(ValorDeNodoPorNombreEnElement("Name", fac));
+                    supplier.Catalogos.Add(ValorDeNodoPorNombreEnElement("Name", catalog));
                 }
                 //Salvar
                 _Proveedores.Add(supplier);
