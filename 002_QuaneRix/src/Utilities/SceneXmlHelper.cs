@@ -213,21 +213,21 @@ namespace QuaneRix.Utilities
 
                 if (_Articulos.Count == 0)
                 {
-                    DynamicDllCalls.Appli test = null;
+                    DynamicDllCalls.Appli appli = null;
                     try
                     {
                         // If not have KDDll installations in Pkugins => legacy  version
-                        test = new DynamicDllCalls.Appli(Path.Combine(QuaneRix.Application.Environment.PluginLocation, "KDDll", "kd.sdk.dll"), "KD.SDK.Appli", null, true);
-                        if (!test.OKProcess)
+                        appli = new DynamicDllCalls.Appli(Path.Combine(QuaneRix.Application.Environment.PluginLocation, "KDDll", "kd.sdk.dll"), "KD.SDK.Appli", null, true);
+                        if (!appli.OKProcess)
                         {
-                            test = null;
-                            test = new DynamicDllCalls.Appli(QuaneRix.Application.Environment.Location + "kd.sdk.dll", "KD.SDK.Appli", null, true);    // legacy version
+                            appli = null;
+                            appli = new DynamicDllCalls.Appli(QuaneRix.Application.Environment.Location + "kd.sdk.dll", "KD.SDK.Appli", null, true);    // legacy version
                         }
                     }
                     // Si no existe KDDll en Plugins
                     catch (System.IO.FileLoadException)
                     {
-                        test = new DynamicDllCalls.Appli(QuaneRix.Application.Environment.Location + "kd.sdk.dll", "KD.SDK.Appli", null, true);    // legacy version
+                        appli = new DynamicDllCalls.Appli(QuaneRix.Application.Environment.Location + "kd.sdk.dll", "KD.SDK.Appli", null, true);    // legacy version
                     }
 
 
@@ -236,16 +236,16 @@ namespace QuaneRix.Utilities
                     {
                         Heading h = _Headings[i];
                         bool iniKD = true;
-                        if (h.TopicCode != "6")
+                        if (h.TopicCode != QuaneRix.Scene.TOPIC_ACCESORIOS)
                         {
                             _Articulos.AddRange(h.Articulos);
                         }
                         else
                         {
-                            if (test != null)
+                            if (appli != null)
                             {
                                 if (iniKD)
-                                    test.StartSessionFromCallParams(1);
+                                    appli.StartSessionFromCallParams(1);
                                 else
                                     iniKD = false;
 
@@ -254,7 +254,7 @@ namespace QuaneRix.Utilities
                                     Item art = h.Articulos[j];
                                     int groupId;
                                     int.TryParse(art.ItemId, out groupId);
-                                    int idParent = test.Scene.ObjectGetParentId(groupId);
+                                    int idParent = appli.Scene.ObjectGetParentId(groupId);
                                     if (idParent > 0)
                                     {
                                         Item artPadre = null;
@@ -262,11 +262,11 @@ namespace QuaneRix.Utilities
                                         {
                                             if (_Articulos.Where(x => x.ItemId == idParent.ToString()).Any())
                                             {
-                                                artPadre = _Articulos.Where(x => x.ItemId == idParent.ToString()).First(); ;
+                                                artPadre = _Articulos.Where(x => x.ItemId == idParent.ToString()).First();
                                                 art.ParentItemId = artPadre.ItemId;
                                             }
                                             else
-                                                idParent = test.Scene.ObjectGetParentId(idParent); ;
+                                                idParent = appli.Scene.ObjectGetParentId(idParent);
                                         }
 
                                     }
@@ -310,13 +310,13 @@ namespace QuaneRix.Utilities
                     if (_Headings.Count > 0)
                     {
 
-                        foreach (Heading heiding in _Headings)
+                        foreach (Heading heading in _Headings)
                         {
-                            if (heiding.Articulos != null)
+                            if (heading.Articulos != null)
                             {
-                                if (!string.IsNullOrEmpty(heiding.SupplierId))
+                                if (!string.IsNullOrEmpty(heading.SupplierId))
                                 {
-                                    Item articuloAux = _Articulos.Where(x => x.SupplierId == heiding.SupplierId).FirstOrDefault();
+                                    Item articuloAux = _Articulos.Where(x => x.SupplierId == heading.SupplierId).FirstOrDefault();
                                     if (articuloAux != null)
                                     {
                                         _Heading = _Headings.Where(x => x.SupplierId == articuloAux.SupplierId).FirstOrDefault();
@@ -526,11 +526,11 @@ namespace QuaneRix.Utilities
             nombres.Add(new XAttribute("Type", type));
             nombres.Add(new XAttribute("WithTax", tax));
 
-            XElement nodoElemnt = ObtenerNodoPorValoresDeAtributosEnElement(nodoStr, elem, nombres);
+            XElement nodoElement = ObtenerNodoPorValoresDeAtributosEnElement(nodoStr, elem, nombres);
             Double price = 0;
-            if (nodoElemnt != null)
+            if (nodoElement != null)
             {
-                string pri = nodoElemnt.Value.ToString();
+                string pri = nodoElement.Value;
                 pri = Extensions.cultureNumberFormat(pri);
                 if (!Double.TryParse(pri, out price))
                 {
@@ -766,9 +766,9 @@ namespace QuaneRix.Utilities
         {
             if (_ProveedoresEnEscena == null)
                 _ProveedoresEnEscena = new List<string>();
-            foreach (Heading hecho in Headings)
+            foreach (Heading heading in Headings)
             {
-                _ProveedoresEnEscena.Add(hecho.FicheroCatalogo);
+                _ProveedoresEnEscena.Add(heading.FicheroCatalogo);
             }
 
             _ProveedoresEnEscena = _ProveedoresEnEscena.Select(c => c).Distinct().ToList();
@@ -800,8 +800,7 @@ namespace QuaneRix.Utilities
 
         public List<Supplier> RecuperarProveedoresEnEscenaPorPvSup(List<Supplier> proveedoresEnXML)
         {
-            List<Supplier> _provEnEscena = null;
-            _provEnEscena = new List<Supplier>();
+            List<Supplier> provEnEscena = new List<Supplier>();
 
             foreach (Supplier sup in proveedoresEnXML)
             {
@@ -813,14 +812,14 @@ namespace QuaneRix.Utilities
                         {
                             if (provCat.CompareTo(cat) == 0)
                             {
-                                _provEnEscena.Add(sup);
+                                provEnEscena.Add(sup);
                             }
                         }
                     }
                 }
             }
 
-            return _provEnEscena;
+            return provEnEscena;
         }
 
         public Supplier RecuperarProveedorGeneral(List<Supplier> proveedoresEnEscena, Heading heading)
