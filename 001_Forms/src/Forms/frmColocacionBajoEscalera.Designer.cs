@@ -50,7 +50,7 @@ namespace AsistElemBajoEscalera.Forms
             this.pListadoPuertas = new System.Windows.Forms.Panel();
             this.splitContainer2 = new System.Windows.Forms.SplitContainer();
             this.lbPuertasDisponibles = new System.Windows.Forms.ListBox();
-            this.lbAcabadosPuerta = new System.Windows.Forms.DataGridView();
+            this.dgvAcabadosPuerta = new System.Windows.Forms.DataGridView();
             this.pListadoAcabados = new System.Windows.Forms.Panel();
             this.cbAcabadosPuerta = new System.Windows.Forms.ComboBox();
             this.pBotonListadoPuertas = new System.Windows.Forms.Panel();
@@ -81,7 +81,7 @@ namespace AsistElemBajoEscalera.Forms
             this.splitContainer2.Panel1.SuspendLayout();
             this.splitContainer2.Panel2.SuspendLayout();
             this.splitContainer2.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.lbAcabadosPuerta)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dgvAcabadosPuerta)).BeginInit();
             this.pListadoAcabados.SuspendLayout();
             this.pBotonListadoPuertas.SuspendLayout();
             this.pListadoPuertasTitulo.SuspendLayout();
@@ -322,7 +322,7 @@ namespace AsistElemBajoEscalera.Forms
             // 
             // splitContainer2.Panel2
             // 
-            this.splitContainer2.Panel2.Controls.Add(this.lbAcabadosPuerta);
+            this.splitContainer2.Panel2.Controls.Add(this.dgvAcabadosPuerta);
             this.splitContainer2.Panel2.Controls.Add(this.pListadoAcabados);
             this.splitContainer2.Panel2.Controls.Add(this.pBotonListadoPuertas);
             this.splitContainer2.Size = new System.Drawing.Size(444, 237);
@@ -340,18 +340,18 @@ namespace AsistElemBajoEscalera.Forms
             this.lbPuertasDisponibles.TabIndex = 11;
             this.lbPuertasDisponibles.SelectedIndexChanged += new System.EventHandler(this.lbPuertasDisponibles_SelectedIndexChanged);
             // 
-            // lbAcabadosPuerta
+            // dgvAcabadosPuerta
             // 
-            this.lbAcabadosPuerta.AllowUserToAddRows = false;
-            this.lbAcabadosPuerta.AllowUserToDeleteRows = false;
-            this.lbAcabadosPuerta.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.lbAcabadosPuerta.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.lbAcabadosPuerta.Location = new System.Drawing.Point(0, 31);
-            this.lbAcabadosPuerta.Name = "lbAcabadosPuerta";
-            this.lbAcabadosPuerta.ReadOnly = true;
-            this.lbAcabadosPuerta.Size = new System.Drawing.Size(227, 172);
-            this.lbAcabadosPuerta.TabIndex = 13;
-            this.lbAcabadosPuerta.SelectionChanged += new System.EventHandler(this.lbAcabadosPuerta_SelectionChanged);
+            this.dgvAcabadosPuerta.AllowUserToAddRows = false;
+            this.dgvAcabadosPuerta.AllowUserToDeleteRows = false;
+            this.dgvAcabadosPuerta.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dgvAcabadosPuerta.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.dgvAcabadosPuerta.Location = new System.Drawing.Point(0, 31);
+            this.dgvAcabadosPuerta.Name = "dgvAcabadosPuerta";
+            this.dgvAcabadosPuerta.ReadOnly = true;
+            this.dgvAcabadosPuerta.Size = new System.Drawing.Size(227, 172);
+            this.dgvAcabadosPuerta.TabIndex = 13;
+            this.dgvAcabadosPuerta.SelectionChanged += new System.EventHandler(this.dgvAcabadosPuerta_SelectionChanged);
             // 
             // pListadoAcabados
             // 
@@ -569,7 +569,7 @@ namespace AsistElemBajoEscalera.Forms
             this.splitContainer2.Panel2.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.splitContainer2)).EndInit();
             this.splitContainer2.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.lbAcabadosPuerta)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dgvAcabadosPuerta)).EndInit();
             this.pListadoAcabados.ResumeLayout(false);
             this.pBotonListadoPuertas.ResumeLayout(false);
             this.pListadoPuertasTitulo.ResumeLayout(false);
@@ -616,7 +616,7 @@ namespace AsistElemBajoEscalera.Forms
         private System.Windows.Forms.ComboBox cbAcabadosPuerta;
         private System.Windows.Forms.Panel pBotonListadoPuertas;
         private System.Windows.Forms.Button bColocar;
-        private System.Windows.Forms.DataGridView lbAcabadosPuerta;
+        private System.Windows.Forms.DataGridView dgvAcabadosPuerta;
         private System.Windows.Forms.RadioButton rbDerecha;
         private System.Windows.Forms.RadioButton rbIzquierda;
         private System.Windows.Forms.Label lApertura;

@@ -90,7 +90,7 @@ namespace AsistElemBajoEscalera.Forms
             Text = Plugin.Titulo(asist);
             lTitulo.Text = Text;
 
-            string idioma = asist.Appli1.GetLanguage();
+            string idioma = asist.Appli.GetLanguage();
             _UrlLanguage = Config.GetAuxLanguageUrl(idioma);
         }
         private void frmColocacionBajoEscalera_Load(object sender, EventArgs e)
@@ -275,15 +275,15 @@ namespace AsistElemBajoEscalera.Forms
 
                 try
                 {
-                    for (var i = 0; i < lbAcabadosPuerta.Rows.Count; i++)
-                        lbAcabadosPuerta.Rows[i].Selected = false;
+                    for (var i = 0; i < dgvAcabadosPuerta.Rows.Count; i++)
+                        dgvAcabadosPuerta.Rows[i].Selected = false;
                     if (_Acabado2Custom >= 0)
-                        lbAcabadosPuerta.Rows[_Acabado2Custom].Selected = true;
+                        dgvAcabadosPuerta.Rows[_Acabado2Custom].Selected = true;
                 }
                 catch
                 {
-                    if (lbAcabadosPuerta.Rows.Count > 0)
-                        lbAcabadosPuerta.Rows[0].Selected = true;
+                    if (dgvAcabadosPuerta.Rows.Count > 0)
+                        dgvAcabadosPuerta.Rows[0].Selected = true;
                 }
             }
         }
@@ -344,18 +344,18 @@ namespace AsistElemBajoEscalera.Forms
 
         private void InicializaListadoAcabados()
         {
-            lbAcabadosPuerta.ColumnHeadersVisible = false;
-            lbAcabadosPuerta.RowHeadersVisible = false;
-            lbAcabadosPuerta.AutoGenerateColumns = false;
+            dgvAcabadosPuerta.ColumnHeadersVisible = false;
+            dgvAcabadosPuerta.RowHeadersVisible = false;
+            dgvAcabadosPuerta.AutoGenerateColumns = false;
             DataGridViewImageColumn imageColumn = new DataGridViewImageColumn();
             imageColumn.DataPropertyName = "Bitmap";
             DataGridViewTextBoxColumn textColumn = new DataGridViewTextBoxColumn();
             textColumn.DataPropertyName = "Acabado";
-            lbAcabadosPuerta.Columns.Add(imageColumn);
-            lbAcabadosPuerta.Columns.Add(textColumn);
-            lbAcabadosPuerta.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-            lbAcabadosPuerta.ReadOnly = true;
-            if (lbAcabadosPuerta.Columns.Count > 0)
+            dgvAcabadosPuerta.Columns.Add(imageColumn);
+            dgvAcabadosPuerta.Columns.Add(textColumn);
+            dgvAcabadosPuerta.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            dgvAcabadosPuerta.ReadOnly = true;
+            if (dgvAcabadosPuerta.Columns.Count > 0)
             {
                 imageColumn.Width = 50;
                 textColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
@@ -535,8 +535,8 @@ namespace AsistElemBajoEscalera.Forms
             {
                 var selApertura = Apertura;
                 var selAcabado = -1;
-                if (lbAcabadosPuerta.SelectedRows.Count > 0)
-                    selAcabado = lbAcabadosPuerta.SelectedRows[0].Index;
+                if (dgvAcabadosPuerta.SelectedRows.Count > 0)
+                    selAcabado = dgvAcabadosPuerta.SelectedRows[0].Index;
                 _AsistScene.ColocarPuertas(lbPuertasDisponibles.SelectedValue, ref selApertura,
                    cbAcabadosPuerta.SelectedIndex, selAcabado, (_UCTiradaPosterior != null) ? _UCTiradaPosterior.TipoChaflan : -1);
                 Apertura = selApertura;
@@ -569,19 +569,19 @@ namespace AsistElemBajoEscalera.Forms
         {
             var lista = (ListaAsistFamiliaAcabado)cbAcabadosPuerta.DataSource;
             var elegido = lista[cbAcabadosPuerta.SelectedIndex];
-            lbAcabadosPuerta.DataSource = null;
-            lbAcabadosPuerta.Columns.Clear();
+            dgvAcabadosPuerta.DataSource = null;
+            dgvAcabadosPuerta.Columns.Clear();
             InicializaListadoAcabados();
-            lbAcabadosPuerta.DataSource = elegido.TablaSubacabados;
-            if (lbAcabadosPuerta.Rows.Count > 0)
-                lbAcabadosPuerta.Rows[0].Selected = true;
+            dgvAcabadosPuerta.DataSource = elegido.TablaSubacabados;
+            if (dgvAcabadosPuerta.Rows.Count > 0)
+                dgvAcabadosPuerta.Rows[0].Selected = true;
         }
 
-        private void lbAcabadosPuerta_SelectionChanged(object sender, EventArgs e)
+        private void dgvAcabadosPuerta_SelectionChanged(object sender, EventArgs e)
         {
-            if (lbAcabadosPuerta.SelectedRows.Count > 0)
+            if (dgvAcabadosPuerta.SelectedRows.Count > 0)
             {
-                var index = lbAcabadosPuerta.SelectedRows[0].Index;
+                var index = dgvAcabadosPuerta.SelectedRows[0].Index;
                 _CambiosPuertaPendientes = (index != _Acabado2Custom);
             }
         }
@@ -598,7 +598,7 @@ namespace AsistElemBajoEscalera.Forms
                 {
                     if (_AsistScene.EsCasco)
                         _AsistScene.GuardarAsistenteCustom(Apertura.ToString(), cbAcabadosPuerta.SelectedIndex.ToString(),
-                                lbAcabadosPuerta.SelectedRows.Count > 0 ? lbAcabadosPuerta.SelectedRows[0].Index.ToString() : "-1", lbPuertasDisponibles.SelectedIndex.ToString());
+                                dgvAcabadosPuerta.SelectedRows.Count > 0 ? dgvAcabadosPuerta.SelectedRows[0].Index.ToString() : "-1", lbPuertasDisponibles.SelectedIndex.ToString());
                 }
             }
             else if (_CambiosPendientes || _CambiosPuertaPendientes)
