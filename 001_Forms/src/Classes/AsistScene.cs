@@ -268,12 +268,6 @@ namespace AsistElemBajoEscalera.Classes
             }
         }
 
-        public KD.SDK.Appli Appli1
-        {
-            get { return _Appli; }
-            set { _Appli = value; }
-        }
-
         #endregion
         #region Methods
         private void Inicializa(KD.SDK.Appli appli, int idObject)

@@ -105,12 +105,6 @@ namespace MelbeRo.MobiScriptHelper
             set { _Primitivas3D = value; }
         }
 
-        public TablaPrimitivas3D Primitivas3D1
-        {
-            get => _Primitivas3D;
-            set => _Primitivas3D = value;
-        }
-
         public Entidad3D(TablaEntidades3D parent) : base(CatalogEnum.TableId.Entidades3D, parent.CurrentCatalog, parent.FicheroCatalogo, parent.ClaveCatalogo)
         {
             _Parent = parent;

@@ -67,11 +67,6 @@ namespace MelbeRo.MobiScriptHelper
             get { return _Line; }
             set { _Line = value; }
         }
-        public KD.SDK.CatalogEnum.TableId IdTabla1
-        {
-            get { return _IdTabla; }
-            set { _IdTabla = value; }
-        }
 
         public int ReadLineRankByName(string name, int rank = -1)
         {
