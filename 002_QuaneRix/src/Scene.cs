@@ -19,7 +19,6 @@ namespace QuaneRix
         public const string TOPIC_ARMARIOS = "9";
         public const string TOPIC_OTRAS_ENCIMERAS = "11";
 
-        //Nuevo Escena
         private SceneHeader _SceneHeader;
 
         private string _Nombre;
